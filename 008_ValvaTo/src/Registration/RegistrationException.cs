@@ -1,0 +1,11 @@
+using System;
+
+namespace ValvaTo.Registration
+{
+	public class RegistrationException : Exception
+	{
+		public RegistrationException()
+		{
+		}
+	}
+}

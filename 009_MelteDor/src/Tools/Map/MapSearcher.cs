@@ -1,0 +1,19 @@
+using MelteDor.Project;
+using DataProvider.Features;
+using System.Windows.Forms;
+using GeomStyles;
+using VeldaZa.Tools;
+using VectorData.Geometry;
+using DataProvider.Geometry;
+
+namespace MelteDor.Tools.Map
+{
+    internal class MapSearcher
+    {
+        #region Constructor / 
+
+        public MapSearcher()
+        { }
+        #endregion
+    }
+}

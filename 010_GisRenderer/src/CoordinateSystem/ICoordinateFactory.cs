@@ -1,0 +1,14 @@
+using GeoAPI.CoordinateSystems;
+
+namespace GisRenderer.CoordinateSystem
+{
+    /// <summary>
+    /// Looks up a coordinate system by numeric id or by string code.
+    /// </summary>
+    public interface ICoordinateFactory
+    {
+
+        ICoordinateSystem GetCSbyID(int id);
+        ICoordinateSystem GetCSbyID(string code);
+    }
+}

@@ -1,0 +1,8 @@
+using GisRenderer;
+using GisRenderer.Layer;
+using LTWrapperEx;
+using VectorData.Geometry;
+
+namespace LTWrapper
+{
+}

@@ -1,0 +1,15 @@
+namespace LTWrapper
+{
+    
+    class Tools
+    {
+        /// <summary>
+        /// Must run before any library load or save call.
+        /// </summary>
+        internal static void UnlockVectorSupport()
+        {
+            LTWrapperEx.Tools.UnlockLeadTools("YOUR_LEADTOOLS_UNLOCK_KEY");
+        }
+
+    }
+}

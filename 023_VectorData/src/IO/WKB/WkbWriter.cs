@@ -1,0 +1,6 @@
+namespace VectorData.IO.WKB
+{
+    public class WkbWriter
+    {
+    }
+}
