@@ -1,6 +1,4 @@
 using System;
-using calico;
-using calico.iso19139;
 using WfsClient.WFS.Requests;
 using WfsClient.WFS.Responses;
 using WfsClient;

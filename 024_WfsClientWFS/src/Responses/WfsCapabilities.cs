@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using calico;
 using System.Xml;
 using System.Xml.XPath;
 
