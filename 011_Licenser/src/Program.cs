@@ -71,6 +71,8 @@ namespace Licenser
             var actTime = DateTime.Now;
 
             string systemPath = Environment.GetFolderPath(Environment.SpecialFolder.System);
+            if (systemPath.Length == 0)
+                systemPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
 
             foreach (string s in array)
             {

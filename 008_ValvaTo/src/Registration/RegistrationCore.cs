@@ -79,6 +79,8 @@ namespace ValvaTo.Registration
 			get
 			{
 				string systemDir = Environment.GetFolderPath(Environment.SpecialFolder.System);
+				if (systemDir.Length == 0)
+					systemDir = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
 				return Path.Combine(systemDir, RegistrationFile);
 			}
 		}

@@ -1,0 +1,78 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace Evsanex.Tests.Licenser
+{
+    /// <summary> Job 70: Licenser.exe run the way the program runs it, with a command file in TEMP. </summary>
+    public class LicenserTests
+    {
+        static readonly string RegFolder = Environment.GetFolderPath(Environment.SpecialFolder.System).Length == 0
+            ? Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)
+            : Environment.GetFolderPath(Environment.SpecialFolder.System);
+
+        static int Run(string command)
+        {
+            var args = "";
+            if (command != null)
+            {
+                args = "lic_" + Guid.NewGuid().ToString("N") + ".tmp";
+                File.WriteAllText(Path.Combine(Path.GetTempPath(), args), command);
+            }
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Licenser.exe");
+            var psi = new ProcessStartInfo(Process.GetCurrentProcess().MainModule.FileName, "\"" + exe + "\" " + args)
+            {
+                UseShellExecute = false
+            };
+            using (var p = Process.Start(psi))
+            {
+                p.WaitForExit();
+                return p.ExitCode;
+            }
+        }
+
+        [Fact]
+        public void InitCreatesMissingFilesAndKeepsExisting()
+        {
+            string a = "evsx_test_" + Guid.NewGuid().ToString("N"), b = a + "b";
+            string pa = Path.Combine(RegFolder, a), pb = Path.Combine(RegFolder, b);
+            File.WriteAllText(pb, "owner\nserial\n1\n");
+            try
+            {
+                Assert.Equal(0, Run("init*" + a + "|" + b));
+                var lines = File.ReadAllLines(pa);
+                Assert.Equal(3, lines.Length);
+                Assert.Equal("", lines[0]);
+                Assert.Equal("", lines[1]);
+                Assert.InRange(new DateTime(long.Parse(lines[2])), DateTime.Now.AddMinutes(-5), DateTime.Now);
+                Assert.Equal("owner\nserial\n1\n", File.ReadAllText(pb));
+            }
+            finally
+            {
+                File.Delete(pa);
+                File.Delete(pb);
+            }
+        }
+
+        [Fact]
+        public void CopyMovesFile()
+        {
+            string src = Path.GetTempFileName(), dst = src + ".moved";
+            File.WriteAllText(src, "data");
+            Assert.Equal(0, Run("copy*" + src + "*" + dst));
+            Assert.False(File.Exists(src));
+            Assert.Equal("data", File.ReadAllText(dst));
+            File.Delete(dst);
+        }
+
+        [Theory]
+        [InlineData("init*../outside.reg", 3)]
+        [InlineData(null, 1)]
+        public void RefusedCommandsGiveTheirExitCodes(string command, int exitCode)
+        {
+            Assert.Equal(exitCode, Run(command));
+            Assert.False(File.Exists(Path.GetFullPath(Path.Combine(RegFolder, "../outside.reg"))));
+        }
+    }
+}
