@@ -1,0 +1,67 @@
+// Replacement for SharpMap's coordinate system classes written from the project's callers;
+// hands on to ProjNET's ProjNet.CoordinateSystems.CoordinateSystem.
+using GeoAPI.CoordinateSystems;
+
+namespace SharpMap.CoordinateSystems
+{
+    /// <summary>
+    /// ICoordinateSystem over a ProjNET coordinate system.
+    /// </summary>
+    internal class CoordinateSystem : ICoordinateSystem
+    {
+        internal readonly global::ProjNet.CoordinateSystems.CoordinateSystem m_cs;
+
+        internal CoordinateSystem(global::ProjNet.CoordinateSystems.CoordinateSystem cs)
+        {
+            m_cs = cs;
+        }
+
+        public string Name
+        {
+            get { return m_cs.Name; }
+        }
+
+        public string Authority
+        {
+            get { return m_cs.Authority; }
+        }
+
+        public long AuthorityCode
+        {
+            get { return m_cs.AuthorityCode; }
+        }
+
+        public string WKT
+        {
+            get { return m_cs.WKT; }
+        }
+
+        public IUnit GetUnits(int dimension)
+        {
+            return new Unit(m_cs.GetUnits(dimension));
+        }
+
+        public override string ToString()
+        {
+            return m_cs.ToString();
+        }
+    }
+
+    /// <summary>
+    /// IUnit over a ProjNET unit.
+    /// </summary>
+    internal class Unit : IUnit
+    {
+        private readonly global::ProjNet.CoordinateSystems.IUnit m_unit;
+
+        internal Unit(global::ProjNet.CoordinateSystems.IUnit unit)
+        {
+            m_unit = unit;
+        }
+
+        public string Name
+        {
+            get { return m_unit.Name; }
+        }
+    }
+}
