@@ -4,7 +4,7 @@ namespace VeldaZa.Exceptions {
   /// Carries a payload with the message; DataType says whether Data is plain text or HTML.
   /// </summary>
   public class ObmenoDataException : Exception {
-    public enum EDataType { Text, Html };
+    public enum EDataType { Text, Html, DataInterchange };
     public object Data;
     public EDataType DataType;
 

@@ -52,6 +52,8 @@ namespace VeldaZa.Registration
             get
             {
                 string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
+                if (folder.Length == 0)
+                    folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
                 string dllPath = Path.Combine(folder, m_file);
 
                 return dllPath;
