@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -26,7 +27,17 @@ namespace Updater
         // закрываем запущенную программу перед установкой новой версии
         public static void StopApplication()
         {
-            foreach (Process process in Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Config.ParentApplication))) {
+            List<Process> processes = new List<Process>(Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Config.ParentApplication)));
+
+            // под Mono программа видна как процесс mono-sgen, её .exe стоит в командной строке
+            foreach (Process process in Process.GetProcessesByName("mono-sgen")) {
+                string cmdline = "/proc/" + process.Id + "/cmdline";
+                if (File.Exists(cmdline) && Array.Exists(File.ReadAllText(cmdline).Split('\0'), arg => Path.GetFileName(arg).Equals(Config.ParentApplication, StringComparison.OrdinalIgnoreCase))) {
+                    processes.Add(process);
+                }
+            }
+
+            foreach (Process process in processes) {
                 if (!process.CloseMainWindow() || !process.WaitForExit(10000)) {
                     process.Kill();
                     process.WaitForExit();
