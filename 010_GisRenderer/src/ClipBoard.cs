@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DataProvider.Features;
 using DataProvider;
-using DataProvider.DbfLib;
 using GisRenderer.Layer;
 using VectorData.Geometry;
 

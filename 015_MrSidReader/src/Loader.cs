@@ -32,6 +32,26 @@ namespace MrSidReader
 		{
 		}
 
+		/// <summary>
+		/// Opens the MrSID file; the SDK stand-in throws when it cannot read it.
+		/// </summary>
+		public unsafe void Open(string file)
+		{
+			m_file = file;
+			m_reader = LizardTech.LTIImageStage.Open(file);
+		}
+
+		/// <summary>
+		/// The part of the image inside box at the given ground size of one pixel, or null when no
+		/// file is open.
+		/// </summary>
+		public unsafe System.Drawing.Bitmap GetBitmap(VectorData.Geometry.XBox box, double pixelSize)
+		{
+			if (m_reader == null)
+				return null;
+			throw new System.NotSupportedException("The LizardTech MrSID SDK is not available in this build.");
+		}
+
 		public double XResolution
 		{
 			get

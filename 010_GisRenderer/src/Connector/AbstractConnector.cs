@@ -1,31 +1,8 @@
-using Settings = mapwin.Settings;
 using System.Windows.Forms;
-using GisRenderer.Rendering.MapObject;
 using DataProvider;
-using DataProvider.DbfLib;
-using DataProvider.MapsoftTab;
-using DataProvider.MIF;
-using DataProvider.Shape;
 using VectorData.Geometry;
-using VectorData.Geometry.Processing;
-using VectorData.Geometry.W3C.SVG11;
 using GisRenderer;
 using GisRenderer.Layer;
-using GisRenderer.Rendering;
-using GisRenderer.Rendering.TextAttributes;
-using GisRenderer.Rendering.Marker;
-using DataProvider.GeoTIFF;
-using VeldaZa.MapObject;
-using GisRenderer.Render;
-using GisRenderer.Symbol;
-using DataProvider.Paint;
-using GisRenderer.Profile.Draw;
-using GisRenderer.Profile.Draw.Object;
-using GisRenderer.Location.Draw.Object;
-using GisRenderer.Location.Draw;
-using Obmeno.WinApp.Helper;
-using GisRenderer.Commands;
-using DataProvider.Sdl;
 
 namespace GisRenderer.Connector
 {

@@ -21,7 +21,7 @@ using GeoAPI.CoordinateSystems;
 
 namespace GisRenderer.Layer
 {
-  public class AbstractLayer
+  public partial class AbstractLayer
   {
     public AbstractLayer()
     {
@@ -1052,6 +1052,8 @@ namespace GisRenderer.Layer
     {
       Nothing = 0,
       JoinedLayer = 1,
+      EXPANDED = 2,
+      LoadOnline = 4,
     }
   }
 }

@@ -57,6 +57,20 @@ namespace GisRenderer.Layer
             return new XPoint(dd[0], dd[1]);
         }
         /// <summary>
+        /// The overload for the geometry's own type, with the result typed as the argument.
+        /// </summary>
+        public static T TransformGeneric<T>(ICoordinateTransformation tr, ICoordinateTransformation trInv, T geometry, bool inverse) where T : AbstractGeometry
+        {
+            if (geometry is XPolygonCircle)
+                return Transform(tr, trInv, geometry as XPolygonCircle, inverse) as T;
+            if (geometry is XPolygonEllipse)
+                return Transform(tr, trInv, geometry as XPolygonEllipse, inverse) as T;
+            if (geometry is XBox)
+                return Transform(tr, trInv, geometry as XBox, inverse) as T;
+            return Transform(tr, trInv, (AbstractGeometry)geometry, inverse) as T;
+        }
+
+        /// <summary>
         /// The first matching type test wins, so a derived geometry type must be tested before its
         /// base. Types not listed here are returned untransformed.
         /// </summary>

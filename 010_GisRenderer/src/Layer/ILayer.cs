@@ -17,21 +17,6 @@ using GisRenderer.Layer;
 
 namespace GisRenderer.Layer
 {
-  public enum LayerType
-  {
-    MultilayeredFile,
-    FixFileLayer,
-    UserLayer,
-    LayerGroup
-  }
-
-  public enum LayerMode
-  {
-    Vector,
-    Raster,
-    Script
-  }
-
   /// <summary>
   /// Базовый интерфейс для работы с векторными слоями. Содержит свойства уникальные для всех слоев.
   /// </summary>
@@ -480,10 +465,6 @@ namespace GisRenderer.Layer
     /// </summary>
     IFeatureDataRow AddFeature(object[] data, AbstractGeometry geometry, object tag);
     IFeatureDataRow AddFeature(IDictionary<FeatureDataColumn, object> data, AbstractGeometry geometry, object tag);
-    /// <summary>
-    /// AbstractLayer's version returns int, so it does not implement this member implicitly.
-    /// </summary>
-    IFeatureDataRow UpdateFeature(IFeatureDataRow feature);
     IFeatureDataRow GetFeature(long id);
     void RemoveFeature(IFeatureDataRow feature);
     #endregion

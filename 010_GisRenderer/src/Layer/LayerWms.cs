@@ -50,6 +50,12 @@ namespace GisRenderer.Layer {
         }
 
         private void m_wmsServer_InvalidCredentials(object sender, CancelEventArgs e) {
+            // The map's listeners ask for a login; without one the request gives up.
+            System.Net.NetworkCredential credentials = Map != null ? Map.InvalidCredentialsCallback(this, m_wmsServer.Credentials) : null;
+            if (credentials == null)
+                e.Cancel = true;
+            else
+                m_wmsServer.Credentials = credentials;
         }
 
         public WmsLayer WmsLayer {

@@ -10,6 +10,7 @@ using DataProvider.Providers;
 using VectorData;
 using DataProvider.Features;
 using VeldaZa;
+using GisRenderer.Data;
 
 namespace GisRenderer.Raster
 {

@@ -9,7 +9,7 @@ using System.Drawing;
 using GeoAPI.CoordinateSystems.Transformations;
 using System.Xml;
 using System.IO;
-using VeldaZa.Tools.XorEncryptor;
+using static VeldaZa.Tools.XorEncryptor;
 using System.Drawing.Imaging;
 
 namespace GisRenderer.Raster

@@ -85,6 +85,14 @@ namespace GisRenderer.Style
 
 		public int ForePenStyle { get; set; }
 
+		/// <summary>
+		/// ForePenStyle values: the numbers of System.Drawing.Drawing2D.DashStyle.
+		/// </summary>
+		public static class EPenStyle
+		{
+			public const int Solid = (int)System.Drawing.Drawing2D.DashStyle.Solid;
+		}
+
 		public float ForePenWidth { get; set; }
 
 		public Color ForePenColor { get; set; }

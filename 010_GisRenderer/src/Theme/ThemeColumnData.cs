@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using GisRenderer.Layer.ColumnValues;
+using static GisRenderer.Layer.ColumnValues;
 
 namespace GisRenderer.Theme
 {
