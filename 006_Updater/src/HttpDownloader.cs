@@ -174,6 +174,7 @@ namespace Updater
 
                 if (ConnectionInfo.This.ProxyEnabled) {
                     webRequest.Proxy = new WebProxy(ConnectionInfo.This.ProxyURL);
+                    webRequest.Proxy.Credentials = webRequest.Credentials; // логин из FProxy нужен прокси-серверу
                 }
 
                 HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
