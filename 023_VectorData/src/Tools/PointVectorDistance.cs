@@ -82,7 +82,7 @@ namespace VectorData.Tools
         /// falls inside it. Beyond an end, intersection is that endpoint object itself. A
         /// zero-length segment returns 0 with a null intersection.
         /// </summary>
-        public static double DistanceToSegment(XCoordinate startLinePoint, XCoordinate endLinePoint, XCoordinate point, out XCoordinate intersection, out bool isRightAngle)
+        public static double DistanceToSegment(XCoordinate startLinePoint, XCoordinate endLinePoint, XCoordinate point, ref XCoordinate intersection, ref bool isRightAngle)
         {
             isRightAngle = false;
             double u = (endLinePoint.X - startLinePoint.X);
