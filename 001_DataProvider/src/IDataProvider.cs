@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using DataProvider.Features;
 
-using VeldaZa.Geometry.Structures;
 using VectorData.Geometry;
-using VectorData.Features;
 using DataProvider.Structure;
 using GeoAPI.CoordinateSystems;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VeldaZa.Geometry.Structures;
 using VectorData.Geometry;
 
 namespace DataProvider.Features

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using VeldaZa.Geometry.Structures;
 using VectorData.Geometry;
-using VectorData.Features;
 
 namespace DataProvider.Features
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using VeldaZa.Geometry.Structures;
 using VectorData.Geometry;
 using System.Collections;
 

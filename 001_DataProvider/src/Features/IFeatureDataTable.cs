@@ -1,4 +1,3 @@
-using VeldaZa.Geometry.Structures;
 using VectorData.Geometry;
 
 namespace DataProvider.Features

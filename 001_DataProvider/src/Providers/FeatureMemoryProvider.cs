@@ -208,7 +208,7 @@ namespace DataProvider.Providers
 
 		public IFeatureDataRow AddFeature(AbstractGeometry geometry)
 		{
-			return AddFeature(null, geometry, null); 
+			return AddFeature((object[])null, geometry, null); 
 		}
 
 		public IFeatureDataRow AddFeature(object[] data, AbstractGeometry geometry)
