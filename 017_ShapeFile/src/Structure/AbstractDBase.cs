@@ -99,9 +99,16 @@ namespace ShapeFile.Structure
             m_encodings.Add(0x86, Encoding.GetEncoding(737));
             m_encodings.Add(0x87, Encoding.GetEncoding(852));
             m_encodings.Add(0x88, Encoding.GetEncoding(857));
+            try
+            {
             m_encodings.Add(0x96, Encoding.GetEncoding(10007));
             m_encodings.Add(0x97, Encoding.GetEncoding(10029));
             m_encodings.Add(0x98, Encoding.GetEncoding(10006));
+            }
+            catch (NotSupportedException)
+            {
+                // Mono has none of these three Mac code pages; the table then goes without them.
+            }
             m_encodings.Add(0xc8, Encoding.GetEncoding(1250));
             m_encodings.Add(0xc9, Encoding.GetEncoding(1251));
             m_encodings.Add(0xca, Encoding.GetEncoding(1254));

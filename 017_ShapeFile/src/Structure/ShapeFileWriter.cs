@@ -254,6 +254,9 @@ namespace ShapeFile.Structure
             {
                 writeCoordinate(point.X, point.Y);
             }
+            // The Z range comes before the Z values.
+            writeCoordinate(points.Min(p => p.Z));
+            writeCoordinate(points.Max(p => p.Z));
             // All Z values come after all X/Y pairs, in the same vertex order.
             foreach (XCoordinate point in points)
             {
