@@ -129,6 +129,10 @@ namespace DataLoader
                 string value = m_unicode.Replace(lines[i + 1].TrimEnd('\r'),
                     m => ((char)int.Parse(m.Groups[1].Value, NumberStyles.HexNumber)).ToString());
                 pairs.Add(new KeyValuePair<int, string>(code, value));
+                if (code == 0 && value.Trim() == "EOF")
+                {
+                    break;
+                }
             }
             return pairs;
         }

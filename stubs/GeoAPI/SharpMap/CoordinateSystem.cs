@@ -40,11 +40,6 @@ namespace SharpMap.CoordinateSystems
         {
             return new Unit(m_cs.GetUnits(dimension));
         }
-
-        public override string ToString()
-        {
-            return m_cs.ToString();
-        }
     }
 
     /// <summary>
