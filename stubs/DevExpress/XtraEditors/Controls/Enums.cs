@@ -80,4 +80,13 @@ namespace DevExpress.XtraEditors
 		Default,
 		Bottom
 	}
+
+	/// <summary>Where a record navigator shows its "record i of n" text.</summary>
+	public enum NavigatorButtonsTextLocation
+	{
+		None,
+		Center,
+		Begin,
+		End
+	}
 }
