@@ -80,21 +80,6 @@ namespace VectorData.Geometry
             get { return EGeometryType.Vertex; }
         }
 
-        public override bool CanAddExtraPoint
-        {
-            get { return false; }
-        }
-
-        public override bool CanRemovePoint
-        {
-            get { return false; }
-        }
-
-        public override double Area
-        {
-            get { return 0; }
-        }
-
         public override double Perimeter
         {
             get { return 0; }

@@ -51,27 +51,6 @@ namespace VectorData.Geometry
         /// </summary>
         public float GroupRotation { get; set; }
 
-        public override bool CanAddExtraPoint
-        {
-            get { return false; }
-        }
-
-        public override bool CanRemovePoint
-        {
-            get { return false; }
-        }
-
-        public override double Area
-        {
-            get
-            {
-                double area = 0;
-                foreach (AbstractGeometry g in PositionedGeometries())
-                    area += g.Area;
-                return area;
-            }
-        }
-
         public override double Perimeter
         {
             get

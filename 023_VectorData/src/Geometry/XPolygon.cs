@@ -100,7 +100,7 @@ namespace VectorData.Geometry
             return InteriorRings[n];
         }
 
-        public XLineRing GetRing(int index)
+        private XLineRing GetRing(int index)
         {
             if (index == -1)
                 return ExteriorRing;
