@@ -1,0 +1,111 @@
+// Replacement for the DevExpress WinForms library, written from the project's callers.
+// Prints the rows of a grid as a table: the header row (captions) on every page, then the rows as
+// the grid shows them (filtered, sorted, with their display texts, images and colours). Columns
+// wider than the page together are narrowed in proportion. The content is taken when the document
+// is created, so later changes to the grid do not change the printout.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace DevExpress.XtraGrid.Internal
+{
+	internal sealed class GridPrinter
+	{
+		private readonly List<string> m_captions = new List<string>();
+		private readonly List<int> m_widths = new List<int>();
+		private readonly List<HorizontalAlignment> m_aligns = new List<HorizontalAlignment>();
+		private readonly List<object[]> m_values = new List<object[]>();
+		private readonly List<string[]> m_texts = new List<string[]>();
+		private readonly int m_headerHeight;
+		private readonly Font m_font;
+		private int m_nextRow;
+
+		public GridPrinter(GridControl grid)
+		{
+			m_font = grid.Font;
+			GridView view = grid.View;
+			m_headerHeight = view != null && view.ColumnPanelRowHeight > 0 ? view.ColumnPanelRowHeight : m_font.Height + 8;
+			if (view == null) return;
+			foreach (GridColumn col in view.ShownColumns)
+			{
+				m_captions.Add(col.Caption);
+				m_widths.Add(col.Width);
+			}
+			for (int r = 0; r < view.RowCount; r++)
+			{
+				object[] values = new object[view.ShownColumns.Count];
+				string[] texts = new string[values.Length];
+				for (int c = 0; c < values.Length; c++)
+				{
+					GridColumn col = view.ShownColumns[c];
+					values[c] = view.GetRowCellValue(r, col);
+					texts[c] = view.GetRowCellDisplayText(r, col);
+					if (r == 0) m_aligns.Add(CellPainter.Align(col.AppearanceCell, CellPainter.DefaultAlign(values[c])));
+				}
+				m_values.Add(values);
+				m_texts.Add(texts);
+			}
+		}
+
+		/// <summary>Prints from the first row again (each print or preview run).</summary>
+		public void BeginPrint(object sender, PrintEventArgs e)
+		{
+			m_nextRow = 0;
+		}
+
+		public void PrintPage(object sender, PrintPageEventArgs e)
+		{
+			Graphics g = e.Graphics;
+			Rectangle page = e.MarginBounds;
+			int total = 0;
+			foreach (int w in m_widths) total += w;
+			float scale = total > page.Width ? (float)page.Width / total : 1f;
+			int[] xs = new int[m_widths.Count + 1];
+			xs[0] = page.Left;
+			for (int i = 0; i < m_widths.Count; i++) xs[i + 1] = xs[i] + (int)(m_widths[i] * scale);
+
+			int y = page.Top;
+			for (int c = 0; c < m_captions.Count; c++)
+			{
+				Rectangle cell = new Rectangle(xs[c], y, xs[c + 1] - xs[c], m_headerHeight);
+				g.FillRectangle(Brushes.Gainsboro, cell);
+				g.DrawRectangle(Pens.Gray, cell);
+				TextRenderer.DrawText(g, m_captions[c], m_font, Rectangle.Inflate(cell, -2, -1), Color.Black,
+					TextFormatFlags.WordBreak | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+			}
+			y += m_headerHeight;
+
+			int rowsOnPage = 0;
+			while (m_nextRow < m_values.Count)
+			{
+				int h = RowHeight(m_nextRow, scale);
+				if (rowsOnPage > 0 && y + h > page.Bottom) break;
+				for (int c = 0; c < m_captions.Count; c++)
+				{
+					Rectangle cell = new Rectangle(xs[c], y, xs[c + 1] - xs[c], h);
+					g.DrawRectangle(Pens.LightGray, cell);
+					CellPainter.Draw(g, cell, m_values[m_nextRow][c], m_texts[m_nextRow][c], m_font, Color.Black, c < m_aligns.Count ? m_aligns[c] : HorizontalAlignment.Left);
+				}
+				y += h;
+				m_nextRow++;
+				rowsOnPage++;
+			}
+			e.HasMorePages = m_nextRow < m_values.Count;
+		}
+
+		private int RowHeight(int row, float scale)
+		{
+			int h = m_font.Height + 6;
+			foreach (object v in m_values[row])
+			{
+				Image img = v as Image;
+				if (img != null) h = Math.Max(h, (int)(img.Height * scale) + 4);
+			}
+			return h;
+		}
+	}
+}
