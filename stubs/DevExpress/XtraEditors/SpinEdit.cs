@@ -66,7 +66,18 @@ namespace DevExpress.XtraEditors
 		public override object EditValue
 		{
 			get { m_spin.Commit(); return base.EditValue; }
-			set { base.EditValue = value; }
+			set { base.EditValue = Limit(value); }
+		}
+
+		/// <summary>A number outside MinValue..MaxValue becomes the nearest limit.</summary>
+		private object Limit(object value)
+		{
+			RepositoryItemSpinEdit p = Properties;
+			if (!p.HasRange || value == null || value is DBNull || value is string || !(value is IConvertible)) return value;
+			decimal d = Convert.ToDecimal(value);
+			if (d < p.MinValue) return p.MinValue;
+			if (d > p.MaxValue) return p.MaxValue;
+			return value;
 		}
 
 		/// <summary>EditValue as a decimal (0 for none).</summary>

@@ -11,6 +11,7 @@ namespace DevExpress.XtraTab
 	public partial class XtraTabControl : TabControl, ISupportInitialize
 	{
 		private object m_images;
+		private TabPage m_lastPage;
 
 		public event TabPageChangedEventHandler SelectedPageChanged;
 
@@ -28,13 +29,13 @@ namespace DevExpress.XtraTab
 		public XtraTabPage SelectedTabPage
 		{
 			get { return SelectedTab as XtraTabPage; }
-			set { SelectedTab = value; }
+			set { SelectedTab = value; RaisePageChanged(); }
 		}
 
 		public int SelectedTabPageIndex
 		{
 			get { return SelectedIndex; }
-			set { SelectedIndex = value; }
+			set { SelectedIndex = value; RaisePageChanged(); }
 		}
 
 		protected override void OnSelecting(TabControlCancelEventArgs e)
@@ -47,6 +48,14 @@ namespace DevExpress.XtraTab
 		protected override void OnSelectedIndexChanged(EventArgs e)
 		{
 			base.OnSelectedIndexChanged(e);
+			RaisePageChanged();
+		}
+
+		/// <summary>Raises SelectedPageChanged once per change of the selected page (also before the handle exists).</summary>
+		private void RaisePageChanged()
+		{
+			if (SelectedTab == m_lastPage) return;
+			m_lastPage = SelectedTab;
 			if (SelectedPageChanged != null) SelectedPageChanged(this, new TabPageChangedEventArgs());
 		}
 
