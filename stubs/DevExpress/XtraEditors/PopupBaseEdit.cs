@@ -137,11 +137,32 @@ namespace DevExpress.XtraEditors
 			RaiseIndexChanged();
 		}
 
+		/// <summary>Puts the current list entries into the combo box if they changed.</summary>
+		private void SyncItems()
+		{
+			IList items = GetListItems();
+			bool same = items.Count == m_shown.Count;
+			for (int i = 0; same && i < items.Count; i++) same = ReferenceEquals(items[i], m_shown[i]);
+			if (!same)
+			{
+				m_combo.BeginUpdate();
+				m_combo.Items.Clear();
+				m_shown.Clear();
+				foreach (object item in items)
+				{
+					m_shown.Add(item);
+					m_combo.Items.Add(new Entry(item, ItemText(item)));
+				}
+				m_combo.EndUpdate();
+			}
+		}
+
 		protected override void ShowEditValue()
 		{
 			m_sync++;
 			try
 			{
+				SyncItems();
 				int i = IndexOfValue(EditValue);
 				if (m_combo.SelectedIndex != i) m_combo.SelectedIndex = i;
 				if (i < 0 && m_combo.DropDownStyle == ComboBoxStyle.DropDown) m_combo.Text = Properties.GetDisplayText(EditValue);
@@ -159,21 +180,7 @@ namespace DevExpress.XtraEditors
 				m_combo.DropDownStyle = p.TextEditStyle == TextEditStyles.Standard && !p.ReadOnly ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
 				if (p.TextEditStyle == TextEditStyles.Standard && p.MaxLength > 0) m_combo.MaxLength = p.MaxLength;
 				m_combo.Enabled = Enabled && !p.ReadOnly;
-				IList items = GetListItems();
-				bool same = items.Count == m_shown.Count;
-				for (int i = 0; same && i < items.Count; i++) same = ReferenceEquals(items[i], m_shown[i]);
-				if (!same)
-				{
-					m_combo.BeginUpdate();
-					m_combo.Items.Clear();
-					m_shown.Clear();
-					foreach (object item in items)
-					{
-						m_shown.Add(item);
-						m_combo.Items.Add(new Entry(item, ItemText(item)));
-					}
-					m_combo.EndUpdate();
-				}
+				SyncItems();
 			}
 			finally { m_sync--; }
 			if (m_strip == null) m_strip = new EditorButtonStrip(this, delegate(EditorButton b) { return b.Kind == ButtonPredefines.Combo; }, OnButtonClick);
