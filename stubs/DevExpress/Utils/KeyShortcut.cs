@@ -9,8 +9,6 @@ namespace DevExpress.Utils
 		private readonly Keys m_key;
 
 		public KeyShortcut(Keys key) { m_key = key; }
-
-		internal Keys Key { get { return m_key; } }
 	}
 
 	/// <summary>A rich tooltip; the project only passes null for it.</summary>
