@@ -10,7 +10,6 @@ using VectorData.Geometry;
 using VectorData.IO.WKB;
 using DataProvider.Providers;
 using DataProvider.Structure;
-using DataProviderPostGis.db;
 
 namespace DataProviderPostGis
 {
@@ -84,7 +83,7 @@ namespace DataProviderPostGis
 
             m_connectionStringBuilder.Host = dataSource;            
             m_connectionStringBuilder.Database = database;
-            m_connectionStringBuilder.UserName = user;
+            m_connectionStringBuilder.Username = user;
             m_connectionStringBuilder.Password = pwd;
 
             this.ConnectionString = m_connectionStringBuilder.ConnectionString;
@@ -108,7 +107,7 @@ namespace DataProviderPostGis
         {
             get
             {
-                NpgsqlConnectionStringBuilder connectionStringBuilder2 = m_connectionStringBuilder.Clone();
+                NpgsqlConnectionStringBuilder connectionStringBuilder2 = new NpgsqlConnectionStringBuilder(m_connectionStringBuilder.ConnectionString);
                 connectionStringBuilder2.Database = "";
 
                 return connectionStringBuilder2.ConnectionString;
@@ -157,10 +156,10 @@ namespace DataProviderPostGis
                     // unchanged.
                     command.CommandText = ConstructUpdateSql(geom != null);
 
-                    command.Parameters.Add("@p0", feature.Id);
+                    command.Parameters.AddWithValue("@p0", feature.Id);
                     if (geom != null)
                     {    
-                        command.Parameters.Add("@p1", GeometryToWkb.Write(geom, this.Dimensions));
+                        command.Parameters.AddWithValue("@p1", GeometryToWkb.Write(geom, this.Dimensions));
                     }
 
                     // Attribute parameters start at @p7 because @p0 is the id and @p1 the
@@ -170,7 +169,7 @@ namespace DataProviderPostGis
                     int addount = 7;
                     for (int i = 0; i < dt.Columns.Count; i++)
                         if (IsExportable(dt.Columns[i]))
-                            command.Parameters.Add(String.Format("@p{0}", addount++), (feature.ItemArray)[i]);
+                            command.Parameters.AddWithValue(String.Format("@p{0}", addount++), (feature.ItemArray)[i]);
 
                     ret = command.ExecuteNonQuery();
                 }
@@ -269,7 +268,7 @@ namespace DataProviderPostGis
                 int pcount = 7;
                 for (int i = 0; i < table.Columns.Count; i++)
                     if (IsExportable(table.Columns[i]))
-                        command.Parameters.Add(String.Format("@p{0}", pcount++), (feature.ItemArray)[i]);
+                        command.Parameters.AddWithValue(String.Format("@p{0}", pcount++), (feature.ItemArray)[i]);
 
                 object o = command.ExecuteScalar();
                 if (o != null)
@@ -323,7 +322,7 @@ namespace DataProviderPostGis
                 {
                     string sql = string.Format("DELETE FROM {0} WHERE {1} = @id", TableName, ColumnId);
                     command.CommandText = sql;
-                    command.Parameters.Add("@id", id);
+                    command.Parameters.AddWithValue("@id", id);
 
                     ret = command.ExecuteNonQuery();
                 }
@@ -381,7 +380,7 @@ namespace DataProviderPostGis
                 using (NpgsqlCommand command = conn.CreateCommand())
                 {
                     command.CommandText = sql;
-                    command.Parameters.Add("@id", id);
+                    command.Parameters.AddWithValue("@id", id);
                     
                     using (NpgsqlDataReader rows = command.ExecuteReader())
                     {
@@ -579,7 +578,7 @@ namespace DataProviderPostGis
                 using (NpgsqlCommand command = conn.CreateCommand())
                 {
                     command.CommandText = sql;
-                    command.Parameters.Add("@gtype", GeometryTypeValue);
+                    command.Parameters.AddWithValue("@gtype", GeometryTypeValue);
 
                     using (NpgsqlDataReader reader = command.ExecuteReader())
                     {
@@ -617,7 +616,7 @@ namespace DataProviderPostGis
                     string sql = string.Format("SELECT AsBinary(\"{2}\") as {2}_BINARY, * FROM \"{0}\" where {1} and GeometryType(\"{2}\") = @gtype", 
                         TableName, filterSql, ColumnData);
                     command.CommandText = sql;
-                    command.Parameters.Add("@gtype", GeometryTypeValue);
+                    command.Parameters.AddWithValue("@gtype", GeometryTypeValue);
                     
                     using (NpgsqlDataReader reader = command.ExecuteReader())
                     {
@@ -650,7 +649,7 @@ namespace DataProviderPostGis
                     string sql = string.Format("SELECT AsBinary(\"{1}\") as {1}_BINARY, * FROM \"{0}\" where GeometryType(\"{1}\") = @gtype",
                         TableName, ColumnData);
                     command.CommandText = sql;
-                    command.Parameters.Add("@gtype", GeometryTypeValue);
+                    command.Parameters.AddWithValue("@gtype", GeometryTypeValue);
 
                     using (NpgsqlDataReader reader = command.ExecuteReader())
                     {
@@ -718,7 +717,7 @@ namespace DataProviderPostGis
                             + " FROM (SELECT st_extent(\"{1}\") as ext "
                             + " FROM \"{0}\" WHERE GeometryType(\"{1}\") = @gtype) as x", TableName, ColumnData);
                         command.CommandText = sql;
-                        command.Parameters.Add("@gtype", GeometryTypeValue);
+                        command.Parameters.AddWithValue("@gtype", GeometryTypeValue);
 
                         using (NpgsqlDataReader reader = command.ExecuteReader())
                         {
