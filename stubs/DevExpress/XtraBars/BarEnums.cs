@@ -55,3 +55,12 @@ namespace DevExpress.XtraBars
 		public BarShortcut(Keys key) : base(key) { }
 	}
 }
+
+namespace DevExpress.Utils
+{
+	public partial class KeyShortcut
+	{
+		/// <summary>The key combination, read when a bar item's shortcut is pressed.</summary>
+		internal Keys Key { get { return m_key; } }
+	}
+}

@@ -127,6 +127,7 @@ namespace DevExpress.XtraBars.Ribbon
 		private bool m_autoHeight;
 		private bool m_showCheckButton = true;
 		private bool m_hot;
+		private int m_fittedWidth = -1;
 
 		public event EventHandler LabelClick;
 
@@ -163,12 +164,14 @@ namespace DevExpress.XtraBars.Ribbon
 			set { m_showCheckButton = value; }
 		}
 
+		/// <summary>Sets the height the text needs at the current width (not before the label has one).</summary>
 		private void FitHeight()
 		{
-			if (!m_autoHeight) return;
-			int width = Math.Max(1, Width - CaptionWidth - 4);
+			m_fittedWidth = Width;
+			int width = Width - CaptionWidth - 4;
+			if (!m_autoHeight || width <= 0) return;
 			Size size = TextRenderer.MeasureText(Text ?? "", Font, new Size(width, 0), TextFormatFlags.WordBreak);
-			Height = size.Height + 6;
+			if (Height != size.Height + 6) Height = size.Height + 6;
 		}
 
 		protected override void OnTextChanged(EventArgs e)
@@ -187,7 +190,7 @@ namespace DevExpress.XtraBars.Ribbon
 		protected override void OnSizeChanged(EventArgs e)
 		{
 			base.OnSizeChanged(e);
-			FitHeight();
+			if (Width != m_fittedWidth) FitHeight();
 		}
 
 		protected override void OnMouseEnter(EventArgs e)
