@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using VectorData;
 using VectorData.Geometry;
+using VectorData.Wrappers;
 
 namespace LTWrapperEx
 {
@@ -31,6 +32,16 @@ namespace LTWrapperEx
             }
 
             return pPoints;
+        }
+
+        /// <summary>
+        /// Saves the layers in the given format (an API.ESaveFormat value). Returns
+        /// VectorEngine.SUCCESS or the engine's error code; the LEADTOOLS stand-in stays locked, so
+        /// nothing is written.
+        /// </summary>
+        public int Save(string file, IList<ExLayer> layers, int format)
+        {
+            return VectorEngine.SaveFile(file, format);
         }
     }
 }

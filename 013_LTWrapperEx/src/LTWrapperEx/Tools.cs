@@ -5,6 +5,14 @@ namespace LTWrapperEx
     public class Tools
     {
         /// <summary>
+        /// Hands the unlock key to the vector engine; it must run before any load or save.
+        /// </summary>
+        public static void UnlockLeadTools(string key)
+        {
+            VectorEngine.UnlockSupport(key);
+        }
+
+        /// <summary>
         /// Inverse of ConvertToWin32Color: byte 0 becomes red, byte 1 green, byte 2 blue, and the
         /// top byte is dropped. For example, 0x0000FF gives opaque pure red.
         /// </summary>
