@@ -1,7 +1,7 @@
 namespace LTWrapper
 {
     
-    class Tools
+    static partial class Tools
     {
         /// <summary>
         /// Must run before any library load or save call.

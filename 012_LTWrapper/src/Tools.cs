@@ -4,7 +4,7 @@ using DataLoader.Tools;
 
 namespace LTWrapper
 {
-    static class Tools
+    static partial class Tools
     {
         /// <summary>
         /// Converts <see cref="DataLoader.Tools.TextAlignment"/> to <see cref="GisRenderer.Renderer.TextAlign.ETextAlign"/>
@@ -12,18 +12,18 @@ namespace LTWrapper
         internal static DefaultAlignment ConvertAlignment(DataLoader.Tools.TextAlignment align)
         {
             // Any alignment not listed, including the top alignments, falls back to
-            // BaseLineCenter.
+            // BottomCenter.
             switch (align)
             {
                 // center
                 case TextAlignment.BaselineCenter:
-                    return DefaultAlignment.BaseLineCenter;
+                    return DefaultAlignment.BottomCenter;
 
                 case TextAlignment.BaselineLeft:
-                    return DefaultAlignment.BaseLineLeft;
+                    return DefaultAlignment.BottomLeft;
 
                 case TextAlignment.BaselineRight:
-                    return DefaultAlignment.BaseLineRight;
+                    return DefaultAlignment.BottomRight;
 
                 case TextAlignment.BottomCenter:
                     return DefaultAlignment.BottomCenter;
@@ -46,7 +46,7 @@ namespace LTWrapper
 
                 // default center
                 default:
-                    return DefaultAlignment.BaseLineCenter;
+                    return DefaultAlignment.BottomCenter;
             }
         }
 
@@ -59,17 +59,17 @@ namespace LTWrapper
             // trip is lossy for alignments outside these nine.
             switch (align)
             {
-                case DefaultAlignment.BaseLineCenter:
-                    return TextAlignment.BaselineCenter;
+                case DefaultAlignment.TopCenter:
+                    return TextAlignment.TopCenter;
 
 
 
-                case DefaultAlignment.BaseLineLeft:
-                    return TextAlignment.BaselineLeft;
+                case DefaultAlignment.TopLeft:
+                    return TextAlignment.TopLeft;
 
 
-                case DefaultAlignment.BaseLineRight:
-                    return TextAlignment.BaselineRight;
+                case DefaultAlignment.TopRight:
+                    return TextAlignment.TopRight;
 
                 case DefaultAlignment.BottomCenter:
                     return TextAlignment.BottomCenter;

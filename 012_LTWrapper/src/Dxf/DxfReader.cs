@@ -356,7 +356,7 @@ namespace LTWrapper.Dxf
                 var layer = GetLayer(exLayers, (arc.Layer == null) ? null : arc.Layer.Name);
 
                 // Each arc is approximated by 20 points.
-                var circlePoints = VectorData.Tools.Circle.CirclePoints(new XCoordinate(arc.Center.X, arc.Center.Y), arc.Radius, arc.StartAngle, arc.EndAngle, 20);
+                var circlePoints = VectorData.Tools.Circle.CirclePoints(new XCoordinate(arc.Center.X, arc.Center.Y), arc.Radius, arc.StartAngle, arc.EndAngle - arc.StartAngle + (arc.EndAngle < arc.StartAngle ? 360 : 0), 20);
                 XLineString arcLine = new XLineString();
                 arcLine.Vertices.AddRange(circlePoints);
 
@@ -393,7 +393,7 @@ namespace LTWrapper.Dxf
 
 
                 var ellipsePoints = VectorData.Tools.Ellipse.EllipsePoints(new XCoordinate(ellipse.Center.X, ellipse.Center.Y),
-                    ellipse.MajorAxis, ellipse.MinorAxis, ellipse.StartAngle, ellipse.EndAngle, 20);
+                    ellipse.MajorAxis, ellipse.MinorAxis, ellipse.StartAngle, ellipse.EndAngle - ellipse.StartAngle + (ellipse.EndAngle < ellipse.StartAngle ? 360 : 0), 20);
                 XLineString ellipseLine = new XLineString();
                 ellipseLine.Vertices.AddRange(ellipsePoints);
 
