@@ -18,7 +18,7 @@ using GisRenderer.Map;
 using GisRenderer.Raster;
 using GisRenderer.Style;
 using LTWrapper;
-using LTWrapper.API;
+using static LTWrapper.API;
 using VeldaZa;
 using VeldaZa.Exceptions;
 using ShapeFile.Providers;
@@ -985,17 +985,17 @@ namespace MelteDor.Controls
                 // to the wrong format. eSAVE_UNKNOWN is the slot of the GDF entry.
                 saveFormats = new ESaveFormat[]
                                    {
-                                       ESaveFormat.eSAVE_AUTOCAD_DXF,
-                                       ESaveFormat.eSAVE_AUTOCAD_DWF,
-                                       ESaveFormat.eSAVE_UNKNOWN,
-                                       ESaveFormat.eSAVE_MAC_PICT,
-                                       ESaveFormat.eSAVE_MAPINFO_MIF,
-                                       ESaveFormat.eSAVE_MICROGRAPHX,
-                                       ESaveFormat.eSAVE_MICROSTATION_DGN,
-                                       ESaveFormat.eSAVE_SVG,
-                                       ESaveFormat.eSAVE_ESRI_SHP,
-                                       ESaveFormat.eSAVE_EMF,
-                                       ESaveFormat.eSAVE_WMF
+                                       ESaveFormat.DXF_R12,
+                                       ESaveFormat.DWF,
+                                       ESaveFormat.GDF,
+                                       ESaveFormat.PCT,
+                                       ESaveFormat.MIF,
+                                       ESaveFormat.DRW,
+                                       ESaveFormat.DGN,
+                                       ESaveFormat.SVG,
+                                       ESaveFormat.SHP,
+                                       ESaveFormat.EMF,
+                                       ESaveFormat.WMF
                                    };
 
                 dlg.OverwritePrompt = true;
@@ -1063,12 +1063,12 @@ namespace MelteDor.Controls
             }
             else 
             {
-                ESaveFormat format = ESaveFormat.eSAVE_UNKNOWN;
+                ESaveFormat format = ESaveFormat.GDF;
                 string saveFile = ShowSaveVectorLayerDialog(layer.Path, layer.Name, ref format);
 
                 if (!string.IsNullOrEmpty(saveFile))
                 {
-                    if (layer is LayerGroup && format == ESaveFormat.eSAVE_ESRI_SHP)
+                    if (layer is LayerGroup && format == ESaveFormat.SHP)
                     {
                         // Vrstvy smiseneho typu nelze exportovat.
                         Tools.Messages.ShowError(this.ParentForm, ResourceTexts.layerHolder_err_msg_2);
@@ -1145,12 +1145,12 @@ namespace MelteDor.Controls
                 }
             }
 
-            ESaveFormat format = ESaveFormat.eSAVE_UNKNOWN;
+            ESaveFormat format = ESaveFormat.GDF;
             string saveFile = ShowSaveVectorLayerDialog(layer.Path, layer.Name, ref format);
 
             if (!string.IsNullOrEmpty(saveFile))
             {
-                if (layer is LayerGroup && format == ESaveFormat.eSAVE_ESRI_SHP)
+                if (layer is LayerGroup && format == ESaveFormat.SHP)
                 {
                     // Vrstvy smiseneho typu nelze exportovat.
                     Tools.Messages.ShowError(this.ParentForm, ResourceTexts.layerHolder_err_msg_2);
@@ -1278,7 +1278,7 @@ namespace MelteDor.Controls
             // callers do not clear Dirty or change Path.
             try
             {
-                if (format == ESaveFormat.eSAVE_ESRI_SHP)
+                if (format == ESaveFormat.SHP)
                 {
                     return SaveShapeFile(layer, path);
                 }
@@ -1286,7 +1286,7 @@ namespace MelteDor.Controls
                 // eSAVE_UNKNOWN is what the save dialog returns for the GDF entry and what
                 // OpenVectorLayer stores for loaded .gdf files. It is routed to the GDF writer and
                 // never reaches the exporter.
-                if (format == ESaveFormat.eSAVE_UNKNOWN)
+                if (format == ESaveFormat.GDF)
                 {
                     // GDF formát
                     SaveGdfFile(layer, path);
@@ -1784,7 +1784,7 @@ namespace MelteDor.Controls
                     // loads layer
                     layer = FactoryLayer.This.LoadGdfFile(fileName, null, m_project.Map);
                     layer.Path = fileName;
-                    layer.FileFormat = (int)ESaveFormat.eSAVE_UNKNOWN;
+                    layer.FileFormat = (int)ESaveFormat.GDF;
                 }
                 else if (Path.GetExtension(fileName).Equals(".shp", StringComparison.OrdinalIgnoreCase))
                 {
@@ -1809,7 +1809,7 @@ namespace MelteDor.Controls
                     layer.Name = Path.GetFileNameWithoutExtension(fileName);
                     layer.Path = fileName;
                     layer.DataProvider = allData;
-                    layer.FileFormat = (int)ESaveFormat.eSAVE_ESRI_SHP;
+                    layer.FileFormat = (int)ESaveFormat.SHP;
 
                     // Nastaveni polyline,polygon,point
                     if (dataProvider.ShapeType == ShapeType.Point)

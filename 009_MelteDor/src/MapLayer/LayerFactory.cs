@@ -114,7 +114,7 @@ namespace MelteDor.MapLayer
                     // The online or offline loading mode follows the LoadOnline flag on the layer.
                     // The cast assumes every LayerGroup is also an AbstractLayer; if it is not,
                     // the resulting exception is caught by the handler below.
-                    setting.LoadLayers = (layer as GisRenderer.Layer.AbstractLayer).IsFlags(GisRenderer.Layer.AbstractLayer.EFlags.LoadOnline) ? LTWrapper.Importer2.ImportSetting.ELoaderLayers.Online : LTWrapper.Importer2.ImportSetting.ELoaderLayers.Offline;
+                    setting.LoadLayers = (layer as GisRenderer.Layer.AbstractLayer).IsFlags(GisRenderer.Layer.AbstractLayer.EFlags.LoadOnline) ? LTWrapper.Importer2.ImportSetting.ELoaderLayers.Join : LTWrapper.Importer2.ImportSetting.ELoaderLayers.Separate;
                     setting.Scale = layer.Scale;
                     Importer.Import(dataSource, layer as GisRenderer.Layer.LayerGroup, setting);
                     // This pumps the message queue and then pauses briefly after the import,

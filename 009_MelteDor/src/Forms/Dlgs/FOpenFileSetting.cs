@@ -2,7 +2,7 @@
 
 using ValvaTo.Forms;
 using GisRenderer.Layer;
-using LTWrapper.Importer2;
+using static LTWrapper.Importer2;
 
 #endregion
 
@@ -27,7 +27,7 @@ namespace MelteDor.Forms.Dlgs {
 
         public ImportSetting.ELoaderLayers JoinLayers {
             // Index 0 maps to OneLayerOne; any other index maps to AllInOne.
-            get { return rbGroup.SelectedIndex == 0 ? ImportSetting.ELoaderLayers.OneLayerOne : ImportSetting.ELoaderLayers.AllInOne; }
+            get { return rbGroup.SelectedIndex == 0 ? ImportSetting.ELoaderLayers.Separate : ImportSetting.ELoaderLayers.Join; }
         }
 
         public double Scale {
