@@ -32,24 +32,24 @@ namespace Evsanex
 					// Without the TrialEn install setting the default "0" selects the Czech trial
 					// mode.
 					ProgramCore.This.ProgramMode = trialEn.Equals("1")
-					                               	? ProgramCore.EProgramMode.KGTrial_EN
-					                               	: ProgramCore.EProgramMode.KGTrial;
+					                               	? ProgramCore.EProgramMode.TrialEn
+					                               	: ProgramCore.EProgramMode.TrialCz;
 				}
 				else if (reg.IsViewerCz())
 				{
-					ProgramCore.This.ProgramMode = ProgramCore.EProgramMode.KG50v;
+					ProgramCore.This.ProgramMode = ProgramCore.EProgramMode.ViewerCz;
 				}
 				else if (reg.IsProfessionalCz())
 				{
-					ProgramCore.This.ProgramMode = ProgramCore.EProgramMode.KGPro;
+					ProgramCore.This.ProgramMode = ProgramCore.EProgramMode.EditorCz;
 				}
 				else if (reg.IsViewerEn())
 				{
-					ProgramCore.This.ProgramMode = ProgramCore.EProgramMode.KG50v_EN;
+					ProgramCore.This.ProgramMode = ProgramCore.EProgramMode.ViewerEn;
 				}
 				else if (reg.IsProfessionalEn())
 				{
-					ProgramCore.This.ProgramMode = ProgramCore.EProgramMode.KGPro_EN;
+					ProgramCore.This.ProgramMode = ProgramCore.EProgramMode.EditorEn;
 				}
 
 				// Trial users see the remaining-days text in place of an owner name; other
@@ -82,9 +82,9 @@ namespace Evsanex
 		{
 			ProgramCore.This = new ProgramCore();
 			ProgramCore.This.LicenseInitializator = LicenseInitializator.This;
-			// KGPro is only a starting mode; InitLicenseData replaces it once the licence type is
+			// EditorCz is only a starting mode; InitLicenseData replaces it once the licence type is
 			// known, except when no licence check matches.
-			ProgramCore.This.ProgramMode = ProgramCore.EProgramMode.KGPro;
+			ProgramCore.This.ProgramMode = ProgramCore.EProgramMode.EditorCz;
 			ProgramCore.This.RegistryRootPath = @"SOFTWARE\QuaroTec\EvsanexPro2\";
 
 			Log.Init();

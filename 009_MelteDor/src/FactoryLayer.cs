@@ -6,10 +6,8 @@ using VectorData.Libraries;
 using System.Windows.Forms;
 using VectorData;
 using System.IO;
-using VectorData.Loaders.Symbol;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using VectorData.Loaders;
 using System.Resources;
 using System.Reflection;
 using VeldaZa.Tools;
@@ -20,7 +18,6 @@ using VectorCanvas;
 using DataProvider.Features;
 using Library = MelteDor.SymbolList.SymbolFileListFactory;
 using DevExpress.Utils;
-using VectorData.Collections;
 using DataProviderGdf;
 
 namespace MelteDor {

@@ -13,8 +13,6 @@ using DevExpress.XtraTreeList.Nodes;
 using MelteDor.Forms.Dlgs;
 using MelteDor.Tools;
 using GisRenderer.Layer;
-using GisRenderer.Layers;
-using GisRenderer.Map;
 using GisRenderer.Raster;
 using GisRenderer.Style;
 using LTWrapper;
@@ -23,7 +21,6 @@ using VeldaZa;
 using VeldaZa.Exceptions;
 using ShapeFile.Providers;
 using ShapeFile.Structure;
-using ProjNET.Converters;
 using VectorCanvas;
 using VectorData.Geometry;
 using MelteDor.Properties;
@@ -1301,7 +1298,7 @@ namespace MelteDor.Controls
             catch (Exception ex)
             {
                 Tools.Messages.ShowError(this.ParentForm, String.Format(ResourceTexts.layerHolder_err_msg_3, ex.Message));
-                Logger.Log.Logger.Error("Cannot save layer", ex);
+                VeldaZa.Logger.Log.Logger.Error("Cannot save layer", ex);
 
                 return false;
             }
@@ -1868,7 +1865,7 @@ namespace MelteDor.Controls
                 // together.
                 DlgWaitWrapper.Close();
                 Tools.Messages.ShowError(this.ParentForm, String.Format(ResourceTexts.layerHolder_err_msg_4, fileName, ex.Message));
-                Logger.Log.Logger.Fatal("Cannot load file: " + fileName, ex);
+                VeldaZa.Logger.Log.Logger.Fatal("Cannot load file: " + fileName, ex);
             }
             finally
             {

@@ -8,13 +8,7 @@ using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraBars;
 using System.Runtime.Serialization.Formatters.Binary;
-using ValvaTo.Tools.DataTypes;
-using VectorData.Facade;
 using VectorData.Geometry;
-using VectorData.Layers;
-using VectorData.Themes;
-using VectorData.Writers;
-using VectorData.Readers;
 using VectorCanvas;
 namespace MelteDor.Controls
 {
@@ -102,16 +96,16 @@ namespace MelteDor.Controls
             if (row.Tag is WhatUpdate)
             {
                 WhatUpdate what = row.Tag as WhatUpdate;
-                if (what.Update == WhatUpdate.UpdateField.Atribute)
+                if (what.Update == WhatUpdate.UpdateField.Attribute)
                 {
                     if (what.AttributeColumn != null)
                     {
                         // Combo rows deliver a CbItemValue. The row shows its display text, while
                         // the underlying value is what gets written to the attribute column.
-                        if (value is CbItemValue)
+                        if (value is ValvaTo.Tools.DataTypes.CbItemValue)
                         {
-                            row.Properties.Value = (value as CbItemValue).Text;
-                            value = (value as CbItemValue).Value;
+                            row.Properties.Value = (value as ValvaTo.Tools.DataTypes.CbItemValue).Text;
+                            value = (value as ValvaTo.Tools.DataTypes.CbItemValue).Value;
                         }
                         // Colors are stored in attribute columns as their 32-bit ARGB integer,
                         // e.g. opaque red becomes 0xFFFF0000 (-65536).

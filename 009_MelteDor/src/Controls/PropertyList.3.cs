@@ -2,21 +2,14 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using MelteDor.Layers;
-using MelteDor.Tools.BrushStylesTools;
 using VectorData.Geometry;
 using VectorData;
-using VectorData.Properties;
-using VectorData.VectorAttributeColumns;
-using MelteDor.Dialogs;
-using MelteDor.AutoText;
 using MelteDor.Tools;
 using VectorCanvas;
 using DataProvider.Features;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
-using MelteDor.Wizards.Controls;
 using MelteDor.Forms.Dlgs.Controls;
 using VectorData.Enums;
 
@@ -61,7 +54,7 @@ namespace MelteDor.Controls
                         // The cast requires a BrushStyleItem to be selected in cbBrushStyle. A
                         // null selection throws a NullReferenceException before the map is
                         // updated.
-                        region.BrushWrapper.FillBrushStyle = ((BrushStyleItem)cbBrushStyle.SelectedItem).HatchStyle;
+                        region.BrushWrapper.FillBrushStyle = ((BrushStylesTools.BrushStyleItem)cbBrushStyle.SelectedItem).HatchStyle;
                     }
                     // The map is updated first, then the selection, then the canvas repaints, so
                     // the refresh draws the new style.

@@ -17,8 +17,6 @@ namespace MelteDor.Controls
     using MelteDor.Forms.Dlgs.Controls;
 	using DevExpress.XtraNavBar;
     using ThemeProvider;
-	using DevExpress.XtraEditors.DXErrorProvider;
-	using DevExpress.XtraEditors.Filtering;
 
 	public partial class PropertyList : System.Windows.Forms.UserControl
 	{

@@ -11,41 +11,22 @@ using GisRenderer;
 using GisRenderer.Style;
 using VectorData.Tools;
 using DataProvider.Features;
-using GisRenderer.UndoBuffer;
+using static GisRenderer.UndoBuffer;
 using DataProvider;
-using DataProvider.Vector;
 using VectorCanvas;
-using GisRenderer.Theme.TypesWithLegend;
-using MrSidReaderWrapper;
-using DataProvider.Raster.Mrsid;
-using VectorData.Geometry.Graph;
-using DataProvider.Raster;
-using Evsanex.Legend;
 using System.Windows.Forms;
-using Evsanex.Tools;
 
-using MelteDor.Database;
 using MelteDor.Project;
 using MelteDor.Forms.MDIChildren;
 using System.Drawing;
-using VeldaZa.Parameters;
-using MelteDor.Forms.Wizard;
-using VectorData.Geometry.Graph.Voronoi;
-using VectorData.Geometry.Graph.Triangulation;
-using MelteDor.Forms.Dlgs.CalculateIsoline;
 using GisRenderer.Tools;
-using VectorData.Tools.Query;
 using DevExpress.XtraTreeList.Nodes;
 using MelteDor;
-using VectorData.SpatialBinning;
 using DevExpress.XtraEditors;
 using System.Text.RegularExpressions;
-using MelteDor.Tools.SpatialViewports;
 using DevExpress.XtraBars.Docking;
-using SimpleCOM;
 using ShapefileWriter = MelteDor.Tools.ShapefileWriter;
 
-using DevExpress.XtraGrid.Views.Layout;
 
 
 namespace MelteDor.Controls

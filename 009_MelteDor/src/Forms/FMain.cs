@@ -1,5 +1,5 @@
 using System;
-using VeldaZa.Logger.Log;
+using static VeldaZa.Logger.Log;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
@@ -23,12 +23,9 @@ using VectorCanvas;
 using MelteDor.ServerList;
 using ValvaTo.Modules;
 using ValvaTo.Project;
-using ValvaTo.Enums;
-using MelteDor.RasterModules;
 using ValvaTo.Forms;
 using ValvaTo.Tools;
 using ValvaTo.Registration;
-using ValvaTo.Tools.Ku;
 
 namespace MelteDor.Forms {
 

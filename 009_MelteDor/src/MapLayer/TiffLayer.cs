@@ -1,4 +1,3 @@
-using VectorData.Attributes;
 
 namespace MelteDor.MapLayer
 {

@@ -3,25 +3,21 @@ using System.IO;
 using System.Collections.Generic;
 using ValvaTo.Modules;
 using ValvaTo.Project;
-using GisRenderer.Configuration;
 using VectorData;
 using GisRenderer.Layer;
 using MelteDor.Filter;
-using GisRenderer.Map;
+using static GisRenderer.Map;
 using GisRenderer.Theme;
 using DataProvider.Providers;
 using MelteDor.Notes;
 using DataProvider.Features;
 using MelteDor.Properties;
-using DataProvider.Filter;
 using System.Collections;
-using DataProvider.DataSource;
 using GisRenderer;
 using VectorCanvas;
 using System.Drawing;
 using MelteDor.Forms.Dlgs.Print;
 using VeldaZa.Tools;
-using MelteDor.Legend;
 using MelteDor.Tools;
 
 namespace MelteDor.Project

@@ -1,5 +1,4 @@
 using VeldaZa.Xml;
-using VeldaZa.Layers;
 
 namespace MelteDor.Project
 {

@@ -1,6 +1,5 @@
 using DataProvider.Features;
 
-using GisRenderer.Styles;
 
 using VectorData;
 

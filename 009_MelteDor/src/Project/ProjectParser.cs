@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using GeoAPI.Geometries;
 using GisRenderer.Layer;
 using DataProvider;
 using DataProvider.Features;

@@ -7,7 +7,6 @@ using GeoAPI.CoordinateSystems;
 using GisRenderer.Layer;
 using VectorData.Libraries;
 using DataProvider;
-using MelteDor.Legend;
 using GisRenderer.Style;
 using GisRenderer.Rules;
 using System.Drawing;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DevExpress.XtraEditors;
 using GeomStyles;
-using DevExpress.XtraEditors.Drawing;
 using GeomStyles.Enums;
 using System.Drawing.Drawing2D;
 using ValvaTo.Tools;

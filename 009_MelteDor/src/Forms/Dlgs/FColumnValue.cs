@@ -1,7 +1,7 @@
 using System;
 using ValvaTo.Project;
 using ValvaTo.Tools;
-using GisRenderer.Layer.ColumnValues;
+using static GisRenderer.Layer.ColumnValues;
 using MelteDor.Properties;
 using MelteDor.Tools;
 

@@ -9,15 +9,9 @@ using ValvaTo.Tools;
 using DataProvider.Structure;
 using MelteDor.Project;
 using DataProvider.Features;
-using ProviderWNSwrapper;
-using ProviderWNS;
-using ProviderWNSoutputTable;
 using ValvaTo.Properties;
 using GeoAPI.CoordinateSystems;
 using DataProvider;
-using GeoAPI.Coordinates;
-using GeoAPI.Units;
-using ProviderWNSinputTable;
 using log4net;
 using GeoAPI.CoordinateSystems.Transformations;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using System.Xml;
 using System.IO;
-using ValvaTo.Tools.ComboBoxTools;
 using MelteDor.Tools;
 using MelteDor.Properties;
 
@@ -312,7 +311,7 @@ namespace MelteDor.Forms.Dlgs
                         {
                             string text = child.InnerText;
                             string value = child.GetAttribute("value");
-                            cbBudCastObce.Properties.Items.Add(new CBValue(text, value));
+                            cbBudCastObce.Properties.Items.Add(new ValvaTo.Tools.ComboBoxTools.CBValue(text, value));
                         }
                         if (cbBudCastObce.Properties.Items.Count > 0)
                         {
@@ -438,7 +437,7 @@ namespace MelteDor.Forms.Dlgs
                         {
                             string text = child.InnerText;
                             string value = child.GetAttribute("value");
-                            cbJedCastObce.Properties.Items.Add(new CBValue(text, value));
+                            cbJedCastObce.Properties.Items.Add(new ValvaTo.Tools.ComboBoxTools.CBValue(text, value));
                         }
                         if (cbJedCastObce.Properties.Items.Count > 0)
                         {
@@ -757,7 +756,7 @@ namespace MelteDor.Forms.Dlgs
         private string GetCastiObciString(DevExpress.XtraEditors.ComboBoxEdit cb)
         {
             string items = "";
-            foreach (CBValue item in cb.Properties.Items)
+            foreach (ValvaTo.Tools.ComboBoxTools.CBValue item in cb.Properties.Items)
             {
                 items += "|" + item.Text + ";" + item.Value.ToString();
             }
@@ -778,7 +777,7 @@ namespace MelteDor.Forms.Dlgs
                 if (!string.IsNullOrEmpty(item))
                 {
                     string[] items2 = item.Split(';');
-                    cb.Properties.Items.Add(new CBValue(items2[0], items2[1]));
+                    cb.Properties.Items.Add(new ValvaTo.Tools.ComboBoxTools.CBValue(items2[0], items2[1]));
                 }
             }
             if (index >= 0 && index < cb.Properties.Items.Count)

@@ -46,7 +46,7 @@ namespace MelteDor.Forms.Dlgs
 
             // The theme picker and its label are hidden when no themes exist at all, regardless of
             // layer type.
-            bool themesExists = GisRenderer.FactoryLayer.This.GetThemeCount() > 0;
+            bool themesExists = FactoryLayer.This.GetThemeCount() > 0;
             cbTheme.Visible = themesExists;
             
             lblTheme.Visible = themesExists;
@@ -316,7 +316,7 @@ namespace MelteDor.Forms.Dlgs
             // The empty-code entry comes first and stands for "no theme".
             cbTheme.Properties.Items.Add(new ThemeItem("", ""));
 
-            foreach (string code in GisRenderer.FactoryLayer.This.GetThemeProviders(this.LayerType))
+            foreach (string code in FactoryLayer.This.GetThemeProviders(this.LayerType))
             {
                 string name = ThemeProviderFactory.This.GetName(code);
                 cbTheme.Properties.Items.Add(new ThemeItem(code, name));

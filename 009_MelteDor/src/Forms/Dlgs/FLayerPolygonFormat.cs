@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using MelteDor.Forms.Dlgs.Controls;
-using MelteDor.LayerFormat;
 using MelteDor.Project;
 using MelteDor.SymbolList;
 using MelteDor.Tools;

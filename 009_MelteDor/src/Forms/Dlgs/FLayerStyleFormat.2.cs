@@ -6,24 +6,15 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using ValvaTo.AbstractManagers;
-using ValvaTo.Factories;
 using ValvaTo.Forms;
-using ValvaTo.Interfaces;
 using GisRenderer;
 using GisRenderer.Layer;
 using GisRenderer.Style;
-using GisRenderer.Symbol;
-using GisRenderer.Translator;
 using MelteDor.Forms.Dlgs.Controls;
-using MelteDor.Forms.Dlgs.Style;
 using MelteDor.Properties;
 using MelteDor.Tools;
-using MelteDor.Tools.BrushStylesTools;
-using MelteDor.Tools.LineStylesTools;
 using VectorData.Geometry;
 using VectorData.Enums;
-using ValvaTo.Log;
 
 namespace MelteDor.Forms.Dlgs
 {
@@ -36,7 +27,7 @@ namespace MelteDor.Forms.Dlgs
             m_selectionStyle.Name = elName.Text;
 
             m_style.BackgroundBrushColor = colBackground.Color;
-            m_style.FillBrushStyle = ((BrushStyleItem)cbBrushStyle.SelectedItem).HatchStyle;
+            m_style.FillBrushStyle = ((BrushStylesTools.BrushStyleItem)cbBrushStyle.SelectedItem).HatchStyle;
             m_style.FillBrushColor = colFill.Color;
             m_style.ForePenColor = colOutline.Color;
             m_style.ForePenWidth = ctrlForeLineStyle.LineWidth;
@@ -61,7 +52,7 @@ namespace MelteDor.Forms.Dlgs
 
             m_selectionStyle.LineJoin = LineJoinTools.GetValue(cbSelLineJoin);
             m_selectionStyle.BackgroundBrushColor = colSelBackground.Color;
-            m_selectionStyle.FillBrushStyle = ((BrushStyleItem)cbSelBrushStyle.SelectedItem).HatchStyle;
+            m_selectionStyle.FillBrushStyle = ((BrushStylesTools.BrushStyleItem)cbSelBrushStyle.SelectedItem).HatchStyle;
             m_selectionStyle.FillBrushColor = colSelFill.Color;
             m_selectionStyle.ForePenColor = colSelOutline.Color;
             m_selectionStyle.ForePenWidth = ctrlSelForeLineStyle.LineWidth;
@@ -133,7 +124,7 @@ namespace MelteDor.Forms.Dlgs
                 // This branch runs when the predefined line symbol option is off, or when it is on
                 // but nothing is selected. The dash style then comes from cbLineStyle, which must
                 // have a selected item or the cast fails.
-                m_style.ForePenStyle = ((LineStyleItem)cbLineStyle.SelectedItem).DashStyle;
+                m_style.ForePenStyle = ((LineStylesTools.LineStyleItem)cbLineStyle.SelectedItem).DashStyle;
             }
             if (rbSelLineSymbolSpec.Checked && icbSelLineSymbol.SelectedItem != null)
             {
@@ -145,7 +136,7 @@ namespace MelteDor.Forms.Dlgs
             }
             else
             {
-                m_selectionStyle.ForePenStyle = ((LineStyleItem)cbSelLineStyle.SelectedItem).DashStyle;
+                m_selectionStyle.ForePenStyle = ((LineStylesTools.LineStyleItem)cbSelLineStyle.SelectedItem).DashStyle;
             }
 
             // Both styles are cleared and refilled from the same checked items, so they always
@@ -229,7 +220,7 @@ namespace MelteDor.Forms.Dlgs
         {
             // The background colour is enabled only when the selected brush item has a HatchStyle
             // above zero. With no selection it is disabled.
-            colBackground.Enabled = cbBrushStyle.SelectedItem != null && ((BrushStyleItem)cbBrushStyle.SelectedItem).HatchStyle > 0;
+            colBackground.Enabled = cbBrushStyle.SelectedItem != null && ((BrushStylesTools.BrushStyleItem)cbBrushStyle.SelectedItem).HatchStyle > 0;
         }
 
         private void btnCopyFillStyle_Click(object sender, EventArgs e)

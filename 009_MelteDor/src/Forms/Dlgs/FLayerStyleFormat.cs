@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using ValvaTo.DataProvider;
 using MelteDor.Forms.Dlgs.Controls;
 using MelteDor.SymbolList;
 using MelteDor.Tools;
@@ -15,7 +14,6 @@ using GisRenderer.Layer;
 using GisRenderer.Style;
 using VectorData.Enums;
 using VectorData.Geometry;
-using VectorCanvas.Canvas.Map;
 
 namespace MelteDor.Forms.Dlgs
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ValvaTo.Forms;
-using MelteDor.Forms.Controls;
 using MelteDor.Project;
 using MelteDor.Tools;
 using GisRenderer.Layer;

@@ -5,7 +5,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using ValvaTo.Forms;
-using MelteDor.Forms.Dlgs.Print.HeaderTable;
 using MelteDor.Project;
 using MelteDor.Properties;
 using Messages=MelteDor.Tools.Messages;
@@ -60,7 +59,7 @@ namespace MelteDor.Forms.Dlgs
             for (int i = 0; i < m_project.PrintHeaderTable.Rows.Count; i++)
             {
                 btnAddRow_Click(this, null);
-                HeaderCell cell = m_project.PrintHeaderTable.Rows[i].Cells[0];
+                Print.HeaderTable.HeaderCell cell = m_project.PrintHeaderTable.Rows[i].Cells[0];
                 ((CheckEdit)tableLayoutPanel1.GetControlFromPosition(0, i)).Checked = true;
                 ((ButtonEdit)tableLayoutPanel1.GetControlFromPosition(1, i)).Text = cell.Text;
                 ((ColorEdit)tableLayoutPanel1.GetControlFromPosition(2, i)).Color = cell.Color;
@@ -110,7 +109,7 @@ namespace MelteDor.Forms.Dlgs
                 {
                     if (chb1.Checked || chb2.Checked)
                     {
-                        HeaderRow row = new HeaderRow();
+                        Print.HeaderTable.HeaderRow row = new Print.HeaderTable.HeaderRow();
                         // Unchecked cells are dropped. If only the right cell is checked, it is
                         // stored as Cells[0], and Init then shows it in the left column.
                         if (chb1.Checked)
@@ -120,7 +119,7 @@ namespace MelteDor.Forms.Dlgs
                             ColorEdit colEdit = tableLayoutPanel1.GetControlFromPosition(2, i) as ColorEdit;
                             Color color = colEdit.Color;
                             Font font = editor.Font;
-                            row.Cells.Add(new HeaderCell(text, font, color));
+                            row.Cells.Add(new Print.HeaderTable.HeaderCell(text, font, color));
                         }
                         if (chb2.Checked)
                         {
@@ -129,7 +128,7 @@ namespace MelteDor.Forms.Dlgs
                             ColorEdit colEdit = tableLayoutPanel1.GetControlFromPosition(6, i) as ColorEdit;
                             Color color = colEdit.Color;
                             Font font = editor.Font;
-                            row.Cells.Add(new HeaderCell(text, font, color));
+                            row.Cells.Add(new Print.HeaderTable.HeaderCell(text, font, color));
                         }
                         if (row.Cells.Count > 0)
                         {

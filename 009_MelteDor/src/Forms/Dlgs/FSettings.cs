@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using ValvaTo.Api;
-using ValvaTo.Common;
 using ValvaTo.Forms;
 using MelteDor.Forms.Dlgs.Controls;
 using MelteDor.Properties;

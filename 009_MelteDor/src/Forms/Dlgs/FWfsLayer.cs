@@ -9,7 +9,6 @@ using System.Globalization;
 
 using GeoAPI.CoordinateSystems;
 using GeoAPI.CoordinateSystems.Transformations;
-using GeoAPI.Geometries;
 
 using DevExpress.XtraEditors;
 

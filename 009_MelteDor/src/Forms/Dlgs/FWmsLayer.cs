@@ -12,9 +12,6 @@ using MelteDor.Properties;
 using GisRenderer.Layer;
 using GeoAPI.CoordinateSystems;
 using VectorData.Geometry;
-using VectorData.Map;
-using VectorData.Projection;
-using VectorData.Spatial;
 using WmsClient.WMS;
 using WmsClient.WMS.Responses;
 
@@ -86,7 +83,7 @@ namespace MelteDor.Forms.Dlgs
             layer.Map = m_project.Map;
             m_server = new WmsServer();
             //--
-            m_server.WebProxy = Tools.Internet.FactoryInternet.This.GetProxy();
+            m_server.WebProxy = FactoryInternet.This.GetProxy();
             //--
             layer.WmsServer = m_server;
             // Every connect creates a fresh WmsServer. After Connect, the dialog builds from this

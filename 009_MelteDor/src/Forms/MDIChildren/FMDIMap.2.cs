@@ -1,6 +1,5 @@
 #region Using Directives
 
-using GisRenderer.Layers;
 
 using System;
 using System.IO;
@@ -11,36 +10,23 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using DataProvider.DB;
-using GisRenderer.Map;
-using DataProvider.WFS;
-using GeoAPI.Geometries;
-using VectorData.Layer;
+using static GisRenderer.Map;
 using GisRenderer.Theme;
-using ProjNET.CoordinateSystems;
 
 using MelteDor.Forms.Dlgs;
-using GisRenderer.Symbols;
-using GisRenderer.WmsQuery;
-using MelteDor.Controls.Grids;
 using MelteDor.Filter;
 using VeldaZa.Logger;
 
 using DataProvider.Features;
-using GisRenderer.Control.Snapping;
 using GisRenderer.Layer;
 using VectorData.Geometry;
-using DataProvider.GDBI;
 using WmsClient.WMS.Responses;
 using VeldaZa.Tools;
 using MelteDor.Project;
 using MelteDor.Tools;
 using VectorCanvas;
 using System.Linq;
-using GisRenderer.Label;
-using GisRenderer.IO;
 using ValvaTo.Modules;
-using MelteDor.Controls.LayerHolder;
 using DevExpress.XtraBars;
 
 

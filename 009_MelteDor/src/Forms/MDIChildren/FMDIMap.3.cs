@@ -18,14 +18,12 @@ using VeldaZa.Logger;
 
 using DataProvider;
 using DataProvider.Features;
-using DataProvider.Features.Exceptions;
 using DataProvider.Providers;
 using GisRenderer;
-using GisRenderer.ClipBoard;
+using static GisRenderer.ClipBoard;
 using GisRenderer.Style;
-using GisRenderer.Grid;
 using GisRenderer.Layer;
-using GisRenderer.UndoBuffer;
+using static GisRenderer.UndoBuffer;
 using MelteDor.Connector;
 using MelteDor.Forms.Dlgs;
 using MelteDor.Properties;

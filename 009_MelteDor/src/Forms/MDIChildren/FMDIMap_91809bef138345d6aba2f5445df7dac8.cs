@@ -13,24 +13,13 @@ using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon;
 
 using VectorCanvas;
-using VectorCanvas.SpatialIndexing;
 
 using VectorData;
 
-using ValvaTo.BaseClasses;
 
 using MelteDor.Controls;
-using MelteDor.Controls.PropertyGrid;
-using MelteDor.Events;
-using MelteDor.Forms.ModuleForms;
-using MelteDor.Controls.ModuleControls;
-using MelteDor.Forms.MDIChildren.ChildAttributes;
-using MelteDor.Forms.BaseForms;
 using MelteDor.Forms.MDIChildren;
-using MelteDor.Forms.BaseForms.Module;
 using DataProvider;
-using Wfs;
-using Common.Projections;
 
 
 namespace MelteDor.Forms.MDIChildren

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using GeomStyles;
 using VeldaZa.Tools;
 using VectorData.Geometry;
-using DataProvider.Geometry;
 
 namespace MelteDor.Tools.Map
 {

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using GisRenderer.Layer;
-using GisRenderer.Map;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

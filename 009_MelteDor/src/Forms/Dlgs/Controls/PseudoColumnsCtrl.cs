@@ -7,7 +7,6 @@ using DevExpress.XtraPrinting;
 using GisRenderer.Layer;
 using GisRenderer;
 using DevExpress.XtraGrid.Columns;
-using GisRenderer.Analizer;
 using ValvaTo.Tools;
 
 namespace MelteDor.Forms.Dlgs.Controls
