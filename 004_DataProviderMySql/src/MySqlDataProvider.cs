@@ -249,7 +249,7 @@ namespace DataProviderMySql {
       IFeatureDataRow feature = null;
       using (MySqlConnection conn = new MySqlConnection(ConnectionString)) {
         conn.Open();
-        string columnData = "";
+        string columnData = string.Format(", `{0}`", ColumnId);
         foreach (FeatureDataColumn column in DataTable.Columns) {
           columnData += string.Format(", `{0}`", column.ColumnName);
         }
@@ -302,7 +302,7 @@ namespace DataProviderMySql {
             int maxLength = 0;
             object oMaxLength = column["character_maximum_length"];
             if (oMaxLength != null && !(oMaxLength is System.DBNull))
-              maxLength = (int)((long)column["character_maximum_length"]);
+              maxLength = Convert.ToInt32(oMaxLength);
             if (dataType.ToLower() == "text")
               maxLength = 32767;
             bool allowDBNull = column["IS_NULLABLE"].ToString().ToUpper() == "YES";

@@ -320,7 +320,7 @@ namespace DataProviderPostGis
 
                 using (NpgsqlCommand command = conn.CreateCommand())
                 {
-                    string sql = string.Format("DELETE FROM {0} WHERE {1} = @id", TableName, ColumnId);
+                    string sql = string.Format("DELETE FROM {0} WHERE \"{1}\" = @id", TableName, ColumnId);
                     command.CommandText = sql;
                     command.Parameters.AddWithValue("@id", id);
 
@@ -370,7 +370,7 @@ namespace DataProviderPostGis
             {
                 conn.Open();
 
-                string cols = "";
+                string cols = String.Format(", \"{0}\"", ColumnId);
                 foreach (FeatureDataColumn dc in DataTable.Columns)
                     cols += String.Format(", \"{0}\"", dc.ColumnName);
                 // The geometry is read as WKB under the alias <ColumnData>_BINARY, which
