@@ -156,9 +156,9 @@ namespace LTWrapper.Dxf
             ExWrapper obj, Layer dxfLayer, Color color)
         {
             #region In case of lines
-            if (geometry is VectorData.Geometry.XLineString)
+            if (geometry is VectorData.Geometry.XLineString || geometry is VectorData.Geometry.XLineRing)
             {
-                var line = geometry as VectorData.Geometry.XLineString;
+                var line = geometry as VectorData.Geometry.XLineString ?? (geometry as VectorData.Geometry.XLineRing).ToLineString();
 
                 List<PolylineVertex> vertices = new List<PolylineVertex>();
 
