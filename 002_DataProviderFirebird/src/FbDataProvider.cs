@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using DataProvider;
 using DataProvider.Features;
-using DataProvider.OperationFilter;
 using DataProvider.Providers;
 using DataProvider.Structure;
 
@@ -402,14 +401,14 @@ namespace DataProviderFirebird {
     private void ExecuteDDL(string sql) {
       // FbScript splits the text into statements, so a single DDL string runs through the batch
       // executor.
-      FbScript fbs = new FbScript(new StringReader(sql));
+      FbScript fbs = new FbScript(sql);
       fbs.Parse();
 
       using (FbConnection conn = new FbConnection(ConnectionString)) {
         conn.Open();
         FbBatchExecution fbBatch = new FbBatchExecution(conn);
-        foreach (string s2 in fbs.Results) {
-          fbBatch.SqlStatements.Add(s2);
+        foreach (FbStatement s2 in fbs.Results) {
+          fbBatch.Statements.Add(s2);
         }
         fbBatch.Execute();
         conn.Close();

@@ -265,11 +265,11 @@ namespace DataProviderFirebird {
 			// TERM lines make it treat the trigger body, which contains semicolons, as a single
 			// statement ending in ^.
 			string sql = string.Format("{0}\n{1}\n{2}\n{3}", sql1, sql2, sql3, sql5);
-			FbScript script = new FbScript(new StringReader(sql));
+			FbScript script = new FbScript(sql);
 			script.Parse();
 			FbBatchExecution fbe = new FbBatchExecution(conn);
-			foreach (string sqlstatement in script.Results) {
-				fbe.SqlStatements.Add(sqlstatement);
+			foreach (FbStatement sqlstatement in script.Results) {
+				fbe.Statements.Add(sqlstatement);
 			}
 			fbe.Execute();
 		}
