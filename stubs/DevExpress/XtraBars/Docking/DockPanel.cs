@@ -396,7 +396,6 @@ namespace DevExpress.XtraBars.Docking
 				child.Visible = child.IsShown && (!m_tabbed || child == m_activeChild);
 				child.UpdateVisibleTree();
 			}
-			Padding = children.Count > 0 ? Padding.Empty : ContentPadding;
 			PerformLayout();
 			Invalidate();
 		}
@@ -419,13 +418,10 @@ namespace DevExpress.XtraBars.Docking
 			}
 		}
 
-		private Padding ContentPadding
+		/// <summary>Docked content (the control container) fills the content area.</summary>
+		public override Rectangle DisplayRectangle
 		{
-			get
-			{
-				Rectangle r = ContentArea;
-				return new Padding(r.Left, r.Top, Math.Max(0, ClientSize.Width - r.Right), Math.Max(0, ClientSize.Height - r.Bottom));
-			}
+			get { return ContentArea; }
 		}
 
 		/// <summary>A panel with content, or a tabbed container, shows a caption unless its container

@@ -86,7 +86,7 @@ namespace DevExpress.XtraBars.Ribbon
 
 		public RibbonQuickAccessToolbar Toolbar { get { return m_toolbar; } }
 
-		/// <summary>Items shown at the right of the page tabs.</summary>
+		/// <summary>Items shown at the right of the page tabs (with those of a merged child ribbon).</summary>
 		public BarItemLinkCollection PageHeaderItemLinks { get { return m_pageHeaderItemLinks; } }
 
 		public RepositoryItemCollection RepositoryItems { get { return m_repositoryItems; } }
@@ -214,6 +214,7 @@ namespace DevExpress.XtraBars.Ribbon
 		void ILinksOwner.OnLinksChanged()
 		{
 			RebuildTabs();
+			if (m_mergeOwner != null) m_mergeOwner.RebuildTabs();
 		}
 
 		internal void RebuildAll()
@@ -250,6 +251,8 @@ namespace DevExpress.XtraBars.Ribbon
 			}
 			int first = m_tabs.Items.Count;
 			BarViews.Fill(m_tabs.Items, m_pageHeaderItemLinks, ViewKind.Bar, this);
+			if (m_mergedChild != null)
+				BarViews.Fill(m_tabs.Items, m_mergedChild.m_pageHeaderItemLinks, ViewKind.Bar, m_mergedChild);
 			// Right-aligned items are laid out from the right, so they go in reverse order.
 			List<ToolStripItem> header = new List<ToolStripItem>();
 			while (m_tabs.Items.Count > first)

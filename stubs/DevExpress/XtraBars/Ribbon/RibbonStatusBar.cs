@@ -1,7 +1,9 @@
 // Replacement for the DevExpress WinForms library (ribbon), written from the project's callers.
 // The status bar of a ribbon form: a StatusStrip showing its links; another status bar (an MDI
 // child's) can be merged in, so its items show after this bar's own.
+using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Ribbon
@@ -22,8 +24,8 @@ namespace DevExpress.XtraBars.Ribbon
 			m_strip.SizingGrip = false;
 			Controls.Add(m_strip);
 			Dock = DockStyle.Bottom;
-			Height = m_strip.Height;
 			TabStop = false;
+			FitHeight();
 		}
 
 		public BarItemLinkCollection ItemLinks { get { return m_itemLinks; } }
@@ -69,6 +71,13 @@ namespace DevExpress.XtraBars.Ribbon
 			BarViews.Fill(m_strip.Items, m_itemLinks, ViewKind.Status, m_ribbon);
 			if (m_merged != null)
 				BarViews.Fill(m_strip.Items, m_merged.m_itemLinks, ViewKind.Status, m_merged.m_ribbon);
+			FitHeight();
+		}
+
+		/// <summary>The bar is as tall as its strip needs (at least one text line).</summary>
+		private void FitHeight()
+		{
+			Height = Math.Max(Font.Height + 8, m_strip.GetPreferredSize(Size.Empty).Height);
 		}
 
 		void ILinksOwner.OnLinksChanged()
