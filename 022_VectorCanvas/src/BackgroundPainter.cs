@@ -1,11 +1,8 @@
 using VectorData.Geometry;
 using DataProvider;
 using DataProvider.Features;
-using VectorCanvas.Exceptions;
-using VectorCanvas.InfoDataProviders;
 using VectorCanvas.ModeWorkers;
 using System.ComponentModel;
-using VectorCanvas.Tools;
 using VectorCanvas.Forms;
 using VectorCanvas.Drawing;
 

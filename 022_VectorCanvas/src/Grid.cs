@@ -1,7 +1,6 @@
 using System;
 using VectorData.Geometry;
 using System.Drawing;
-using GisRenderer.Convertors;
 
 namespace VectorCanvas
 {

@@ -2,6 +2,7 @@ using System.Drawing;
 using VectorData.Geometry;
 using GisRenderer;
 using GisRenderer.Layer;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas
 {

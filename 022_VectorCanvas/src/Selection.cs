@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GisRenderer;
 using GisRenderer.Layer;
-using VectorData.Geometry.ZXY;
 using DataProvider.Features;
 using VectorData.Geometry;
 using DataProvider.Providers;

@@ -5,7 +5,6 @@ using VectorData.Tools;
 using DataProvider.Features;
 using GisRenderer.Layer;
 using GisRenderer.Style;
-using GisRenderer.Layer.SpatialIndex;
 using System.Drawing;
 
 

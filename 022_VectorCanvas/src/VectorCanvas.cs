@@ -14,20 +14,17 @@ using VectorData.Tools;
 using System.Diagnostics;
 using VectorData.Libraries;
 using System.Collections;
-using VectorData.Layers;
 using VectorData;
 
-using DevExpress.Utils.Drawing;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
-using GisRenderer.ClipBoard;
+using static GisRenderer.ClipBoard;
 
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using VectorCanvas.Properties;
 using VectorCanvas.Controls;
 
-using GeoAPI.Geometries;
 
 
 namespace VectorCanvas
@@ -837,7 +834,7 @@ namespace VectorCanvas
                 return;
             }
 
-            if (Map.SelectedLayer.LayerType == LayerType.VectorLayer && Selection.Count == 2)
+            if (Map.SelectedLayer.LayerType == LayerType.Line && Selection.Count == 2)
             {
                 XLineString resultLine = new XLineString();
                 var features = Selection.DataProvider.GetFeatures();
@@ -920,7 +917,7 @@ namespace VectorCanvas
                 Refresh();
             }
 
-            if (Map.SelectedLayer.LayerType == LayerType.MapVectorLayer && Selection.Count == 2)
+            if (Map.SelectedLayer.LayerType == LayerType.Polygon && Selection.Count == 2)
             {
                 XPolygonGeneral result = new XPolygonGeneral();
                 var features = Selection.DataProvider.GetFeatures();
@@ -941,7 +938,7 @@ namespace VectorCanvas
                     return;
                 }
                 XPolygon polR = new XPolygon();
-                bool flag = PolygonUnion.PolyUnion(p0, p1, ref polR);
+                bool flag = PolygonUnion.PolyUnion(p0, p1, out polR);
 
                 if (!flag)
                 {
@@ -1849,19 +1846,19 @@ namespace VectorCanvas
         /// </summary>
         public bool IsGeometryAcceptableForLayer(ILayer layer, AbstractGeometry geometry)
         {
-            if (layer.LayerType == LayerType.GeneralLayer)
+            if (layer.LayerType == LayerType.Mixed)
             {
                 return true;
             }
-            if (layer.LayerType == LayerType.PointLayer && geometry is XPoint)
+            if (layer.LayerType == LayerType.Point && geometry is XPoint)
             {
                 return true;
             }
-            if (layer.LayerType == LayerType.VectorLayer && geometry is XLineString)
+            if (layer.LayerType == LayerType.Line && geometry is XLineString)
             {
                 return true;
             }
-            if (layer.LayerType == LayerType.MapVectorLayer && (geometry is XPolygonGeneral || geometry is XPolygon))
+            if (layer.LayerType == LayerType.Polygon && (geometry is XPolygonGeneral || geometry is XPolygon))
             {
                 return true;
             }

@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using VectorData.Geometry;
 using System.Drawing;
-using VectorData.Layers;
-using VectorCanvas.Rendering;
 using System.Drawing.Drawing2D;
-using VectorData.Spatial;
 
 namespace VectorCanvas.Drawing
 {

@@ -8,12 +8,11 @@ namespace VectorCanvas.Drawing
 
     using System.Drawing;
     using System.Drawing.Drawing2D;
-    using VectorData.Shape;
     using VectorData.Geometry;
-    using VectorCanvas.ModeWorkers;
+    using global::VectorCanvas.ModeWorkers;
+    using static global::VectorCanvas.VectorCanvas;
     using GisRenderer.Raster;
     using GisRenderer.Layer;
-    using GeoAPI.Geometries;
     using System.Windows.Forms;
 
     #endregion
@@ -49,7 +48,7 @@ namespace VectorCanvas.Drawing
         {            
             Canvas = canvas;
             Canvas.Map.SelectedLayerChanged += new EventHandler<EventArgs>(Map_SelectedLayerChanged);
-            Canvas.Selection.SelectionChanged += new EventHandler<Drawing.SelectionEventArgs>(Selection_SelectionChanged);
+            Canvas.Selection.SelectionChanged += new EventHandler<SelectionEventArgs>(Selection_SelectionChanged);
             Canvas.Selection.SelectionFinished += new EventHandler<EventArgs>(Selection_SelectionFinished);
             ZoomAnimation = true;
             m_animation = new Animation(this);
@@ -106,7 +105,7 @@ namespace VectorCanvas.Drawing
                     // WorkingScreen by the mouse offset, so redrawing here would only move the
                     // image twice.
                     if (Canvas.MouseState.Button != MouseButtons.Middle
-                        && Canvas.SelectionMode != Mode.ModeNone
+                        && Canvas.SelectionMode != Mode.ModePan
                         || !Canvas.MouseState.IsDragging
                         || WorkingScreen == null)
                     {
@@ -298,7 +297,7 @@ namespace VectorCanvas.Drawing
                 else
                 {
                         if (Canvas.MouseState.Button == MouseButtons.Middle
-                            || Canvas.SelectionMode == Mode.ModeNone)
+                            || Canvas.SelectionMode == Mode.ModePan)
                         {
                             if (Canvas.MouseState.IsDragging && WorkingScreen != null)
                             {

@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using VectorData.Style;
-using DataProvider.Data;
 using DataProvider;
 using DataProvider.Features;
 using VectorData.Geometry;
-using DataProvider.Data.Common;
 using GisRenderer.Layer;
-using GisRenderer.Convertors;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers
 {

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using VectorData.Geometry;
 using VectorCanvas.ModeWorkers.ObjectCreator;
 using GisRenderer.Layer;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers
 {

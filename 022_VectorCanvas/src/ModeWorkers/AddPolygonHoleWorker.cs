@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using VectorData.Style;
-using DataProvider.Data;
 using DataProvider;
 using DataProvider.Features;
 using VectorData.Geometry;
-using DataProvider.Data.Common;
 using GisRenderer.Layer;
-using GisRenderer.Convertors;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers
 {
@@ -31,7 +28,7 @@ namespace VectorCanvas.ModeWorkers
         protected override bool IsAcceptableMode()
         {
             // Active only for a vector layer of polygons or multipolygons in hole mode.
-            return this.IsAcceptableModeInner() && Canvas.Map.SelectedLayer is VectorLayer && (Canvas.Map.SelectedLayer.LayerType == LayerType.Polygons || Canvas.Map.SelectedLayer.LayerType == LayerType.MultiPolygons);
+            return this.IsAcceptableModeInner() && Canvas.Map.SelectedLayer is VectorLayer && Canvas.Map.SelectedLayer.LayerType == LayerType.Polygon;
         }
 
         protected IFeatureDataRow ActiveFeature { get; set; }

@@ -7,6 +7,7 @@ using VectorData.Geometry;
 using VectorData.Tools;
 using DataProvider.Features;
 using GisRenderer.Layer;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers
 {

@@ -3,11 +3,10 @@ using System.Drawing;
 using VectorData;
 using VectorData.Geometry;
 using DataProvider.Features;
-using DataProvider.Data;
 using DataProvider;
 using GisRenderer.Style;
 using GisRenderer.Layer;
-using DataProvider.Trash;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers
 {

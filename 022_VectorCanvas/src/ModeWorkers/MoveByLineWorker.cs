@@ -8,6 +8,7 @@ using GisRenderer.Layer;
 using GisRenderer.Renderer;
 using GisRenderer.Style;
 using VectorData.Geometry;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using VectorData.Geometry;
 using System.Windows.Forms;
 using VectorData;
-using DataProvider.Features.DataSet;
 using GisRenderer.Style;
 using System.Drawing.Drawing2D;
 

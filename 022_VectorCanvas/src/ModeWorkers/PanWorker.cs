@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers
 {
@@ -32,7 +33,7 @@ namespace VectorCanvas.ModeWorkers
         /// </summary>
         protected override void OnMouseDown(object sender, CanvasMouseEventArgs e)
         {
-            if (Canvas.SelectionMode == Mode.ModeDefault)
+            if (Canvas.SelectionMode == Mode.ModePan)
             {
                 if (e.Button == MouseButtons.Right)
                 {
@@ -48,7 +49,7 @@ namespace VectorCanvas.ModeWorkers
         {
             // A middle-button release always ends a pan, whatever the mode; a left release ends it
             // only in default mode.
-            if ((Canvas.SelectionMode == Mode.ModeDefault && e.Button == MouseButtons.Left)
+            if ((Canvas.SelectionMode == Mode.ModePan && e.Button == MouseButtons.Left)
                 || e.Button == MouseButtons.Middle)
             {
                 Canvas.MouseState.Reset();
@@ -63,7 +64,7 @@ namespace VectorCanvas.ModeWorkers
         {
             // Left-drag pans only in default mode, while middle-drag pans in any mode as long as
             // mouse panning is enabled.
-            if (Canvas.SelectionMode == Mode.ModeDefault && e.Button == MouseButtons.Left && Canvas.MouseState.IsActive
+            if (Canvas.SelectionMode == Mode.ModePan && e.Button == MouseButtons.Left && Canvas.MouseState.IsActive
                 || (e.Button == MouseButtons.Middle && Canvas.IsEnabledMousePan() && Canvas.MouseState.IsActive))
             {
                 Canvas.MouseState.IsDragging = true;

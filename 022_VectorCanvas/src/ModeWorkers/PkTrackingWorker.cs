@@ -6,7 +6,7 @@ using VectorData.Geometry;
 using VectorData.Tools;
 using System;
 using GisRenderer;
-using VectorData.Proj;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers
 {
@@ -64,7 +64,7 @@ namespace VectorCanvas.ModeWorkers
 
         protected override bool IsAcceptableMode()
         {
-            return base.IsAcceptableModeInner() && Canvas.Map.SelectedLayer != null && Canvas.Map.SelectedLayer.LayerType == GisRenderer.Layer.LayerType.VECTOR && Canvas.Map.SelectedLayer.Editable;
+            return base.IsAcceptableModeInner() && Canvas.Map.SelectedLayer != null && Canvas.Map.SelectedLayer.LayerType == GisRenderer.Layer.LayerType.Point && Canvas.Map.SelectedLayer.Editable;
         }
         protected override void ActiveModeChanged(ActiveModeEventArgs data)
         {

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DataProvider.Features;
-using DataProvider.Helpers;
 using GisRenderer.Layer;
 using GisRenderer.Renderer;
 using GisRenderer.Style;
 using VectorData.Geometry;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers
 {
@@ -44,7 +44,7 @@ namespace VectorCanvas.ModeWorkers
             // Needs an editable vector layer and exactly one selected feature, since only one
             // feature's rotation is written.
             return base.IsAcceptableModeInner() && Canvas.Map.SelectedLayer is VectorLayer && (Canvas.Map.SelectedLayer as VectorLayer).Editable &&
-                (Canvas.Map.SelectedLayer as VectorLayer).LayerType == LayerType.VECTOR && Canvas.Selection.Count == 1;
+                (Canvas.Map.SelectedLayer as VectorLayer).LayerType == LayerType.Point && Canvas.Selection.Count == 1;
         }
 
         public ObjectCreationHolder ObjectDataHolder { get; set;}

@@ -6,6 +6,7 @@ using VectorData;
 using DataProvider.Features;
 using GisRenderer.Style;
 using GisRenderer.Layer;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers
 {

@@ -6,9 +6,9 @@ using VectorData.Geometry;
 using GisRenderer.Layer;
 using VectorData;
 using DataProvider.Features;
-using DataProvider.Data;
 using GisRenderer.Raster;
 using GisRenderer;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers
 {

@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using VectorData.Geometry;
 using GisRenderer.Layer;
 using GisRenderer;
-using DataProvider.Data;
 using VectorData;
 using GisRenderer.Style;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers
 {
@@ -47,7 +47,7 @@ namespace VectorCanvas.ModeWorkers
             {
                 // This repeats the acceptance check with the layer type and a null check before
                 // casting.
-                if (Canvas.Map.SelectedLayer != null && Canvas.Map.SelectedLayer.LayerType == LayerType.LayerWmsServer)
+                if (Canvas.Map.SelectedLayer != null && Canvas.Map.SelectedLayer.LayerType == LayerType.Wms)
                 {
                     LayerWms wms = Canvas.Map.SelectedLayer as LayerWms;
                     // Screen pixel coordinates are sent together with the current world box, so

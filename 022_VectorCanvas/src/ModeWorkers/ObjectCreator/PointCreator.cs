@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using VectorData.Geometry;
 using VectorCanvas.Forms;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers.ObjectCreator
 {

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using VectorCanvas.ModeWorkers;
 using VectorData.Geometry;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers.ObjectCreator
 {

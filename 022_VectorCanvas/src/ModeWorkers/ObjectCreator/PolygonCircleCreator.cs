@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using VectorData.Geometry;
 using VectorCanvas.Forms;
 using VectorCanvas.Properties;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers.ObjectCreator
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using VectorData.Geometry;
 using VectorCanvas.Forms;
 using VectorCanvas.Properties;
+using static global::VectorCanvas.VectorCanvas;
 
 namespace VectorCanvas.ModeWorkers.ObjectCreator
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using VectorCanvas.Forms;
 using VectorCanvas.Properties;
 using VectorData.Geometry;
+using static global::VectorCanvas.VectorCanvas;
 
 
 namespace VectorCanvas.ModeWorkers.ObjectCreator
