@@ -95,7 +95,7 @@ namespace ThemeProvider
       {
         return m_pointCodes;
       }
-      if (layerType == LayerType.Polyline)
+      if (layerType == LayerType.Line)
       {
         return m_lineCodes;
       }
@@ -168,7 +168,7 @@ namespace ThemeProvider
               {
                 m_pointCodes.Add(provider.Code);
               }
-              if (provider.IsUsable(LayerType.Polyline))
+              if (provider.IsUsable(LayerType.Line))
               {
                 m_lineCodes.Add(provider.Code);
               }
