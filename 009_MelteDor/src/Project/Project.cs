@@ -18,6 +18,7 @@ using VectorCanvas;
 using System.Drawing;
 using MelteDor.Forms.Dlgs.Print;
 using VeldaZa.Tools;
+using MelteDor.Legend;
 using MelteDor.Tools;
 
 namespace MelteDor.Project

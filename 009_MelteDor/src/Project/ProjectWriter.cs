@@ -7,6 +7,7 @@ using GeoAPI.CoordinateSystems;
 using GisRenderer.Layer;
 using VectorData.Libraries;
 using DataProvider;
+using MelteDor.Legend;
 using GisRenderer.Style;
 using GisRenderer.Rules;
 using System.Drawing;

@@ -14,7 +14,6 @@ namespace MelteDor.Forms.MDIChildren {
   using GisRenderer.Layer;
   using MelteDor.Forms.Dlgs;
   using DevExpress.XtraBars.Docking;
-  using Evsanex;
   using ValvaTo.Modules;
 
   /// <summary>
