@@ -35,11 +35,7 @@ namespace DevExpress.XtraBars.Docking
 
 	public class VisibilityChangedEventArgs : EventArgs
 	{
-		private readonly DockVisibility m_visibility;
-
-		internal VisibilityChangedEventArgs(DockVisibility visibility) { m_visibility = visibility; }
-
-		internal DockVisibility Visibility { get { return m_visibility; } }
+		internal VisibilityChangedEventArgs() { }
 	}
 
 	/// <summary>Options of the dock manager; there is no auto-hide, so the button is never shown.</summary>

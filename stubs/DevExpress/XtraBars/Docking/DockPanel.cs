@@ -158,7 +158,7 @@ namespace DevExpress.XtraBars.Docking
 					}
 				}
 				UpdateLayoutState();
-				if (VisibilityChanged != null) VisibilityChanged(this, new VisibilityChangedEventArgs(value));
+				if (VisibilityChanged != null) VisibilityChanged(this, new VisibilityChangedEventArgs());
 			}
 		}
 
@@ -188,8 +188,6 @@ namespace DevExpress.XtraBars.Docking
 		}
 
 		internal DockManager Manager { get { return Root.m_manager; } }
-
-		internal bool IsFloating { get { return m_floatForm != null; } }
 
 		/// <summary>The panels inside this one, in tab (or top to bottom) order.</summary>
 		internal List<DockPanel> ChildPanels

@@ -178,7 +178,7 @@ namespace DevExpress.XtraBars.Ribbon
 			m_mergedPages.AddRange(pages.ToArray());
 			ribbon.Visible = false;
 			RebuildAll();
-			if (Merge != null) Merge(this, new RibbonMergeEventArgs(ribbon));
+			if (Merge != null) Merge(this, new RibbonMergeEventArgs());
 		}
 
 		/// <summary>Takes the merged child's pages (and status bar items) back out and shows the

@@ -27,10 +27,6 @@ namespace DevExpress.XtraBars.Ribbon
 	/// <summary>Raised by the parent ribbon after a child ribbon was merged into it.</summary>
 	public class RibbonMergeEventArgs : EventArgs
 	{
-		private readonly RibbonControl m_mergedChild;
-
-		internal RibbonMergeEventArgs(RibbonControl mergedChild) { m_mergedChild = mergedChild; }
-
-		internal RibbonControl MergedChild { get { return m_mergedChild; } }
+		internal RibbonMergeEventArgs() { }
 	}
 }
