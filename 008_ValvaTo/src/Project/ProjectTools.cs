@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Globalization;
 using VectorData;
 using VectorData.Enums;
-using VectorData.LayerDef;
-using GisRenderer.Query;
 using GisRenderer.Layer;
 using ValvaTo.Modules;
 

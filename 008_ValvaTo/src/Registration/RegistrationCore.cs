@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using ValvaTo.Properties;
-using VeldaZa.Globalization;
 using ValvaTo.Modules;
 using VeldaZa.Settings;
 using System.Security.Cryptography;
@@ -145,7 +144,7 @@ namespace ValvaTo.Registration
 			ProcessStartInfo startInfo = new ProcessStartInfo();
 			startInfo.UseShellExecute = true;
 			startInfo.WorkingDirectory = Environment.CurrentDirectory;
-			startInfo.FileName = Path.Combine(Tools.getApplicationFolder(), "Licenser.exe");
+			startInfo.FileName = Path.Combine(VeldaZa.Tools.Tools.getApplicationFolder(), "Licenser.exe");
 			startInfo.ErrorDialog = true;
 			startInfo.Arguments = Path.GetFileName(file);
 			startInfo.CreateNoWindow = true;
@@ -174,7 +173,7 @@ namespace ValvaTo.Registration
 			ProcessStartInfo startInfo = new ProcessStartInfo();
 			startInfo.UseShellExecute = true;
 			startInfo.WorkingDirectory = Environment.CurrentDirectory;
-			startInfo.FileName = Path.Combine(Tools.getApplicationFolder(), "Licenser.exe");
+			startInfo.FileName = Path.Combine(VeldaZa.Tools.Tools.getApplicationFolder(), "Licenser.exe");
 			startInfo.ErrorDialog = true;
 			startInfo.Arguments = Path.GetFileName(file);
 			startInfo.CreateNoWindow = true;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ValvaTo.Modules;
 using ValvaTo.Properties;
 using ValvaTo.Registration.Form;
-using VeldaZa.Globalization;
 using VeldaZa.Settings;
 using System.Security.Cryptography;
 using VeldaZa.Tools;

@@ -1,5 +1,4 @@
 using ValvaTo.Properties;
-using VeldaZa.Globalization;
 using ValvaTo.Modules;
 using VeldaZa.Settings;
 using System.Windows.Forms;
