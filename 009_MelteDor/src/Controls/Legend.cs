@@ -24,7 +24,7 @@ namespace MelteDor.Controls
         private DevExpress.XtraTab.XtraTabControl xtraTabControl1;
         private DevExpress.XtraTab.XtraTabPage xtraTabPage1;
         private DevExpress.XtraTab.XtraTabPage pgWmsLegend;
-        private MelteDor.Forms.Dlgs.Controls.GridEditable greLegend;
+        private ValvaTo.Forms.Controls.GridEditable greLegend;
         private DevExpress.Utils.ImageCollection ilList;
         private System.Windows.Forms.ContextMenuStrip cMenu;
         private System.Windows.Forms.ToolStripMenuItem cmenuNew;
@@ -237,7 +237,7 @@ namespace MelteDor.Controls
             }
         }
 
-        private void greLegend_DeleteObject(object sender, MelteDor.Forms.Dlgs.Controls.GridEditable.DataEventArgs e)
+        private void greLegend_DeleteObject(object sender, ValvaTo.Forms.Controls.GridEditable.DataEventArgs e)
         {
             ActionDelete(e.Data as MelteDor.Legend.LegendItem);
         }
@@ -254,7 +254,7 @@ namespace MelteDor.Controls
             }
         }
 
-        private void greLegend_EditObject(object sender, MelteDor.Forms.Dlgs.Controls.GridEditable.DataEventArgs e)
+        private void greLegend_EditObject(object sender, ValvaTo.Forms.Controls.GridEditable.DataEventArgs e)
         {
             ActionEdit(e.Data as MelteDor.Legend.LegendItem);
         }
@@ -375,7 +375,7 @@ namespace MelteDor.Controls
             this.repositoryItemPictureEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit();
             this.xtraTabControl1 = new DevExpress.XtraTab.XtraTabControl();
             this.xtraTabPage1 = new DevExpress.XtraTab.XtraTabPage();
-            this.greLegend = new MelteDor.Forms.Dlgs.Controls.GridEditable();
+            this.greLegend = new ValvaTo.Forms.Controls.GridEditable();
             this.cMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.cmenuNew = new System.Windows.Forms.ToolStripMenuItem();
             this.cmenuEdit = new System.Windows.Forms.ToolStripMenuItem();
@@ -447,9 +447,9 @@ namespace MelteDor.Controls
             this.greLegend.ContextMenuStrip = this.cMenu;
             this.greLegend.Font = null;
             this.greLegend.Name = "greLegend";
-            this.greLegend.EditObject += new System.EventHandler<MelteDor.Forms.Dlgs.Controls.GridEditable.DataEventArgs>(this.greLegend_EditObject);
+            this.greLegend.EditObject += new System.EventHandler<ValvaTo.Forms.Controls.GridEditable.DataEventArgs>(this.greLegend_EditObject);
             this.greLegend.AddObject += new System.EventHandler<System.EventArgs>(this.greLegend_AddObject);
-            this.greLegend.DeleteObject += new System.EventHandler<MelteDor.Forms.Dlgs.Controls.GridEditable.DataEventArgs>(this.greLegend_DeleteObject);
+            this.greLegend.DeleteObject += new System.EventHandler<ValvaTo.Forms.Controls.GridEditable.DataEventArgs>(this.greLegend_DeleteObject);
             // 
             // cMenu
             // 

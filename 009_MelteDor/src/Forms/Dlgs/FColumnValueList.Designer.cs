@@ -32,7 +32,7 @@ namespace MelteDor.Forms.Dlgs
 			this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
 			this.bar1 = new DevExpress.XtraBars.Bar();
 			this.groupControl2 = new DevExpress.XtraEditors.GroupControl();
-			this.greList = new MelteDor.Forms.Dlgs.Controls.GridEditable();
+			this.greList = new ValvaTo.Forms.Controls.GridEditable();
 			this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
 			this.bar2 = new DevExpress.XtraBars.Bar();
 			this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
@@ -179,9 +179,9 @@ namespace MelteDor.Forms.Dlgs
 			// 
 			resources.ApplyResources(this.greList, "greList");
 			this.greList.Name = "greList";
-			this.greList.EditObject += new System.EventHandler<MelteDor.Forms.Dlgs.Controls.GridEditable.DataEventArgs>(this.rgeList_EditObject);
+			this.greList.EditObject += new System.EventHandler<ValvaTo.Forms.Controls.GridEditable.DataEventArgs>(this.rgeList_EditObject);
 			this.greList.AddObject += new System.EventHandler<System.EventArgs>(this.rgeList_AddObject);
-			this.greList.DeleteObject += new System.EventHandler<MelteDor.Forms.Dlgs.Controls.GridEditable.DataEventArgs>(this.rgeList_DeleteObject);
+			this.greList.DeleteObject += new System.EventHandler<ValvaTo.Forms.Controls.GridEditable.DataEventArgs>(this.rgeList_DeleteObject);
 			// 
 			// bar2
 			// 
@@ -236,7 +236,7 @@ namespace MelteDor.Forms.Dlgs
 		private DevExpress.XtraEditors.GroupControl groupControl2;
 		private DevExpress.XtraBars.Bar bar2;
 		private DevExpress.XtraBars.BarDockControl barDockControlTop;
-		private MelteDor.Forms.Dlgs.Controls.GridEditable greList;
+		private ValvaTo.Forms.Controls.GridEditable greList;
 		private System.Windows.Forms.Label label1;
 		private DevExpress.XtraEditors.TextEdit elAlias;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;

@@ -147,7 +147,7 @@ namespace MelteDor.Forms.Dlgs
 			}
 		}
 
-		private void rgeList_DeleteObject(object sender, MelteDor.Forms.Dlgs.Controls.GridEditable.DataEventArgs e)
+		private void rgeList_DeleteObject(object sender, ValvaTo.Forms.Controls.GridEditable.DataEventArgs e)
 		{
 			// Values are matched by reference, and the loop stops at the first match, since
 			// removing during enumeration would break the iteration.
@@ -163,7 +163,7 @@ namespace MelteDor.Forms.Dlgs
 			RefreshList();
 		}
 
-		private void rgeList_EditObject(object sender, MelteDor.Forms.Dlgs.Controls.GridEditable.DataEventArgs e)
+		private void rgeList_EditObject(object sender, ValvaTo.Forms.Controls.GridEditable.DataEventArgs e)
 		{
 			GisRenderer.Layer.ColumnValues.ColumnValue valueEdited = (GisRenderer.Layer.ColumnValues.ColumnValue)e.Data;
 

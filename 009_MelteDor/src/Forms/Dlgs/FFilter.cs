@@ -1,3 +1,4 @@
+using ValvaTo.Forms.Controls;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ValvaTo.Forms;

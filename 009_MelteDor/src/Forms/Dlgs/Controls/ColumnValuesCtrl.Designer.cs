@@ -1,3 +1,4 @@
+using ValvaTo.Forms.Controls;
 namespace MelteDor.Forms.Dlgs.Controls
 {
     partial class ColumnValuesCtrl

@@ -1,3 +1,4 @@
+using ValvaTo.Forms.Controls;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -1,3 +1,4 @@
+using ValvaTo.Forms.Controls;
 namespace MelteDor.Forms.Dlgs.Controls
 {
 	partial class PseudoColumnsCtrl
@@ -18,7 +19,7 @@ namespace MelteDor.Forms.Dlgs.Controls
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PseudoColumnsCtrl));
-			this.greList = new MelteDor.Forms.Dlgs.Controls.GridEditable();
+			this.greList = new ValvaTo.Forms.Controls.GridEditable();
 			this.SuspendLayout();
 			// 
 			// greList
@@ -29,9 +30,9 @@ namespace MelteDor.Forms.Dlgs.Controls
 			this.greList.BackgroundImage = null;
 			this.greList.Font = null;
 			this.greList.Name = "greList";
-			this.greList.EditObject += new System.EventHandler<MelteDor.Forms.Dlgs.Controls.GridEditable.DataEventArgs>(this.greList_EditObject);
+			this.greList.EditObject += new System.EventHandler<ValvaTo.Forms.Controls.GridEditable.DataEventArgs>(this.greList_EditObject);
 			this.greList.AddObject += new System.EventHandler<System.EventArgs>(this.greList_AddObject);
-			this.greList.DeleteObject += new System.EventHandler<MelteDor.Forms.Dlgs.Controls.GridEditable.DataEventArgs>(this.greList_DeleteObject);
+			this.greList.DeleteObject += new System.EventHandler<ValvaTo.Forms.Controls.GridEditable.DataEventArgs>(this.greList_DeleteObject);
 			// 
 			// PseudoColumnsCtrl
 			// 
