@@ -8,8 +8,8 @@ using ThemeProvider;
 using GisRenderer;
 using GisRenderer.Theme;
 using GisRenderer.Layer;
-using GisRenderer.Layer.EditSymbol;
-using GisRenderer.Layer.ColumnValues;
+using GisRenderer.Style;
+using static GisRenderer.Layer.ColumnValues;
 
 using DataProvider;
 using DataProvider.Features;

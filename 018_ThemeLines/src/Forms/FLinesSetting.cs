@@ -52,7 +52,7 @@ namespace ThemeLines.Forms
         protected override void BtnOkClicked()
         {
             // získání vybraného sloupečku
-            m_theme.ColumnCode = ((DevExpress.XtraEditors.TextEdit)this.cbColumnCode).Text;
+            m_theme.ColumnCode = this.cbColumnCode.Text;
         }
 
         /// <summary>
