@@ -375,12 +375,13 @@ namespace DevExpress.XtraGrid
 		{
 			List<KeyValuePair<GridColumn, Rectangle>> list = new List<KeyValuePair<GridColumn, Rectangle>>();
 			int x = (m_grid.RowHeadersVisible ? m_grid.RowHeadersWidth : 0) - m_grid.HorizontalScrollingOffset;
-			DataGridViewColumn c = m_grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-			while (c != null)
+			List<DataGridViewColumn> shown = new List<DataGridViewColumn>();
+			foreach (DataGridViewColumn c in m_grid.Columns) if (c.Visible) shown.Add(c);
+			shown.Sort(delegate(DataGridViewColumn a, DataGridViewColumn b) { return a.DisplayIndex.CompareTo(b.DisplayIndex); });
+			foreach (DataGridViewColumn c in shown)
 			{
 				list.Add(new KeyValuePair<GridColumn, Rectangle>(c.Tag as GridColumn, new Rectangle(x, 0, c.Width, height)));
 				x += c.Width;
-				c = m_grid.Columns.GetNextColumn(c, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
 			}
 			return list;
 		}
@@ -434,11 +435,12 @@ namespace DevExpress.XtraGrid
 			app.Font = e.CellStyle.Font ?? m_grid.Font;
 			view.RaiseCustomDrawCell(e.RowIndex, app);
 			bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
-			e.PaintBackground(e.CellBounds, selected);
+			using (SolidBrush b = new SolidBrush(selected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor)) e.Graphics.FillRectangle(b, e.CellBounds);
+			e.Paint(e.ClipBounds, DataGridViewPaintParts.Border);
 			object value = view.GetRowCellValue(e.RowIndex, col);
 			Color fore = selected ? e.CellStyle.SelectionForeColor : (app.Options.UseForeColor ? app.ForeColor : e.CellStyle.ForeColor);
 			HorizontalAlignment align = CellPainter.Align(col.AppearanceCell, CellPainter.DefaultAlign(value));
-			CellPainter.Draw(e.Graphics, e.CellBounds, value, view.GetRowCellDisplayText(e.RowIndex, col), app.Font ?? m_grid.Font, fore, align);
+			CellPainter.Draw(e.Graphics, e.CellBounds, CellPainter.ShownValue(value, col.ColumnEdit), view.GetRowCellDisplayText(e.RowIndex, col), app.Font ?? m_grid.Font, fore, align);
 			e.Handled = true;
 		}
 

@@ -1,9 +1,12 @@
 // Replacement for the DevExpress WinForms library, written from the project's callers.
-// Printing of a control: a PrintableComponentLink makes a WinForms PrintDocument from its
-// Component (a GridControl prints as a table) and hands it to a PrintingSystem, whose preview
-// form shows the pages and can send them to a printer.
+// Printing of a control: a PrintableComponentLink lays out its Component (a GridControl prints as a
+// table) on A4 pages and hands the result to a PrintingSystem, whose preview form draws the pages
+// itself (so it works without an installed printer) and can send them to a printer through a
+// WinForms PrintDocument.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
@@ -14,6 +17,8 @@ namespace DevExpress.XtraPrinting
 	public class PrintingSystem : Component
 	{
 		private PrintDocument m_document;
+		private GridPrinter m_printer;
+		private bool m_landscape;
 		private PrintPreviewFormEx m_previewForm;
 
 		/// <summary>The preview form of the document (made on first use).</summary>
@@ -26,15 +31,23 @@ namespace DevExpress.XtraPrinting
 			}
 		}
 
-		/// <summary>The document made by the last CreateDocument.</summary>
-		internal PrintDocument Document
+		/// <summary>The document made by the last CreateDocument (for a printer).</summary>
+		internal PrintDocument Document { get { return m_document; } }
+
+		/// <summary>What the pages show.</summary>
+		internal GridPrinter Printer { get { return m_printer; } }
+
+		/// <summary>The printable area of a page in hundredths of an inch: A4 with 1 inch margins.</summary>
+		internal Rectangle PageBounds { get { return m_landscape ? new Rectangle(100, 100, 969, 627) : new Rectangle(100, 100, 627, 969); } }
+
+		internal Size PaperSize { get { return m_landscape ? new Size(1169, 827) : new Size(827, 1169); } }
+
+		internal void SetDocument(PrintDocument document, GridPrinter printer, bool landscape)
 		{
-			get { return m_document; }
-			set
-			{
-				m_document = value;
-				if (m_previewForm != null && !m_previewForm.IsDisposed) m_previewForm.ShowDocument(value);
-			}
+			m_document = document;
+			m_printer = printer;
+			m_landscape = landscape;
+			if (m_previewForm != null && !m_previewForm.IsDisposed) m_previewForm.ShowDocument();
 		}
 	}
 
@@ -68,52 +81,109 @@ namespace DevExpress.XtraPrinting
 			doc.DefaultPageSettings.Landscape = m_landscape;
 			doc.BeginPrint += printer.BeginPrint;
 			doc.PrintPage += printer.PrintPage;
-			ps.Document = doc;
+			ps.SetDocument(doc, printer, m_landscape);
 		}
 	}
 
-	/// <summary>The preview window: the pages, and a button printing them.</summary>
+	/// <summary>The preview window: one page at a time, buttons to turn and zoom the pages and to print them.</summary>
 	public class PrintPreviewFormEx : Form
 	{
 		private readonly PrintingSystem m_ps;
-		private readonly PrintPreviewControl m_preview = new PrintPreviewControl();
+		private readonly Panel m_view = new Panel();
+		private readonly PictureBox m_page = new PictureBox();
 		private readonly ToolStrip m_tools = new ToolStrip();
+		private readonly ToolStripLabel m_pageText = new ToolStripLabel();
+		private readonly List<int> m_pageStarts = new List<int>();
+		private int m_pageIndex;
+		private float m_zoom = 1f;
 
 		internal PrintPreviewFormEx(PrintingSystem ps)
 		{
 			m_ps = ps;
-			Width = 800;
-			Height = 600;
+			Width = 900;
+			Height = 700;
 			StartPosition = FormStartPosition.CenterParent;
-			m_preview.Dock = DockStyle.Fill;
-			m_preview.AutoZoom = true;
+			m_view.Dock = DockStyle.Fill;
+			m_view.AutoScroll = true;
+			m_view.BackColor = SystemColors.AppWorkspace;
+			m_page.SizeMode = PictureBoxSizeMode.Zoom;
+			m_page.BackColor = Color.White;
+			m_page.Location = new Point(10, 10);
+			m_view.Controls.Add(m_page);
 			m_tools.Items.Add("Print...", null, delegate { Print(); });
 			m_tools.Items.Add(new ToolStripSeparator());
-			m_tools.Items.Add("<", null, delegate { if (m_preview.StartPage > 0) m_preview.StartPage--; });
-			m_tools.Items.Add(">", null, delegate { m_preview.StartPage++; });
+			m_tools.Items.Add("<", null, delegate { ShowPage(m_pageIndex - 1); });
+			m_tools.Items.Add(m_pageText);
+			m_tools.Items.Add(">", null, delegate { ShowPage(m_pageIndex + 1); });
 			m_tools.Items.Add(new ToolStripSeparator());
-			m_tools.Items.Add("+", null, delegate { m_preview.Zoom = m_preview.Zoom * 1.25; });
-			m_tools.Items.Add("-", null, delegate { m_preview.Zoom = m_preview.Zoom / 1.25; });
-			Controls.Add(m_preview);
+			m_tools.Items.Add("+", null, delegate { m_zoom = Math.Min(4f, m_zoom * 1.25f); ShowPage(m_pageIndex); });
+			m_tools.Items.Add("-", null, delegate { m_zoom = Math.Max(0.25f, m_zoom / 1.25f); ShowPage(m_pageIndex); });
+			Controls.Add(m_view);
 			Controls.Add(m_tools);
-			ShowDocument(ps.Document);
+			ShowDocument();
 		}
 
-		internal void ShowDocument(PrintDocument doc)
+		/// <summary>Lays out the pages of the printing system's document and shows the first.</summary>
+		internal void ShowDocument()
 		{
-			m_preview.Document = doc;
-			if (doc != null) m_preview.InvalidatePreview();
+			m_pageStarts.Clear();
+			GridPrinter printer = m_ps.Printer;
+			if (printer != null)
+			{
+				int row = 0;
+				do
+				{
+					m_pageStarts.Add(row);
+					row = printer.NextPageStart(m_ps.PageBounds, row);
+				}
+				while (row < printer.RowCount);
+			}
+			ShowPage(0);
+		}
+
+		private void ShowPage(int index)
+		{
+			GridPrinter printer = m_ps.Printer;
+			if (printer == null || m_pageStarts.Count == 0) return;
+			m_pageIndex = Math.Max(0, Math.Min(index, m_pageStarts.Count - 1));
+			Size paper = m_ps.PaperSize;
+			Bitmap bmp = new Bitmap(paper.Width, paper.Height);
+			bmp.SetResolution(100, 100);
+			using (Graphics g = Graphics.FromImage(bmp))
+			{
+				g.Clear(Color.White);
+				printer.DrawPage(g, m_ps.PageBounds, m_pageStarts[m_pageIndex]);
+			}
+			Image old = m_page.Image;
+			m_page.Image = bmp;
+			if (old != null) old.Dispose();
+			m_page.Size = new Size((int)(paper.Width * m_zoom * 0.8f), (int)(paper.Height * m_zoom * 0.8f));
+			m_pageText.Text = string.Format("{0} / {1}", m_pageIndex + 1, m_pageStarts.Count);
 		}
 
 		private void Print()
 		{
-			if (m_ps.Document == null) return;
-			using (PrintDialog dlg = new PrintDialog())
+			PrintDocument doc = m_ps.Document;
+			if (doc == null) return;
+			try
 			{
-				dlg.Document = m_ps.Document;
-				dlg.UseEXDialog = true;
-				if (dlg.ShowDialog(this) == DialogResult.OK) m_ps.Document.Print();
+				using (PrintDialog dlg = new PrintDialog())
+				{
+					dlg.Document = doc;
+					dlg.UseEXDialog = true;
+					if (dlg.ShowDialog(this) == DialogResult.OK) doc.Print();
+				}
 			}
+			catch (InvalidPrinterException ex)
+			{
+				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && m_page.Image != null) m_page.Image.Dispose();
+			base.Dispose(disposing);
 		}
 	}
 

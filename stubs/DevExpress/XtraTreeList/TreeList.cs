@@ -559,7 +559,7 @@ namespace DevExpress.XtraTreeList
 				if (fc.Options.UseBackColor) using (SolidBrush b = new SolidBrush(fc.BackColor)) g.FillRectangle(b, content);
 				if (fc.Options.UseForeColor) fore = fc.ForeColor;
 			}
-			object shown = item is RepositoryItemCheckEdit ? (object)(value is bool && (bool)value) : value;
+			object shown = CellPainter.ShownValue(value, item);
 			string text = CellPainter.GetText(value, item, null);
 			CellPainter.Draw(g, content, shown, text, app.Font ?? Font, fore, CellPainter.Align(col.AppearanceCell, CellPainter.DefaultAlign(value)));
 		}
@@ -753,7 +753,7 @@ namespace DevExpress.XtraTreeList
 			CancelEventArgs ce = new CancelEventArgs();
 			if (ShowingEditor != null) ShowingEditor(this, ce);
 			if (ce.Cancel) return;
-			GetCustomNodeCellEditEventArgs ee = new GetCustomNodeCellEditEventArgs(node, col, GetCellEditor(node, col) ?? DefaultEditor(node.GetValue(col)));
+			GetCustomNodeCellEditEventArgs ee = new GetCustomNodeCellEditEventArgs(node, col, GetCellEditor(node, col) ?? CellPainter.DefaultEditor(node.GetValue(col) == null ? null : node.GetValue(col).GetType()));
 			if (CustomNodeCellEditForEditing != null) CustomNodeCellEditForEditing(this, ee);
 			RepositoryItem item = ee.RepositoryItem;
 			Rectangle bounds = CellBounds(node, col);
@@ -767,12 +767,6 @@ namespace DevExpress.XtraTreeList
 			};
 			editor.Closed += delegate { if (m_editor == editor) m_editor = null; Invalidate(); };
 			if (toggle && item is RepositoryItemCheckEdit) editor.Editor.EditValue = !(value is bool && (bool)value);
-		}
-
-		private static RepositoryItem DefaultEditor(object value)
-		{
-			if (value is bool) return new RepositoryItemCheckEdit();
-			return new RepositoryItemTextEdit();
 		}
 
 		private void CloseEditor(bool post)

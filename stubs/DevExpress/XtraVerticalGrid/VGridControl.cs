@@ -146,7 +146,7 @@ namespace DevExpress.XtraVerticalGrid
 			Rectangle bounds = ValueBounds(row);
 			if (bounds.IsEmpty) return;
 			object value = row.Properties.Value;
-			RepositoryItem item = row.Properties.RowEdit ?? (value is bool ? (RepositoryItem)new RepositoryItemCheckEdit() : new RepositoryItemTextEdit());
+			RepositoryItem item = row.Properties.RowEdit ?? CellPainter.DefaultEditor(value == null ? null : value.GetType());
 			InplaceEditor editor = new InplaceEditor(this, bounds, item, value, delegate(object v) { SetCellValue(row, 0, v); });
 			m_editor = editor;
 			m_editorRow = row;
@@ -344,7 +344,7 @@ namespace DevExpress.XtraVerticalGrid
 					EditorRow er = (EditorRow)row;
 					object value = er.Properties.Value;
 					RepositoryItem item = er.Properties.RowEdit;
-					object shown = item is RepositoryItemCheckEdit ? (object)(value is bool && (bool)value) : value;
+					object shown = CellPainter.ShownValue(value, item);
 					string text = CellPainter.GetText(value, item, er.Properties.Format);
 					Color fore = ForeColor;
 					AppearanceObject ro = m_appearance.ReadOnlyRecordValue;

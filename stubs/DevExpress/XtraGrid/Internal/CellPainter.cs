@@ -22,6 +22,23 @@ namespace DevExpress.XtraGrid.Internal
 			return Convert.ToString(value);
 		}
 
+		/// <summary>The value as drawn by an editor: a check editor shows a check box, a colour editor
+		/// a colour (also for a colour stored as its ARGB integer).</summary>
+		public static object ShownValue(object value, RepositoryItem editor)
+		{
+			if (editor is RepositoryItemCheckEdit) return value is bool && (bool)value;
+			if (editor is RepositoryItemColorEdit && (value is int || value is long)) return Color.FromArgb(unchecked((int)Convert.ToInt64(value)));
+			return value;
+		}
+
+		/// <summary>The editor used for a cell without one: a check editor for booleans, a colour editor for colours, else a text editor.</summary>
+		public static RepositoryItem DefaultEditor(Type type)
+		{
+			if (type == typeof(bool)) return new RepositoryItemCheckEdit();
+			if (type == typeof(Color)) return new RepositoryItemColorEdit();
+			return new RepositoryItemTextEdit();
+		}
+
 		/// <summary>Draws value inside bounds; alignment applies to text only.</summary>
 		public static void Draw(Graphics g, Rectangle bounds, object value, string text, Font font, Color foreColor, HorizontalAlignment align)
 		{

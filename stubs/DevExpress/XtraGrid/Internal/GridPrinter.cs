@@ -51,7 +51,10 @@ namespace DevExpress.XtraGrid.Internal
 			}
 		}
 
-		/// <summary>Prints from the first row again (each print or preview run).</summary>
+		/// <summary>Number of rows printed.</summary>
+		public int RowCount { get { return m_values.Count; } }
+
+		/// <summary>Prints from the first row again (each print run).</summary>
 		public void BeginPrint(object sender, PrintEventArgs e)
 		{
 			m_nextRow = 0;
@@ -59,15 +62,44 @@ namespace DevExpress.XtraGrid.Internal
 
 		public void PrintPage(object sender, PrintPageEventArgs e)
 		{
-			Graphics g = e.Graphics;
-			Rectangle page = e.MarginBounds;
+			m_nextRow = DrawPage(e.Graphics, e.MarginBounds, m_nextRow);
+			e.HasMorePages = m_nextRow < m_values.Count;
+		}
+
+		/// <summary>Column edges on a page: the widths narrowed in proportion when together wider than it.</summary>
+		private int[] ColumnEdges(Rectangle page, out float scale)
+		{
 			int total = 0;
 			foreach (int w in m_widths) total += w;
-			float scale = total > page.Width ? (float)page.Width / total : 1f;
+			scale = total > page.Width ? (float)page.Width / total : 1f;
 			int[] xs = new int[m_widths.Count + 1];
 			xs[0] = page.Left;
 			for (int i = 0; i < m_widths.Count; i++) xs[i + 1] = xs[i] + (int)(m_widths[i] * scale);
+			return xs;
+		}
 
+		/// <summary>The first row of the page after the one starting at firstRow (at least one row per page).</summary>
+		public int NextPageStart(Rectangle page, int firstRow)
+		{
+			float scale;
+			ColumnEdges(page, out scale);
+			int y = page.Top + m_headerHeight;
+			int row = firstRow;
+			while (row < m_values.Count)
+			{
+				int h = RowHeight(row, scale);
+				if (row > firstRow && y + h > page.Bottom) break;
+				y += h;
+				row++;
+			}
+			return row;
+		}
+
+		/// <summary>Draws the header and the rows from firstRow that fit on the page; returns the next row.</summary>
+		public int DrawPage(Graphics g, Rectangle page, int firstRow)
+		{
+			float scale;
+			int[] xs = ColumnEdges(page, out scale);
 			int y = page.Top;
 			for (int c = 0; c < m_captions.Count; c++)
 			{
@@ -78,23 +110,19 @@ namespace DevExpress.XtraGrid.Internal
 					TextFormatFlags.WordBreak | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
 			}
 			y += m_headerHeight;
-
-			int rowsOnPage = 0;
-			while (m_nextRow < m_values.Count)
+			int last = NextPageStart(page, firstRow);
+			for (int row = firstRow; row < last; row++)
 			{
-				int h = RowHeight(m_nextRow, scale);
-				if (rowsOnPage > 0 && y + h > page.Bottom) break;
+				int h = RowHeight(row, scale);
 				for (int c = 0; c < m_captions.Count; c++)
 				{
 					Rectangle cell = new Rectangle(xs[c], y, xs[c + 1] - xs[c], h);
 					g.DrawRectangle(Pens.LightGray, cell);
-					CellPainter.Draw(g, cell, m_values[m_nextRow][c], m_texts[m_nextRow][c], m_font, Color.Black, c < m_aligns.Count ? m_aligns[c] : HorizontalAlignment.Left);
+					CellPainter.Draw(g, cell, m_values[row][c], m_texts[row][c], m_font, Color.Black, c < m_aligns.Count ? m_aligns[c] : HorizontalAlignment.Left);
 				}
 				y += h;
-				m_nextRow++;
-				rowsOnPage++;
 			}
-			e.HasMorePages = m_nextRow < m_values.Count;
+			return last;
 		}
 
 		private int RowHeight(int row, float scale)

@@ -498,7 +498,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (ce.Cancel) return;
 			CustomRowCellEditEventArgs ee = new CustomRowCellEditEventArgs(col, col.ColumnEdit);
 			if (CustomRowCellEditForEditing != null) CustomRowCellEditForEditing(this, ee);
-			RepositoryItem item = ee.RepositoryItem ?? new RepositoryItemTextEdit();
+			RepositoryItem item = ee.RepositoryItem ?? CellPainter.DefaultEditor(GetColumnType(col));
 			Rectangle bounds = grid.GetCellBounds(m_focusedRow, col);
 			if (bounds.IsEmpty) return;
 			int row = m_focusedRow;
