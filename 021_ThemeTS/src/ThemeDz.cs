@@ -45,7 +45,7 @@ namespace ThemeTS
         {
             get
             {
-                return Path.Combine(Tools.getApplicationFolder(), "zn");
+                return Path.Combine(VeldaZa.Tools.Tools.getApplicationFolder(), "zn");
             }
         }
 
@@ -53,7 +53,7 @@ namespace ThemeTS
         {
             get
             {
-                return Path.Combine(Tools.getApplicationFolder(), "czn");
+                return Path.Combine(VeldaZa.Tools.Tools.getApplicationFolder(), "czn");
             }
         }
 
@@ -371,7 +371,7 @@ namespace ThemeTS
                 // The symbol is scaled by the same 0.009722 factor used for the minimum post
                 // height, multiplied by the theme Scale and divided by the map pixel size, so it
                 // keeps its ground size across zoom levels.
-                style.PointSymbolScale = 0.009722f * this.Scale / map.Spatial.PixelSize;
+                style.PointSymbolScale = (float)(0.009722f * this.Scale / map.Spatial.PixelSize);
 
                 var currentScale = style.PointSymbolScale;
             }

@@ -13,8 +13,8 @@ using GisRenderer.Style;
 using GisRenderer.Theme;
 using VeldaZa.Settings;
 using VeldaZa.Xml;
-using ThemeDz;
-using ThemeDz.Tools;
+using static ThemeTS.ThemeDz;
+using ThemeProvider;
 using System.Xml;
 using ThemeTS.Forms;
 using VeldaZa.Tools;
@@ -388,11 +388,11 @@ namespace ThemeTS
         }
 
         /// <summary>
-        /// Offered only for VectorRsd layers.
+        /// Offered only for point layers.
         /// </summary>
         bool ITheme.IsUsable(LayerType layerType)
         {
-            return (layerType == LayerType.VectorRsd);
+            return (layerType == LayerType.Point);
         }
 
         #endregion

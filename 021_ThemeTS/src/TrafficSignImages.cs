@@ -258,7 +258,7 @@ namespace ThemeTS
             if (code.Equals("E2B", StringComparison.OrdinalIgnoreCase))
             {
                 // The background comes from the data folder even when custom is set.
-                Bitmap bmpResult = GetImageInner("_E2b_empty", false);
+                Bitmap bmpResult = GetImageInner("_E2B_empty", false);
                 if (bmpResult != null)
                 {
                     using (Graphics graphics = Graphics.FromImage(bmpResult))
@@ -503,7 +503,7 @@ namespace ThemeTS
                                 // The IP25B variant turns nested signs to grey.
                                 if (code.ToLower() == "IP25B".ToLower())
                                 {
-                                    bmp = (Bitmap)GraphicTools.BitmapTools.ImageToGrayScale(bmp);
+                                    bmp = (Bitmap)VeldaZa.GraphicTools.BitmapTools.ImageToGrayScale(bmp);
                                 }
                                 // Slot positions and sizes are fixed pixel values fitted to the
                                 // panel image. They assume the 96 dpi set in GetImageInner.
@@ -519,7 +519,7 @@ namespace ThemeTS
                                 {
                                     if (code.ToLower() == "IP25B".ToLower())
                                     {
-                                        bmp = (Bitmap)GraphicTools.BitmapTools.ImageToGrayScale(bmp);
+                                        bmp = (Bitmap)VeldaZa.GraphicTools.BitmapTools.ImageToGrayScale(bmp);
                                     }
                                     graphics.DrawImage(bmp, 30, 112, 65, 65);
                                 }

@@ -52,7 +52,7 @@ namespace ThemeTS.List
             {
                 // The standard catalogue is per UI culture, e.g. "cs-CZ" reads DefTs_cs-CZ.xml;
                 // switching culture after the first load has no effect because List is cached.
-                return System.IO.Path.Combine(Tools.getApplicationFolder(), string.Format("DefTs_{0}.xml", Language));
+                return System.IO.Path.Combine(VeldaZa.Tools.Tools.getApplicationFolder(), string.Format("DefTs_{0}.xml", Language));
             }
         }
 
@@ -62,7 +62,7 @@ namespace ThemeTS.List
             get
             {
 
-                return System.IO.Path.Combine(Tools.getApplicationFolder(), "CustomTs.xml");
+                return System.IO.Path.Combine(VeldaZa.Tools.Tools.getApplicationFolder(), "CustomTs.xml");
             }
         }
 
