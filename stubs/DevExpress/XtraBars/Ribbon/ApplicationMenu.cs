@@ -57,7 +57,15 @@ namespace DevExpress.XtraBars.Ribbon
 			left.AutoSize = false;
 			left.Width = LeftWidth;
 			BarViews.Fill(left.Items, ItemLinks, ViewKind.AppMenu, Images ?? ribbon);
-			foreach (ToolStripItem item in left.Items) item.Alignment = ToolStripItemAlignment.Left;
+			// Entries take the column's width, glyph and caption at their left.
+			foreach (ToolStripItem item in left.Items)
+			{
+				int itemHeight = item.GetPreferredSize(Size.Empty).Height;
+				item.AutoSize = false;
+				item.Size = new Size(LeftWidth - 4, itemHeight);
+				item.TextAlign = ContentAlignment.MiddleLeft;
+				item.ImageAlign = ContentAlignment.MiddleLeft;
+			}
 			int height = left.GetPreferredSize(Size.Empty).Height;
 			int width = LeftWidth;
 			PopupControlContainer right = m_showRightPane ? m_rightPaneControlContainer : null;

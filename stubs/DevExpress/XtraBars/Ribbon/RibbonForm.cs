@@ -49,13 +49,13 @@ namespace DevExpress.XtraBars.Ribbon
 			return null;
 		}
 
-		/// <summary>OnlyWhenMaximized (on either ribbon) merges only a child that fills the parent:
-		/// maximized, or borderless as a tab of a tabbed MDI.</summary>
+		/// <summary>OnlyWhenMaximized (on either ribbon) merges only a maximized child (the tabbed MDI
+		/// manager shows its children maximized).</summary>
 		private bool CanMerge(Form child, RibbonControl childRibbon)
 		{
 			if (m_ribbon.MdiMergeStyle == RibbonMdiMergeStyle.Always && childRibbon.MdiMergeStyle == RibbonMdiMergeStyle.Always)
 				return true;
-			return child.WindowState == FormWindowState.Maximized || child.FormBorderStyle == FormBorderStyle.None;
+			return child.WindowState == FormWindowState.Maximized;
 		}
 	}
 }
