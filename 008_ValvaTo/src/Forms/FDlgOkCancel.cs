@@ -68,7 +68,6 @@ namespace ValvaTo.Forms
 
 			AcceptButton = m_btnOk;
 			CancelButton = m_btnCancel;
-			AutoSize = true;
 			Controls.Add(m_pnlButtons);
 			m_pnlButtons.ResumeLayout(false);
 			ResumeLayout(false);
