@@ -114,6 +114,16 @@ namespace ThemePZ
             if (brush != null)
             {
                 PolygonStyle st = new PolygonStyle();
+                // The renderer builds its texture brush from the symbol and tells the textures apart
+                // by their Tag; the brush hands out a new copy of its image, so one is kept per code.
+                Bitmap symbol = GetBitmapFromCache(code);
+                if (symbol == null)
+                {
+                    symbol = (Bitmap)(brush as TextureBrush).Image;
+                    symbol.Tag = CODE + ":" + code;
+                    m_cache.Add(code, symbol);
+                }
+                st.PolygonSymbol = symbol;
 
                 return st;
             }
