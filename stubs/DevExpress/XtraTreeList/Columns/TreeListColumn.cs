@@ -156,10 +156,6 @@ namespace DevExpress.XtraTreeList.Columns
 
 		internal TreeListColumnCollection(TreeList treeList) { m_treeList = treeList; }
 
-		public int Count { get { return m_list.Count; } }
-
-		public TreeListColumn this[int index] { get { return m_list[index]; } }
-
 		public void AddRange(TreeListColumn[] columns)
 		{
 			foreach (TreeListColumn col in columns)

@@ -208,8 +208,6 @@ namespace DevExpress.XtraVerticalGrid.Rows
 
 		public int Count { get { return m_list.Count; } }
 
-		public BaseRow this[int index] { get { return m_list[index]; } }
-
 		public void Add(BaseRow row)
 		{
 			Insert(row, m_list.Count);
