@@ -18,6 +18,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraPrinting;
 using MelteDor.Properties;
+using Messages = MelteDor.Tools.Messages;
 
 
 namespace MelteDor.Controls

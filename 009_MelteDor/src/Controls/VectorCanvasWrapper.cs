@@ -26,6 +26,7 @@ using DevExpress.XtraEditors;
 using System.Text.RegularExpressions;
 using DevExpress.XtraBars.Docking;
 using ShapefileWriter = MelteDor.Tools.ShapefileWriter;
+using Layer = GisRenderer.Layer;
 
 
 

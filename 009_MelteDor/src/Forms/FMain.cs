@@ -26,6 +26,8 @@ using ValvaTo.Project;
 using ValvaTo.Forms;
 using ValvaTo.Tools;
 using ValvaTo.Registration;
+using Messages = MelteDor.Tools.Messages;
+using ResourceTexts = MelteDor.Properties.ResourceTexts;
 
 namespace MelteDor.Forms {
 

@@ -4,6 +4,7 @@ using ValvaTo.Tools;
 using static GisRenderer.Layer.ColumnValues;
 using MelteDor.Properties;
 using MelteDor.Tools;
+using Messages = MelteDor.Tools.Messages;
 
 namespace MelteDor.Forms.Dlgs
 {

@@ -10,6 +10,7 @@ using MelteDor.Project;
 using MelteDor.Tools;
 using VectorData.Geometry;
 using MelteDor.Properties;
+using Messages = MelteDor.Tools.Messages;
 
 namespace MelteDor.Forms.Dlgs
 {

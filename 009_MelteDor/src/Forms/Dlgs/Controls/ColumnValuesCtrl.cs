@@ -14,6 +14,7 @@ using GisRenderer.Layer;
 using GisRenderer;
 using MelteDor.Project;
 using MelteDor.Tools;
+using Messages = MelteDor.Tools.Messages;
 
 namespace MelteDor.Forms.Dlgs.Controls
 {
