@@ -115,7 +115,7 @@ namespace GisRenderer.Raster
                 // XML.
                 if (flagAndVersion == 2) //xor encription
                 {
-                    byte[] edata = EncryptorDecryptor.EncryptDecrypt(data, "XOD_ENCRYPTION_KEY_PLACEHOLDER");
+                    byte[] edata = EncryptorDecryptor.EncryptDecrypt(data, "xodconvertor");
                     data = edata;
                 }
 

@@ -126,6 +126,7 @@ namespace ModuleXodConvertor.Forms.Dlgs
 		    // The height is always derived from the width so the output keeps the aspect ratio,
 		    // which is why seSizeY is read-only. For example, a width of 1000 with a ratio of 2
 		    // gives a height of 500.
+		    if (Session.This.Layers.Count == 0) return;
 		    seSizeY.Value = seSizeX.Value / Convert.ToDecimal(GetTotalAreaSizeRatio());
 	    }
 	    
