@@ -534,16 +534,16 @@ namespace MelteDor
         /// </summary>
         void canvas_ActiveModeChanged(object sender, VectorCanvas.ActiveModeEventArgs e)
         {
-            if (e.NewMode == VectorCanvas.VectorCanvas.Mode.MEASURE_BOX)
+            if (e.NewMode == VectorCanvas.VectorCanvas.Mode.ModeMeasurement)
             {
                 (sender as VectorCanvas.VectorCanvas).SetMeasureBoxColor(MeasureBoxFillColor, MeasureBoxOutlineColor, MeasureBoxOutlineWidth);
             }
-            else if (e.NewMode == VectorCanvas.VectorCanvas.Mode.SELECTION_BOX)
+            else if (e.NewMode == VectorCanvas.VectorCanvas.Mode.ModeSelection)
             {
                 (sender as VectorCanvas.VectorCanvas).SetSelectionBoxColor(SelectionBoxFillColor, SelectionBoxOutlineColor, SelectionBoxOutlineWidth);
             }
-            else if (e.NewMode == VectorCanvas.VectorCanvas.Mode.SNAPPING_HORIZONTAL
-                || e.NewMode == VectorCanvas.VectorCanvas.Mode.SNAPPING_VERTICAL)
+            else if (e.NewMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject
+                || e.NewMode == VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole)
             {
                 (sender as VectorCanvas.VectorCanvas).SetSnappingLineColor(SnappingLineColor, SnappingLineWidth);
             }

@@ -3101,7 +3101,7 @@ namespace MelteDor.Controls
         }
         void m_canvas_ActiveModeChanged(object sender, ActiveModeEventArgs e)
         {
-            btnSelectTouched.Visibility = ((m_project.Canvas.SelectionMode == VectorCanvas.VectorCanvas.Mode.SelectionMeasure)) ? BarItemVisibility.Always : BarItemVisibility.Never;
+            btnSelectTouched.Visibility = ((m_project.Canvas.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeMeasurement)) ? BarItemVisibility.Always : BarItemVisibility.Never;
         }
 
         /// <summary>

@@ -77,7 +77,7 @@ namespace MelteDor.Controls
 
       InitToolBarMenu();
       this.vectorCanvas1.SetMap(m_map);
-      this.vectorCanvas1.SelectionMode = VectorCanvas.VectorCanvas.Mode.Square;
+      this.vectorCanvas1.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeZoomToBox;
       this.vectorCanvas1.StartRedrawing();
       m_lastVP = m_project.GetDefaultViewPort();
       RefreshPreview(m_lastVP);

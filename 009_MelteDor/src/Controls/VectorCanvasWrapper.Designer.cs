@@ -840,7 +840,7 @@ namespace MelteDor.Controls
             this.vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.None;
             this.vCnv.Name = "vCnv";
             this.vCnv.SelectionFindAllLayers = false;
-            this.vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Pan;
+            this.vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModePan;
             snappingData1.SnappingTolerancePx = 5;
             snappingData1.SnapToControlPoints = true;
             snappingData1.SnapToHorizontalLines = true;

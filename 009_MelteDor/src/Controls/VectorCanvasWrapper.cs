@@ -91,7 +91,7 @@ namespace MelteDor.Controls
             // BeginInitialization and EndInitialization.
             vCnv.Snapping.BeginInitialization();
             vCnv.Snapping.SnapToPoint = ProgramSettings.This.SnapPoints;
-            vCnv.Snapping.SnapToPointMode = ProgramSettings.This.SnapPointsInAllLayers ? VectorCanvas.VectorCanvas.SnappingData.SnapMode.AllLayers : VectorCanvas.VectorCanvas.SnappingData.SnapMode.SelectedLayer;
+            vCnv.Snapping.SnapToPointMode = ProgramSettings.This.SnapPointsInAllLayers ? VectorCanvas.VectorCanvas.SnappingData.SnapMode.AllLayers : VectorCanvas.VectorCanvas.SnappingData.SnapMode.CurrentLayer;
             vCnv.Snapping.SnapToVerticalLines = ProgramSettings.This.SnapToVerticalLines;
             vCnv.Snapping.SnapToHorizontalLines = ProgramSettings.This.SnapToHorizontalLines;
             vCnv.Snapping.SnapToRightAngle = ProgramSettings.This.SnapToRightAngle;
@@ -225,17 +225,17 @@ namespace MelteDor.Controls
         /// </summary>
         void vCnv_ActiveModeChanged(object sender, VectorCanvas.ActiveModeEventArgs e)
         {
-            rbtnNavigZoomToBox.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ZoomToBox;
-            rbtnNavigPan.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Pan;
+            rbtnNavigZoomToBox.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeZoomToBox;
+            rbtnNavigPan.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModePan;
 
-            rbtnToolsSplit.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.SplitObject;
-            rbtnToolsJoint.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.JointObject;
-            rbtnToolsMove.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.MoveObjects;
-            rbtnToolsRotation.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.RotateObjects;
-            rbtnToolsObjects.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ObjectsToFront;
-            rbtnToolsPoints.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.PointsToFront;
+            rbtnToolsSplit.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeCutObjects;
+            rbtnToolsJoint.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeJoinObjects;
+            rbtnToolsMove.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeMoveByLine;
+            rbtnToolsRotation.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeRotateByLine;
+            rbtnToolsObjects.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeObjects;
+            rbtnToolsPoints.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModePoints;
 
-            rbtnSelection.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Selection;
+            rbtnSelection.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeSelection;
 
             // The add-mode button groups depend on SelectionMode as well as ModeAddingEx, so they
             // are refreshed after every mode change.
@@ -288,12 +288,12 @@ namespace MelteDor.Controls
 
         private void rbtnNavigZoomToBox_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ZoomToBox;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeZoomToBox;
         }
 
         private void rbtnNavigPan_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Pan;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModePan;
         }
 
         private void rbtnEditCopy_ItemClick(object sender, ItemClickEventArgs e)
@@ -354,7 +354,7 @@ namespace MelteDor.Controls
 
         private void rbtnToolsSplit_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.SplitObject;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeCutObjects;
         }
 
         private void rbtnToolsInterpolation_ItemClick(object sender, ItemClickEventArgs e)
@@ -364,22 +364,22 @@ namespace MelteDor.Controls
 
         private void rbtnToolsMove_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.MoveObjects;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeMoveByLine;
         }
 
         private void rbtnToolsRotation_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.RotateObjects;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeRotateByLine;
         }
 
         private void rbtnToolsObjects_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ObjectsToFront;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeObjects;
         }
 
         private void rbtnToolsPoints_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.PointsToFront;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModePoints;
         }
         
 
@@ -425,41 +425,41 @@ namespace MelteDor.Controls
         /// </summary>
         private void ActiveModeAddChangedSelection()
         {
-            rbtnSelectionLine.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Line && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Selection;
-            rbtnSelectionPoint.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Point && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Selection;
-            rbtnSelectionPolygon.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Polygon && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Selection;
-            rbtnSelectionCircle2.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Circle && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Selection;
-            rbtnSelectionSquare2.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Square && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Selection;
-            rbtnSelectionRectangle.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Rect && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Selection;
+            rbtnSelectionLine.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Line && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            rbtnSelectionPoint.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Point && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            rbtnSelectionPolygon.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Polygon && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            rbtnSelectionCircle2.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            rbtnSelectionSquare2.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            rbtnSelectionRectangle.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeSelection;
         }
 
         private void rbtnSelection_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Selection;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeSelection;
         }
 
         private void rbtnSelectionPoint_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Selection;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeSelection;
             vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Point;
         }
 
         private void rbtnSelectionLine_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Selection;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeSelection;
             vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Line;
         }
 
         private void rbtnSelectionRectangle_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Selection;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Rect;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle;
         }
 
         private void rbtnSelectionSquare2_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Selection;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Square;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare;
         }
 
         private void rbtnSelectionInAllLayers2_ItemClick(object sender, ItemClickEventArgs e)
@@ -469,14 +469,14 @@ namespace MelteDor.Controls
 
         private void rbtnSelectionPolygon_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Selection;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeSelection;
             vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Polygon;
         }
 
         private void rbtnSelectionCircle2_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Selection;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Circle;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle;
         }
 
         /// <summary>
@@ -520,32 +520,32 @@ namespace MelteDor.Controls
 
             // The polygon and hole buttons act as parents for all five polygon-like shapes. Each
             // is checked for any of those shapes, but only in its own mode.
-            rbtnCreateObjectPolygon.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObject && (vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Polygon
-                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Rect
-                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Square
-                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Circle
-                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Ellipse
+            rbtnCreateObjectPolygon.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject && (vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Polygon
+                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle
+                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare
+                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle
+                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonEllipse
                 );
-            rbtnCreateObjectPolygonHole.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObjectHole && (vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Polygon
-                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Rect
-                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Square
-                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Circle
-                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Ellipse
+            rbtnCreateObjectPolygonHole.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole && (vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Polygon
+                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle
+                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare
+                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle
+                || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonEllipse
                 );
             // SpecialModeAdding is only reached through the point button, so it checks the point
             // button too.
-            rbtnCreateObjectPoint.Checked = (vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Point || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.SpecialModeAdding)
-                && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObject;
-            rbtnCreateObjectLine.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Line && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObject;
-            rbtnCreateObjectSpline.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Spline && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObject;
+            rbtnCreateObjectPoint.Checked = (vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Point || vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PointWithRotation)
+                && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject;
+            rbtnCreateObjectLine.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Line && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject;
+            rbtnCreateObjectSpline.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Spline && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject;
             // The shape buttons are shared by normal and hole creation, so they stay checked in
             // either mode.
-            rbtnCreateObjectPolygonPolygon.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Polygon && (vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObject || vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObjectHole);
-            rbtnCreateObjectPolygonRectangle.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Rect && (vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObject || vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObjectHole);
-            rbtnCreateObjectPolygonSquare.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Square && (vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObject || vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObjectHole);
-            rbtnCreateObjectPolygonCircle.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Circle && (vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObject || vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObjectHole);
-            rbtnCreateObjectEllipse.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Ellipse && (vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObject || vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObjectHole);
-            rbtnCreateObjectGroup.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.AddGroup && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObject;
+            rbtnCreateObjectPolygonPolygon.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Polygon && (vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject || vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole);
+            rbtnCreateObjectPolygonRectangle.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle && (vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject || vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole);
+            rbtnCreateObjectPolygonSquare.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare && (vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject || vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole);
+            rbtnCreateObjectPolygonCircle.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle && (vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject || vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole);
+            rbtnCreateObjectEllipse.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonEllipse && (vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject || vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole);
+            rbtnCreateObjectGroup.Checked = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Group && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject;
             
         }
 
@@ -556,13 +556,13 @@ namespace MelteDor.Controls
         /// </summary>
         private void rbtnCreateObjectPoint_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.AddNewObject;
-            if(vCnv.Map.SelectedLayer != null && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddNewObject && vCnv.Map.SelectedLayer.LayerType == Layer.LayerType.Point)
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
+            if(vCnv.Map.SelectedLayer != null && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject && vCnv.Map.SelectedLayer.LayerType == Layer.LayerType.Point)
             {
                 var style = vCnv.Map.SelectedLayer.GetStyleForObject(AbstractGeometry.EGeometryType.Point) as GisRenderer.Style.PointStyle;
                 if((vCnv.Map.SelectedLayer.Theme != null && vCnv.Map.SelectedLayer.Theme.UseSpecialAddingMode) || style.PointSymbol != null && !string.IsNullOrEmpty(style.UseSymbolRotationFromColumn))
                 {
-                    vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.SpecialModeAdding;
+                    vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PointWithRotation;
                     return;
                 }
             }
@@ -571,13 +571,13 @@ namespace MelteDor.Controls
 
         private void rbtnCreateObjectLine_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.AddNewObject;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
             vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Line;
         }
 
         private void rbtnCreateObjectSpline_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.AddNewObject;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
             vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Spline;
         }
 
@@ -587,12 +587,12 @@ namespace MelteDor.Controls
         /// </summary>
         private void rbtnCreateObjectPolygon_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.AddNewObject;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
             if(vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.Polygon
-                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.Rect
-                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.Square
-                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.Circle
-                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.Ellipse
+                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle
+                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare
+                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle
+                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.PolygonEllipse
                 )
             {
                 vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Polygon;
@@ -601,12 +601,12 @@ namespace MelteDor.Controls
 
         private void rbtnCreateObjectPolygonHole_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.AddNewObjectHole;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole;
             if(vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.Polygon
-                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.Rect
-                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.Square
-                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.Circle
-                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.Ellipse
+                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle
+                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare
+                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle
+                && vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.PolygonEllipse
                 )
             {
                 vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Polygon;
@@ -619,47 +619,47 @@ namespace MelteDor.Controls
         /// </summary>
         private void rbtnCreateObjectPolygonPolygon_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if(vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.AddNewObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.AddNewObjectHole)
+            if(vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole)
             {
-                vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.AddNewObject;
+                vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
             }
             vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Polygon;
         }
 
         private void rbtnCreateObjectPolygonSquare_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if(vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.AddNewObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.AddNewObjectHole)
+            if(vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole)
             {
-                vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.AddNewObject;
+                vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
             }
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Square;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare;
         }
 
         private void rbtnCreateObjectPolygonRectangle_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if(vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.AddNewObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.AddNewObjectHole)
+            if(vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole)
             {
-                vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.AddNewObject;
+                vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
             }
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Rect;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle;
         }
 
         private void rbtnCreateObjectEllipse_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if(vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.AddNewObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.AddNewObjectHole)
+            if(vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole)
             {
-                vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.AddNewObject;
+                vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
             }
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Ellipse;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonEllipse;
         }
 
         private void rbtnCreateObjectPolygonCircle_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if(vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.AddNewObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.AddNewObjectHole)
+            if(vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole)
             {
-                vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.AddNewObject;
+                vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
             }
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Circle;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle;
         }
 
         /// <summary>
@@ -667,50 +667,50 @@ namespace MelteDor.Controls
         /// </summary>
         private void rbtnCreateObjectGroup_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if(vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.AddNewObject)
+            if(vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddObject)
             {
-                vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.AddNewObject;
+                vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
             }
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.AddGroup;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Group;
         }
 
         private void ActiveModeAddChangedMeasurement()
         {
-            rbtnMeasureLine.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Measure && vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Line;
-            rbtnMeasurePolygon.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Measure && vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Polygon;
-            rbtnMeasureRect.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Measure && vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Rect;
-            rbtnMeasureSquare.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Measure && vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Square;
-            rbtnMeasureCircle.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Measure && vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Circle;
+            rbtnMeasureLine.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeMeasurement && vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Line;
+            rbtnMeasurePolygon.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeMeasurement && vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Polygon;
+            rbtnMeasureRect.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeMeasurement && vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle;
+            rbtnMeasureSquare.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeMeasurement && vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare;
+            rbtnMeasureCircle.Checked = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeMeasurement && vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle;
         }
 
         private void rbtnMeasureLine_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Measure;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeMeasurement;
             vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Line;
         }
 
         private void rbtnMeasurePolygon_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Measure;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeMeasurement;
             vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Polygon;
         }
 
         private void rbtnMeasureRect_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Measure;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Rect;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeMeasurement;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle;
         }
 
         private void rbtnMeasureSquare_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Measure;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Square;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeMeasurement;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare;
         }
 
         private void rbtnMeasureCircle_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Measure;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Circle;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeMeasurement;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle;
         }
 
         private void rbtnSnapPoints_ItemClick(object sender, ItemClickEventArgs e)
@@ -797,7 +797,7 @@ namespace MelteDor.Controls
         private void rbtnSnapInAllLayers_ItemClick(object sender, ItemClickEventArgs e)
         {
             vCnv.Snapping.SnapToPointMode = vCnv.Snapping.SnapToPointMode == VectorCanvas.VectorCanvas.SnappingData.SnapMode.AllLayers ?
-                VectorCanvas.VectorCanvas.SnappingData.SnapMode.SelectedLayer : VectorCanvas.VectorCanvas.SnappingData.SnapMode.AllLayers;
+                VectorCanvas.VectorCanvas.SnappingData.SnapMode.CurrentLayer : VectorCanvas.VectorCanvas.SnappingData.SnapMode.AllLayers;
         }
 
         /// <summary>

@@ -682,7 +682,7 @@ namespace MelteDor.Forms.MDIChildren
 
         private void rbtnNavigZoomBox_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ZoomInOut;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeZoomToBox;
         }
 
         private void rbtnNavigZoomExtent_ItemClick(object sender, ItemClickEventArgs e)
@@ -693,7 +693,7 @@ namespace MelteDor.Forms.MDIChildren
 
         private void rbtnNavigPan_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Pan;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModePan;
         }
 
         private void rbtnSelectClear_ItemClick(object sender, ItemClickEventArgs e)
@@ -727,13 +727,13 @@ namespace MelteDor.Forms.MDIChildren
 
         private void rbtnSelectModeObjects_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Select;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeObjects;
         }
 
         private void rbtnSelectModePoints_ItemClick(object sender, ItemClickEventArgs e)
         {
             // zmena na selection mod points
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.SelectPoints;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModePoints;
         }
     }
 }

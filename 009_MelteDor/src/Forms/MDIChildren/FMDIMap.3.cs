@@ -42,17 +42,17 @@ namespace MelteDor.Forms.MDIChildren
         }
         private void rbtnEditAddPoint_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.AddingVector;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Points;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Point;
         }
         private void rbtnEditAddGroup_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.AddingVector;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.GroupPoints;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Group;
         }
         private void rbtnEditRasterLayer_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.EditingRasterLayer;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeEditRaster;
         }
 
 
@@ -65,7 +65,7 @@ namespace MelteDor.Forms.MDIChildren
 
         private void rbtnEditCut_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Cut;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeCutObjects;
         }
 
 
@@ -77,7 +77,7 @@ namespace MelteDor.Forms.MDIChildren
             // the current mode stays unchanged.
             if (m_project.Map.SelectedLayer != null && m_project.Map.SelectedLayer.LayerType == LayerType.WMS)
             {
-                vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.WmsQuery;
+                vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeWmsQuery;
             }
         }
 
@@ -89,33 +89,33 @@ namespace MelteDor.Forms.MDIChildren
         /// </summary>
         private void vCnv_ActiveModeChanged(object sender, VectorCanvas.ActiveModeEventArgs e)
         {
-            rbtnEditRasterLayer.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.EditingRasterLayer;
-            rbtnSelectModeObjects.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Selection;
-            rbtnSelectModePoints.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.SelectionOfPoints;
-            rbtnWmsQuery.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.WmsQuery;
+            rbtnEditRasterLayer.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeEditRaster;
+            rbtnSelectModeObjects.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeObjects;
+            rbtnSelectModePoints.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModePoints;
+            rbtnWmsQuery.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeWmsQuery;
             
-            rbtnSelectBox.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.SelectionBox;
+            rbtnSelectBox.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeSelection;
             
-            rbtnEditAddVector.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddingVector;
-            rbtnEditAddPoint.Down  = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddingVector;
-            rbtnEditAddGroup.Down  = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddingVector && vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.GroupPoints;
+            rbtnEditAddVector.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject;
+            rbtnEditAddPoint.Down  = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject;
+            rbtnEditAddGroup.Down  = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject && vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Group;
 
-            rbtnEditAddPointItem.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddingVector;
-            rbtnEditAddPointTracking.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddingPointTracking;
-            rbtnEditAddPolygon.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddingVector;
-            rbtnEditAddPolygonHole.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddingHole;
+            rbtnEditAddPointItem.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject;
+            rbtnEditAddPointTracking.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModePkTracking;
+            rbtnEditAddPolygon.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject;
+            rbtnEditAddPolygonHole.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole;
             
-            rbtnNavigZoomBox.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.NavigationZoomBox;
-            rbtnNavigPan.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.NavigationPan;
+            rbtnNavigZoomBox.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeZoomToBox;
+            rbtnNavigPan.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModePan;
 
-            rbtnEditCut.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Cut;
-            rbtnEditJoin.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Join;
-            rbtnMeasurement.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Measurement;
-            rbtnEditMove.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.MoveObjects;
-            rbtnEditRotation.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.RotationObjects;
+            rbtnEditCut.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeCutObjects;
+            rbtnEditJoin.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeJoinObjects;
+            rbtnMeasurement.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeMeasurement;
+            rbtnEditMove.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeMoveByLine;
+            rbtnEditRotation.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeRotateByLine;
             // Only the AddingVector mode needs its sub-mode fitted to the selected layer's
             // geometry type. The adding buttons all share that one mode.
-            if (vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddingVector)
+            if (vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject)
             {
                 InitAddModeEx();
                 
@@ -129,7 +129,7 @@ namespace MelteDor.Forms.MDIChildren
         /// </summary>
         private void InitAddModeEx()
         {
-            if (vCnv.Map.SelectedLayer != null && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.AddingVector)
+            if (vCnv.Map.SelectedLayer != null && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject)
             {
                 if (vCnv.Map.SelectedLayer.LayerType == LayerType.Point)
                 {
@@ -141,25 +141,25 @@ namespace MelteDor.Forms.MDIChildren
                     if ((vCnv.Map.SelectedLayer.Theme != null && vCnv.Map.SelectedLayer.Theme.UseSpecialAddingMode)
                         || (pointStyle.PointSymbol!=null && !string.IsNullOrEmpty(pointStyle.UseSymbolRotationFromColumn)))
                     {
-                        vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.VectorPoints;
+                        vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PointWithRotation;
                     }
                     else
                     {
-                        vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Points;
+                        vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Point;
                     }
                 }
                 else if (vCnv.Map.SelectedLayer.LayerType == LayerType.LineString)
                 {
-                    vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolyLines;
+                    vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Line;
                 }
                 else
                 {
                     //Добавление полигонов
-                    if (vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.Polygons &&
-                        vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.Circle &&
-                        vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.Rectangle)
+                    if (vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.Polygon &&
+                        vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle &&
+                        vCnv.ModeAddingEx != VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle)
                     {
-                        if (vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Square)
+                        if (vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare)
                         {
                             // Leaves the Square sub-mode untouched so that the outer if cannot
                             // reset it to Polygons.
@@ -167,7 +167,7 @@ namespace MelteDor.Forms.MDIChildren
                         }
                         else
                         {
-                            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Polygons;
+                            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Polygon;
                         }
                     }
                 }
@@ -644,7 +644,7 @@ namespace MelteDor.Forms.MDIChildren
             {
                 // Escape clears the selection only in box-selection mode. In other modes the key
                 // is ignored here.
-                if (vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.SelectionBox)
+                if (vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeSelection)
                 {
                     vCnv.ClearSelection();
                 }
@@ -770,44 +770,44 @@ namespace MelteDor.Forms.MDIChildren
         /// </summary>
         private void rbtnSelectBox_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.SelectionBox;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Rectangle;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle;
         }
 
         private void rbtnSelectionRectangle_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.SelectionBox;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Rectangle;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle;
         }
 
         private void rbtnSelectionSquare_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.SelectionBox;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Square;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare;
         }
 
         private void rbtnSelectionPoint_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.SelectionBox;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Points;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Point;
         }
 
         private void rbtnSelectionPolygon_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.SelectionBox;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Polygons;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Polygon;
         }
 
         private void rbtnSelectionCircle_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.SelectionBox;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Circle;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle;
         }
 
         private void rbtnSelectionLine_ItemClick(object sender, ItemClickEventArgs e)
         {
-            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.SelectionBox;
-            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolyLines;
+            vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeSelection;
+            vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Line;
         }
 
     }

@@ -5,6 +5,7 @@ namespace MelteDor.Forms.MDIChildren {
   using System.Windows.Forms;
   using VectorData.Geometry;
   using VectorCanvas;
+  using VectorCanvas = global::VectorCanvas;
   using MelteDor.Controls;
   using log4net;
   using DevExpress.XtraBars;
@@ -28,9 +29,9 @@ namespace MelteDor.Forms.MDIChildren {
     /// rather than tracked by the buttons themselves.
     /// </summary>
     private void pmSelection_BeforePopup(object sender, CancelEventArgs e) {
-      rbtnSelectionRectangle.Down = this.vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Rectangle;
-      rbtnSelectionSquare.Down = this.vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Square;
-      rbtnSelectionCircle.Down = this.vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Circle;
+      rbtnSelectionRectangle.Down = this.vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle;
+      rbtnSelectionSquare.Down = this.vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare;
+      rbtnSelectionCircle.Down = this.vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle;
       rbtnSelectionPolygon.Down = this.vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Polygon;
       rbtnSelectionPoint.Down = this.vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Point;
       rbtnSelectionLine.Down = this.vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Line;
@@ -40,7 +41,7 @@ namespace MelteDor.Forms.MDIChildren {
     #region EditPolygonsMain
 
     private void rbtnEditAddPolygonMain2_ItemClick(object sender, ItemClickEventArgs e) {
-      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Edit;
+      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
       vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Polygon;
     }
 
@@ -50,33 +51,33 @@ namespace MelteDor.Forms.MDIChildren {
     /// </summary>
     private void rbtnEditAddPolygonSquare_ItemClick(object sender, ItemClickEventArgs e) {
       if (rbtnEditAddPolygonSquare.Down) {
-        if (vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.Edit && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.EditHole)
-          vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Edit;
-        vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Square;
+        if (vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole)
+          vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
+        vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare;
       }
     }
 
     private void rbtnEditAddPolygonRectangle_ItemClick(object sender, ItemClickEventArgs e) {
       if (rbtnEditAddPolygonRectangle.Down) {
-        if (vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.Edit && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.EditHole)
-          vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Edit;
-        vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Rectangle;
+        if (vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole)
+          vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
+        vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle;
       }
     }
 
     private void rbtnEditAddPolygonCircle_ItemClick(object sender, ItemClickEventArgs e) {
       if (rbtnEditAddPolygonCircle.Down) {
-        if (vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.Edit && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.EditHole)
-          vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Edit;
-        vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Circle;
+        if (vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole)
+          vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
+        vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle;
       }
     }
 
     private void rbtnEditAddPolygonEllipse_ItemClick(object sender, ItemClickEventArgs e) {
       if (rbtnEditAddPolygonEllipse.Down) {
-        if (vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.Edit && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.EditHole)
-          vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Edit;
-        vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Ellipse;
+        if (vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole)
+          vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
+        vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonEllipse;
       }
     }
 
@@ -86,8 +87,8 @@ namespace MelteDor.Forms.MDIChildren {
     /// </summary>
     private void rbtnEditAddPolygonPolygon_CheckedChanged(object sender, ItemClickEventArgs e) {
       if (rbtnEditAddPolygonPolygon.Down) {
-        if (vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.Edit && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.EditHole)
-          vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Edit;
+        if (vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddObject && vCnv.SelectionMode != VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole)
+          vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
         vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Polygon;
       }
     }
@@ -97,11 +98,11 @@ namespace MelteDor.Forms.MDIChildren {
     /// whatever shape was chosen last.
     /// </summary>
     private void rbtnEditAddPolygonHole_ItemClick(object sender, ItemClickEventArgs e) {
-      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.EditHole;
+      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole;
     }
 
     private void rbtnEditAddPolygon_ItemClick(object sender, ItemClickEventArgs e) {
-      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Edit;
+      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
     }
 
     /// <summary>
@@ -110,12 +111,12 @@ namespace MelteDor.Forms.MDIChildren {
     /// </summary>
     private void pmPolygonAdd_BeforePopup(object sender, CancelEventArgs e) {
       rbtnEditAddPolygonPolygon.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Polygon;
-      rbtnEditAddPolygonCircle.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Circle;
-      rbtnEditAddPolygonEllipse.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Ellipse;
-      rbtnEditAddPolygonSquare.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Square;
-      rbtnEditAddPolygonRectangle.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Rectangle;
-      rbtnEditAddPolygon.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Edit;
-      rbtnEditAddPolygonHole.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.EditHole;
+      rbtnEditAddPolygonCircle.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle;
+      rbtnEditAddPolygonEllipse.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonEllipse;
+      rbtnEditAddPolygonSquare.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare;
+      rbtnEditAddPolygonRectangle.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle;
+      rbtnEditAddPolygon.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddObject;
+      rbtnEditAddPolygonHole.Down = vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeAddPolygonHole;
     }
 
     #endregion EditPolygonsMain
@@ -127,39 +128,39 @@ namespace MelteDor.Forms.MDIChildren {
     /// chosen in the menu.
     /// </summary>
     private void rbtnMeasurement_ItemClick(object sender, ItemClickEventArgs e) {
-      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Measure;
+      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeMeasurement;
       vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Line;
     }
 
     private void rbtnMeasureLine_ItemClick(object sender, ItemClickEventArgs e) {
-      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Measure;
+      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeMeasurement;
       vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Line;
     }
 
     private void rbtnMeasurePolygon_ItemClick(object sender, ItemClickEventArgs e) {
-      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Measure;
+      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeMeasurement;
       vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Polygon;
     }
 
     private void rbtnMeasureRectangle_ItemClick(object sender, ItemClickEventArgs e) {
-      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Measure;
-      vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Rectangle;
+      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeMeasurement;
+      vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle;
     }
 
     private void rbtnMeasureSquare_ItemClick(object sender, ItemClickEventArgs e) {
-      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Measure;
-      vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Square;
+      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeMeasurement;
+      vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare;
     }
 
     private void rbtnMeasureCircle_ItemClick(object sender, ItemClickEventArgs e) {
-      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Measure;
-      vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Circle;
+      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeMeasurement;
+      vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle;
     }
 
     private void pmMeasure_BeforePopup(object sender, CancelEventArgs e) {
-      rbtnMeasureCircle.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Circle;
-      rbtnMeasureSquare.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Square;
-      rbtnMeasureRectangle.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Rectangle;
+      rbtnMeasureCircle.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonCircle;
+      rbtnMeasureSquare.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonSquare;
+      rbtnMeasureRectangle.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.PolygonRectangle;
       rbtnMeasurePolygon.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Polygon;
       rbtnMeasureLine.Down = vCnv.ModeAddingEx == VectorCanvas.VectorCanvas.ModeAdding.Line;
     }
@@ -167,12 +168,12 @@ namespace MelteDor.Forms.MDIChildren {
     #endregion
 
     private void rbtnPointTracking_ItemClick(object sender, ItemClickEventArgs e) {
-      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.GPS;
+      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModePkTracking;
     }
 
 
     private void rbtnEditAddPointItem_ItemClick(object sender, ItemClickEventArgs e) {
-      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Edit;
+      vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
     }
 
     /// <summary>
@@ -217,7 +218,7 @@ namespace MelteDor.Forms.MDIChildren {
     private void rbtnSnapPointsAllLayers_CheckedChanged(object sender, ItemClickEventArgs e) {
       // When checked, the mode is Normal, which the menu label describes as all layers. When
       // unchecked, it is Restricted.
-      this.vCnv.Snapping.SnapToPointMode = this.rbtnSnapPointsAllLayers.Checked ?  VectorCanvas.VectorCanvas.SnappingData.SnapMode.Normal : VectorCanvas.VectorCanvas.SnappingData.SnapMode.Restricted;
+      this.vCnv.Snapping.SnapToPointMode = this.rbtnSnapPointsAllLayers.Checked ?  VectorCanvas.VectorCanvas.SnappingData.SnapMode.AllLayers : VectorCanvas.VectorCanvas.SnappingData.SnapMode.CurrentLayer;
     }
 
     /// <summary>
@@ -226,7 +227,7 @@ namespace MelteDor.Forms.MDIChildren {
     /// </summary>
     private void pmSnapPoints_BeforePopup(object sender, CancelEventArgs e) {
       rbtnSnapPointsCore.Checked = vCnv.Snapping.SnapToPoint;
-      rbtnSnapPointsAllLayers.Checked = vCnv.Snapping.SnapToPointMode == VectorCanvas.VectorCanvas.SnappingData.SnapMode.Normal;
+      rbtnSnapPointsAllLayers.Checked = vCnv.Snapping.SnapToPointMode == VectorCanvas.VectorCanvas.SnappingData.SnapMode.AllLayers;
       rbtnSnapTolerance.EditValue = vCnv.Snapping.SnappingTolerancePx;
       rbtnSnapToIntersections.Checked = vCnv.Snapping.SnapToObjectsIntersection;
       rbtnSnapToObjects.Checked = vCnv.Snapping.SnapToObjects;
@@ -278,7 +279,7 @@ namespace MelteDor.Forms.MDIChildren {
     private void rbtnUpdateRotation_ItemClick(object sender, ItemClickEventArgs e) {
       // Rotation editing starts only for one selected feature on an editable point layer while in
       // Select mode. Any other combination is ignored without a message.
-      if (Map.SelectedLayer != null && Map.SelectedLayer.Editable && Map.SelectedLayer.LayerType == LayerType.Point && this.vCnv.Selection.Count == 1 && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.Select) {
+      if (Map.SelectedLayer != null && Map.SelectedLayer.Editable && Map.SelectedLayer.LayerType == LayerType.Point && this.vCnv.Selection.Count == 1 && vCnv.SelectionMode == VectorCanvas.VectorCanvas.Mode.ModeObjects) {
         //возможность указания поворотов для точек
         var pointStyle = Map.SelectedLayer.GetStyleForObject(VectorData.Geometry.AbstractGeometry.EGeometryType.Point) as PointStyle;
 
@@ -304,20 +305,20 @@ namespace MelteDor.Forms.MDIChildren {
     }
 
     private void rbtnEditMoveByLine_ItemClick(object sender, ItemClickEventArgs e) {
-      this.vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.EditMoveByLine;
+      this.vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeMoveByLine;
     }
 
     private void rbtnEditRotateByLine_ItemClick(object sender, ItemClickEventArgs e) {
-      this.vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.EditRotateByLine;
+      this.vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeRotateByLine;
     }
 
     private void rbtnLineAddLine_ItemClick(object sender, ItemClickEventArgs e) {
-        vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Edit;
+        vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
         vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Line;
     }
 
     private void rbtnLineAddSpline_ItemClick(object sender, ItemClickEventArgs e) {
-        vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Edit;
+        vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeAddObject;
         vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Spline;
     }
 

@@ -345,7 +345,7 @@ namespace MelteDor.Forms.MDIChildren
 			this.rbsLayerSave2.Visibility = ProgramCore.This.IsEditable ? BarItemVisibility.Always : BarItemVisibility.Never;
 			this.rbsLayerExport.Visibility = ProgramCore.This.IsEditable ? BarItemVisibility.Always : BarItemVisibility.Never;
 			
-			vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.Zoom;
+			vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeZoomToBox;
 
 			layersHolder.LayerChangedParams += new EventHandler<MelteDor.Controls.LayerHolder.LayerEventArgs>(layersHolder_LayerChangedParams);
 			layersHolder.ShowAttributesRequests += new EventHandler<Controls.LayerHolder.LayerEventArgs>(layersHolder_ShowAttributesRequests);
