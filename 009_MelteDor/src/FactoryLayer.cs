@@ -163,12 +163,12 @@ namespace MelteDor {
 		public void InitRuleSymbols(IList<GisRenderer.Rules.Rule> rules, LayerType layerType) {
 			foreach (GisRenderer.Rules.Rule item in rules) {
 				item.ValueResultImg = null;
-				if (item.ValueType == GisRenderer.Rules.Rule.EValueType.SYMBOL && item.ValueResult != null) {
-					if (layerType == LayerType.LINE) {
+				if (item.ValueType == GisRenderer.Rules.Rule.EValueType.Symbol && item.ValueResult != null) {
+					if (layerType == LayerType.Line) {
 						item.ValueResultImg = This.GetLineSymbol(item.ValueResult.ToString());
-					} else if (layerType == LayerType.POINT) {
+					} else if (layerType == LayerType.Point) {
 						item.ValueResultImg = This.GetSymbol(item.ValueResult.ToString());
-					} else if (layerType == LayerType.POLYGON) {
+					} else if (layerType == LayerType.Polygon) {
 						item.ValueResultImg = This.GetPolygonSymbol(item.ValueResult.ToString());
 					}
 				}
@@ -376,7 +376,7 @@ namespace MelteDor {
 		}
 
 		public void InitCommonStyle(ILayer layer) {
-			if (layer.LayerType == LayerType.LINE || layer.LayerType == LayerType.POLYGON) {
+			if (layer.LayerType == LayerType.Line || layer.LayerType == LayerType.Polygon) {
 				// Line and fill layers both get a pick-list style column whose first entry is the
 				// default.
 				ColumnValues col = layer.AddColumnValues("LINE_STYLE", new ColumnValues(typeof(int), MelteDor.Properties.ResourceAttributes.common_style));
@@ -387,17 +387,17 @@ namespace MelteDor {
 					col.Values.Add(new ColumnValues.ColumnValue(it.DashStyle, it.Name, i == 0));
 				}
 			}
-			if (layer.LayerType == LayerType.LINE) {
+			if (layer.LayerType == LayerType.Line) {
 				layer.AddColumnValues("COLOR", new ColumnValues(typeof(Int32), MelteDor.Properties.ResourceAttributes.common_color));
 				layer.AddColumnValues("LINE_WIDTH", new ColumnValues(typeof(Single), MelteDor.Properties.ResourceAttributes.common_line_width));
-			} else if (layer.LayerType == LayerType.POLYGON) {
+			} else if (layer.LayerType == LayerType.Polygon) {
 				layer.AddColumnValues("FILL_COLOR", new ColumnValues(typeof(Int32), MelteDor.Properties.ResourceAttributes.common_color));
 				layer.AddColumnValues("LINE_WIDTH", new ColumnValues(typeof(Single), MelteDor.Properties.ResourceAttributes.common_line_width));
 				// For fill layers this adds LINE_STYLE a second time, after the list version
 				// above.
 				layer.AddColumnValues("LINE_STYLE", new ColumnValues(typeof(int), MelteDor.Properties.ResourceAttributes.common_style));
 				layer.AddColumnValues("LINE_COLOR", new ColumnValues(typeof(Single), MelteDor.Properties.ResourceAttributes.common_line_color));
-			} else if (layer.LayerType == LayerType.POINT) {
+			} else if (layer.LayerType == LayerType.Point) {
 				layer.AddColumnValues("TEXT", new ColumnValues(typeof(String), MelteDor.Properties.ResourceAttributes.common_text));
 				layer.AddColumnValues("TEXT_ANGLE", new ColumnValues(typeof(Single), MelteDor.Properties.ResourceAttributes.common_rotation));
 				layer.AddColumnValues("COLOR", new ColumnValues(typeof(Int32), MelteDor.Properties.ResourceAttributes.common_color));
@@ -429,9 +429,9 @@ namespace MelteDor {
 		/// </summary>
 		public int GetThemeCount() {
 			int res = 0;
-			res += This.GetThemeProviders(LayerType.POINT).Count;
-			res += This.GetThemeProviders(LayerType.POLYGON).Count;
-			res += This.GetThemeProviders(LayerType.LINE).Count;	
+			res += This.GetThemeProviders(LayerType.Point).Count;
+			res += This.GetThemeProviders(LayerType.Polygon).Count;
+			res += This.GetThemeProviders(LayerType.Line).Count;	
 			return res;
 		}
 

@@ -314,7 +314,7 @@ namespace MelteDor.Controls
 
                 // All three group kinds are walked recursively so their children appear. Their
                 // expansion is restored from the list taken before the rebuild.
-                if (layer.LayerType == LayerType.Group || layer.LayerType == LayerType.GroupFiles || layer.LayerType == LayerType.GroupWms)
+                if (layer.LayerType == LayerType.Group || layer.LayerType == LayerType.MultilayeredFile || layer.LayerType == LayerType.Wms)
                 {
                     AppendNodes(node, ((LayerGroup)layer).Layers, expandedLayers);
                     node.Expanded = expandedLayers.Contains(layer);
@@ -416,7 +416,7 @@ namespace MelteDor.Controls
                     e.NodeImageIndex = !e.Node.Expanded ? 5 : 7;
                 }
             }
-            else if (layer.LayerType == LayerType.GroupFiles)
+            else if (layer.LayerType == LayerType.MultilayeredFile)
             {
                 if (layer.Editable)
                 {
@@ -427,7 +427,7 @@ namespace MelteDor.Controls
                     e.NodeImageIndex = !e.Node.Expanded ? 3 : 3;
                 }
             }
-            else if (layer.LayerType == LayerType.GroupWms || layer is LayerWfs)
+            else if (layer.LayerType == LayerType.Wms || layer is LayerWfs)
             {
                 // WMS groups and WFS layers share one image regardless of editability.
                 e.NodeImageIndex = 11;
@@ -610,13 +610,13 @@ namespace MelteDor.Controls
 
             if (layer != null)
             {
-                cmExportToFile.Enabled = (layer.LayerType != LayerType.GroupWms);
+                cmExportToFile.Enabled = (layer.LayerType != LayerType.Wms);
                 // Database export is offered only for plain point, line and polygon layers.
                 cmExportToDb.Enabled = (layer.LayerType == LayerType.Line || layer.LayerType == LayerType.Point || layer.LayerType == LayerType.Polygon);
                 // Unlocking is not offered for plain groups, WMS groups, WFS layers or the note
                 // layer.
                 cmLayerEdit.Enabled = layer.LayerType != LayerType.Group
-                    && layer.LayerType != LayerType.GroupWms
+                    && layer.LayerType != LayerType.Wms
                     && !(layer is LayerWfs)
                     && !m_project.IsNoteLayer(layer);
                 cmLayerFormat.Enabled = !m_project.IsNoteLayer(layer);
@@ -729,7 +729,7 @@ namespace MelteDor.Controls
 
                 // Only plain groups and file groups take a dropped layer as a child. For any other
                 // target the layer is inserted at the target's index in the target's own list.
-                if (layer2.LayerType == LayerType.Group || layer2.LayerType == LayerType.GroupFiles)
+                if (layer2.LayerType == LayerType.Group || layer2.LayerType == LayerType.MultilayeredFile)
                 {
                     ((LayerGroup)layer2).AddLayer(layer1);
                 }
@@ -1078,13 +1078,13 @@ namespace MelteDor.Controls
                     // file group.
                     if (layer.LayerType == LayerType.Group)
                     {
-                        layer.LayerType = LayerType.GroupFiles;
+                        layer.LayerType = LayerType.MultilayeredFile;
                         layer.Editable = true;
 
                         // pri pozadavku na ulozeni - ulozit vrstvu jako Skupina souboru.
                         foreach (ILayer subLayer in layer.GetAllSubLayers())
                         {
-                            if (subLayer.LayerType == LayerType.GroupFiles)
+                            if (subLayer.LayerType == LayerType.MultilayeredFile)
                             {
                                 subLayer.LayerType = LayerType.Group;
                             }
@@ -1119,7 +1119,7 @@ namespace MelteDor.Controls
             }
 
             // WMS groups are ignored without a message.
-            if (layer.LayerType == LayerType.GroupWms)
+            if (layer.LayerType == LayerType.Wms)
             {
                 return;
             }
@@ -1356,7 +1356,7 @@ namespace MelteDor.Controls
                     break;
 
                 // Ulozeni mixedLayer 
-                case LayerType.MixedFormat:
+                case LayerType.Mixed:
                     // A mixed layer is written as one geometry kind chosen by the user, and rows
                     // of other kinds are left out. Cancelling the choice writes nothing and
                     // returns false.
@@ -1551,7 +1551,7 @@ namespace MelteDor.Controls
                         }
                     }
                 }
-                else if (layer.LayerType == LayerType.MixedFormat)
+                else if (layer.LayerType == LayerType.Mixed)
                 {
                     using (FLayerMixedFormat dlg = new FLayerMixedFormat())
                     {
@@ -1583,11 +1583,11 @@ namespace MelteDor.Controls
                         ok = dlg.ShowDialog(this) == DialogResult.OK;
                     }
                 }
-                else if (layer.LayerType == LayerType.Group || layer.LayerType == LayerType.GroupFiles)
+                else if (layer.LayerType == LayerType.Group || layer.LayerType == LayerType.MultilayeredFile)
                 {
                     using (FLayerGroup dlg = new FLayerGroup())
                     {
-                        dlg.ShowPath(layer.LayerType == LayerType.GroupFiles ? true : false);
+                        dlg.ShowPath(layer.LayerType == LayerType.MultilayeredFile ? true : false);
                         dlg.Init(layer);
 
                         if (dlg.ShowDialog(this) == DialogResult.OK)
@@ -1618,7 +1618,7 @@ namespace MelteDor.Controls
                         }
                     }
                 }
-                else if (layer.LayerType == LayerType.GroupWms)
+                else if (layer.LayerType == LayerType.Wms)
                 {
                     LayerWms rootWms = layer as LayerWms;
                     if (rootWms != null)
@@ -2118,7 +2118,7 @@ namespace MelteDor.Controls
                 return;
             }
 
-            if (layer.LayerType == LayerType.GroupFiles || layer.LayerType == LayerType.Group)
+            if (layer.LayerType == LayerType.MultilayeredFile || layer.LayerType == LayerType.Group)
             {
                 // editovat se musi uplne vsude
                 LayerGroup layerGroup = layer as LayerGroup;
@@ -2225,7 +2225,7 @@ namespace MelteDor.Controls
 
             // Questions are asked only when the target's file layer is a file group. Any other
             // target goes straight to the placement below.
-            if (parentFile != null && parentFile.LayerType != LayerType.GroupFiles)
+            if (parentFile != null && parentFile.LayerType != LayerType.MultilayeredFile)
             {
                 parentFile = null;
             }
@@ -2236,7 +2236,7 @@ namespace MelteDor.Controls
             {
                 // WMS, raster and database layers are never put into a file group; they go to the
                 // top level.
-                if (layer.LayerType == LayerType.GroupWms)
+                if (layer.LayerType == LayerType.Wms)
                 {
                     parent = null;
                 }
@@ -2270,7 +2270,7 @@ namespace MelteDor.Controls
                         UnlockLayerInner(layer);
 
                         // kazda skupina je zaroven editovatelna a slouci se do skupiny souboru (tj. unlock se do skupiny)
-                        if (layer.LayerType == LayerType.GroupFiles)
+                        if (layer.LayerType == LayerType.MultilayeredFile)
                         {
                             layer.LayerType = LayerType.Group;
                         }
@@ -2298,7 +2298,7 @@ namespace MelteDor.Controls
                         UnlockLayerInner(layer);
 
                         // mozne rucni upraveni LayerType na Group - pak ze se z disku ctou skupiny souboru.
-                        if (layer.LayerType == LayerType.GroupFiles)
+                        if (layer.LayerType == LayerType.MultilayeredFile)
                         {
                             layer.LayerType = LayerType.Group;
                         }
@@ -2315,7 +2315,7 @@ namespace MelteDor.Controls
             // Placement: nothing goes into a WMS group. A group target takes the layer as a child.
             // A leaf target with a parent puts the layer beside it in that parent. A top-level
             // leaf, or no target, leaves the layer at the top level.
-            if (parent != null && parent.LayerType == LayerType.GroupWms)
+            if (parent != null && parent.LayerType == LayerType.Wms)
             {
                 parent = null; // do Wms skupiny se nema nic pridavat
             }
@@ -2458,7 +2458,7 @@ namespace MelteDor.Controls
             }
 
             // WMS groups and multi-resolution rasters are ignored without a message.
-            if (layer.LayerType == LayerType.GroupWms)
+            if (layer.LayerType == LayerType.Wms)
             {
                 return;
             }

@@ -66,7 +66,7 @@ namespace MelteDor.Controls
             {
                 // Image layers get an entry only when their point style loads its symbol from a
                 // file; color stays Empty so it is matched by file name alone.
-                if (layer.LayerType == GisRenderer.Layer.LayerType.Image)
+                if (layer.LayerType == GisRenderer.Layer.LayerType.Point)
                 {
                     GisRenderer.Style.PointStyle style = layer.DefaultStyle as GisRenderer.Style.PointStyle;
                     if (!string.IsNullOrEmpty(style.PointSymbolFromFile))
@@ -74,7 +74,7 @@ namespace MelteDor.Controls
                         AddLegendItem(style, layer.LayerType, layer.Name, style.PointSymbolFromFile, Color.Empty);
                     }
                 }
-                else if (layer.LayerType == GisRenderer.Layer.LayerType.Vector)
+                else if (layer.LayerType == GisRenderer.Layer.LayerType.Line)
                 {
                     GisRenderer.Style.VectorStyle style = layer.DefaultStyle as GisRenderer.Style.VectorStyle;
 
@@ -86,7 +86,7 @@ namespace MelteDor.Controls
                         //
                         // Column Value / Forecolor
                         //
-                        if (rule.ValueType == GisRenderer.Rules.Rule.EValueType.ForeColor)
+                        if (rule.ValueType == GisRenderer.Rules.Rule.EValueType.OutlineColor)
                         {
                             try
                             {
@@ -129,7 +129,7 @@ namespace MelteDor.Controls
                     //
                     foreach (var rule in style.Rules)
                     {
-                        if (rule.ValueType == GisRenderer.Rules.Rule.EValueType.BrushColor)
+                        if (rule.ValueType == GisRenderer.Rules.Rule.EValueType.FillColor)
                         {
                             try
                             {
@@ -282,7 +282,7 @@ namespace MelteDor.Controls
         #region Public functions
         private void RefreshDataList()
         {
-            greLegend.RefreshDataSource(m_project.Legends);
+            greLegend.RefreshDataSource((System.Collections.IList)m_project.Legends);
         }        
 
         public void WmsLegendClear()

@@ -25,7 +25,6 @@ using MelteDor;
 using DevExpress.XtraEditors;
 using System.Text.RegularExpressions;
 using DevExpress.XtraBars.Docking;
-using ShapefileWriter = MelteDor.Tools.ShapefileWriter;
 using Layer = GisRenderer.Layer;
 
 

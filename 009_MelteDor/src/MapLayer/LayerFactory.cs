@@ -82,29 +82,29 @@ namespace MelteDor.MapLayer
 
                     if (shpProvider.ShapeType == ShapeFile.Structure.ShapeType.Point)
                     {
-                        layer.LayerType = GisRenderer.Layer.LayerType.LayerPoint;
+                        layer.LayerType = GisRenderer.Layer.LayerType.Point;
                     }
                     else if (shpProvider.ShapeType == ShapeFile.Structure.ShapeType.PointZ)
                     {
-                        layer.LayerType = GisRenderer.Layer.LayerType.LayerPoint;
+                        layer.LayerType = GisRenderer.Layer.LayerType.Point;
                         layer.Is3D = true;
                     }
                     else if (shpProvider.ShapeType == ShapeFile.Structure.ShapeType.PolyLine)
                     {
-                        layer.LayerType = GisRenderer.Layer.LayerType.LayerLine;
+                        layer.LayerType = GisRenderer.Layer.LayerType.Line;
                     }
                     else if (shpProvider.ShapeType == ShapeFile.Structure.ShapeType.PolyLineZ)
                     {
-                        layer.LayerType = GisRenderer.Layer.LayerType.LayerLine;
+                        layer.LayerType = GisRenderer.Layer.LayerType.Line;
                         layer.Is3D = true;
                     }
                     else if (shpProvider.ShapeType == ShapeFile.Structure.ShapeType.Polygon)
                     {
-                        layer.LayerType = GisRenderer.Layer.LayerType.LayerPolygon;
+                        layer.LayerType = GisRenderer.Layer.LayerType.Polygon;
                     }
                     else if (shpProvider.ShapeType == ShapeFile.Structure.ShapeType.PolygonZ)
                     {
-                        layer.LayerType = GisRenderer.Layer.LayerType.LayerPolygon;
+                        layer.LayerType = GisRenderer.Layer.LayerType.Polygon;
                         layer.Is3D = true;
                     }
                 }

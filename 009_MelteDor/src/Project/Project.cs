@@ -346,7 +346,7 @@ namespace MelteDor.Project
     /// theme structure is built from that provider's table.
     /// </summary>
     public ILayer CreateNoteLayer() {
-      m_noteLayer = new VectorLayer(LayerType.Area);
+      m_noteLayer = new VectorLayer(LayerType.Line);
       m_noteLayer.Name = ResourceTexts.layer_notes;
       m_noteLayer.Editable = true;
       m_noteLayer.IsNoteLayer = true;

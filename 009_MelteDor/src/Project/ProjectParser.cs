@@ -457,7 +457,7 @@ namespace MelteDor.Project
                     {
                         ParseLayer(node, layer as LayerGroup);
                     }
-                    else if (layer.LayerType == LayerType.Root)
+                    else if (layer.LayerType == LayerType.MultilayeredFile)
                     {
                         ParseLayer(node, layer as LayerGroup);
                     }
@@ -525,7 +525,7 @@ namespace MelteDor.Project
                     layer = new LayerWfs();
                     layer.LayerType = type;
                 }
-                else if (type == LayerType.Vector || type == LayerType.Point || type == LayerType.Polygon || type == LayerType.PolyLine)
+                else if (type == LayerType.Mixed || type == LayerType.Point || type == LayerType.Polygon || type == LayerType.Line)
                 {
                     // A layer creator may decline by returning null. A plain VectorLayer is then
                     // used, and likewise a plain LayerGroup for groups.
@@ -549,11 +549,11 @@ namespace MelteDor.Project
                         layer = new LayerGroup();
                     }
                 }
-                else if (type == LayerType.Root)
+                else if (type == LayerType.MultilayeredFile)
                 {
-                    layer = new LayerGroup(LayerType.Root);
+                    layer = new LayerGroup(LayerType.MultilayeredFile);
                 }
-                else if (type == LayerType.Image)
+                else if (type == LayerType.Raster)
                 {
                     // The raster class is chosen by file extension, without regard to case. Any
                     // extension other than .xod or .sid gets the plain raster layer.
@@ -662,7 +662,7 @@ namespace MelteDor.Project
 
                 layer.Name = ProjectTools.GetAttribute(node, "name");
 
-                if (layer.LayerType == LayerType.Image)
+                if (layer.LayerType == LayerType.Raster)
                 {
                     int width = ProjectTools.GetAttributeInt(node, "width", 0);
                     int height = ProjectTools.GetAttributeInt(node, "height", 0);
@@ -826,13 +826,13 @@ namespace MelteDor.Project
                 // A missing visible attribute reads as false, so the layer starts hidden.
                 layer.Enabled = ProjectTools.GetAttributeBoolean(node, "visible");
 
-                if (layer.LayerType == LayerType.Root)
+                if (layer.LayerType == LayerType.MultilayeredFile)
                 {
                     MapLayer.LayerFactory.This.InitLayerDataSource(m_project.Map, layer.Path, layer, encoding);
                 }
                 else if (layer.LayerType != LayerType.Group)
                 {
-                    if (layer.LayerType == LayerType.Vector || layer.LayerType == LayerType.Point || layer.LayerType == LayerType.Polygon || layer.LayerType == LayerType.PolyLine)
+                    if (layer.LayerType == LayerType.Mixed || layer.LayerType == LayerType.Point || layer.LayerType == LayerType.Polygon || layer.LayerType == LayerType.Line)
                     {
                         bool initialized = false;
 
@@ -862,9 +862,9 @@ namespace MelteDor.Project
                                 // styles, theme and columns come from the file, so the stored ones
                                 // below are skipped.
                                 ILayer fileLayer = layer.GetFileLayer();
-                                if (fileLayer.LayerType != LayerType.Root)
+                                if (fileLayer.LayerType != LayerType.MultilayeredFile)
                                 {
-                                    LayerGroup newLayer = new LayerGroup(LayerType.Root);
+                                    LayerGroup newLayer = new LayerGroup(LayerType.MultilayeredFile);
                                     newLayer.Enabled = layer.Enabled;
                                     newLayer.Name = layer.Name;
                                     newLayer.Path = layer.Path;
@@ -1015,14 +1015,14 @@ namespace MelteDor.Project
         /// </summary>
         private LayerType GetLayerType(string type)
         {
-            if (type == LayerType.PolyLine.ToString()) { return LayerType.PolyLine; }
+            if (type == LayerType.Line.ToString()) { return LayerType.Line; }
             if (type == LayerType.Point.ToString()) { return LayerType.Point; }
             if (type == LayerType.Polygon.ToString()) { return LayerType.Polygon; }
             if (type == LayerType.Group.ToString()) { return LayerType.Group; }
-            if (type == LayerType.Root.ToString()) { return LayerType.Root; }
+            if (type == LayerType.MultilayeredFile.ToString()) { return LayerType.MultilayeredFile; }
             if (type == LayerType.Wms.ToString()) { return LayerType.Wms; }
-            if (type == LayerType.Vector.ToString()) { return LayerType.Vector; }
-            return LayerType.Image;
+            if (type == LayerType.Mixed.ToString()) { return LayerType.Mixed; }
+            return LayerType.Raster;
         }
 
         /// <summary>
@@ -1089,17 +1089,17 @@ namespace MelteDor.Project
                             }
                         }
                         // Value types not listed here leave ValueResult unset.
-                        if (rule.ValueType == GisRenderer.Rules.Rule.EValueType.Image ||
-                            rule.ValueType == GisRenderer.Rules.Rule.EValueType.ColorText ||
-                            rule.ValueType == GisRenderer.Rules.Rule.EValueType.ColorFill)
+                        if (rule.ValueType == GisRenderer.Rules.Rule.EValueType.BackgroundColor ||
+                            rule.ValueType == GisRenderer.Rules.Rule.EValueType.OutlineColor ||
+                            rule.ValueType == GisRenderer.Rules.Rule.EValueType.FillColor)
                         {
                             rule.ValueResult = ProjectTools.GetAttributeInt(nodeRule, "value-result", 0);
                         }
-                        else if (rule.ValueType == GisRenderer.Rules.Rule.EValueType.Text)
+                        else if (rule.ValueType == GisRenderer.Rules.Rule.EValueType.Symbol)
                         {
                             rule.ValueResult = ProjectTools.GetAttribute(nodeRule, "value-result", "");
                         }
-                        else if (rule.ValueType == GisRenderer.Rules.Rule.EValueType.Value)
+                        else if (rule.ValueType == GisRenderer.Rules.Rule.EValueType.LineStyle)
                         {
                             rule.ValueResult = ProjectTools.GetAttributeInt(nodeRule, "value-result", 0);
                         }
@@ -1183,7 +1183,7 @@ namespace MelteDor.Project
             //Polygon style
             if (style is PolygonStyle)
             {
-                if (layerType == LayerType.Polygon || layerType == LayerType.Vector)
+                if (layerType == LayerType.Polygon || layerType == LayerType.Mixed)
                 {
                     PolygonStyle polStyle = style as PolygonStyle;
                     XmlNode nodeFillBrush = styleNode.SelectSingleNode("FillBrush");
@@ -1239,7 +1239,7 @@ namespace MelteDor.Project
             //Line style
             if (style is VectorStyle)
             {
-                if (layerType == LayerType.PolyLine || layerType == LayerType.Vector)
+                if (layerType == LayerType.Line || layerType == LayerType.Mixed)
                 {
                     VectorStyle lineStyle = style as VectorStyle;
                     XmlNode nodeForePen = styleNode.SelectSingleNode("ForePen");
@@ -1272,7 +1272,7 @@ namespace MelteDor.Project
             //Point style
             if (style is PointStyle)
             {
-                if (layerType == LayerType.Point || layerType == LayerType.Vector)
+                if (layerType == LayerType.Point || layerType == LayerType.Mixed)
                 {
                     PointStyle pointStyle = style as PointStyle;
                     XmlNode nodeSymbol = styleNode.SelectSingleNode("Symbol");

@@ -329,7 +329,7 @@ namespace MelteDor.Project
             }
 
             // raster            
-            if (layer.LayerType == GisRenderer.Layer.LayerType.VectorRasterData)
+            if (layer.LayerType == GisRenderer.Layer.LayerType.Raster)
             {
                 RasterLayer rl = layer as RasterLayer;
                 if (rl != null)
@@ -355,7 +355,7 @@ namespace MelteDor.Project
                 Writer.WriteAttribute("only-init-payload", wfsL.OnlyInitPayload);                
                 Writer.WriteEndElement();
             }
-            else if (layer.LayerType == GisRenderer.Layer.LayerType.OnlineWms)
+            else if (layer.LayerType == GisRenderer.Layer.LayerType.Wms)
             {
                 GisRenderer.Layer.LayerWms wmsL = layer as GisRenderer.Layer.LayerWms;
 
@@ -384,7 +384,7 @@ namespace MelteDor.Project
             else
             {
                 // Background layers have no data source element at all.
-                if (layer.LayerType != LayerType.BackgroundLayer)
+                if (layer.LayerType != LayerType.Group)
                 {
                     // Database layers store the connection details as attributes and the
                     // connection string as the element content.
@@ -563,7 +563,7 @@ namespace MelteDor.Project
 
 
             // Data/Layer Group
-            if (layer is LayerGroup && layer.LayerType != LayerType.OnlineWms)
+            if (layer is LayerGroup && layer.LayerType != LayerType.Wms)
             {
                 foreach (ILayer subLayer in (layer as LayerGroup).Layers)
                 {
@@ -717,8 +717,8 @@ namespace MelteDor.Project
             Writer.WriteEndElement();
 
             // Polygon Style
-            if (layerType == GisRenderer.Layer.LayerType.BinaryData || 
-                layerType == GisRenderer.Layer.LayerType.VectorPolygon)
+            if (layerType == GisRenderer.Layer.LayerType.Mixed || 
+                layerType == GisRenderer.Layer.LayerType.Polygon)
             {
                 if (style is GisRenderer.Style.PolygonStyle)
                 {
@@ -738,9 +738,9 @@ namespace MelteDor.Project
             }
 
             // Vector Style
-            if (layerType == GisRenderer.Layer.LayerType.BinaryData    ||
-                layerType == GisRenderer.Layer.LayerType.VectorPolygon || 
-                layerType == GisRenderer.Layer.LayerType.VectorPolyline)                
+            if (layerType == GisRenderer.Layer.LayerType.Mixed    ||
+                layerType == GisRenderer.Layer.LayerType.Polygon || 
+                layerType == GisRenderer.Layer.LayerType.Line)                
             {
                 if (style is GisRenderer.Style.VectorStyle)
                 {
@@ -767,8 +767,8 @@ namespace MelteDor.Project
                 }
             }
 
-            if (layerType == GisRenderer.Layer.LayerType.BinaryData ||
-                layerType == GisRenderer.Layer.LayerType.VectorPoints)
+            if (layerType == GisRenderer.Layer.LayerType.Mixed ||
+                layerType == GisRenderer.Layer.LayerType.Point)
             {
                 if (style is GisRenderer.Style.PointStyle)
                 {

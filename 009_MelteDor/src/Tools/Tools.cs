@@ -269,19 +269,19 @@ namespace MelteDor.Tools
         {
             switch (layerType)
             {
-                case GisRenderer.Layer.LayerType.LAYER_LINE:
+                case GisRenderer.Layer.LayerType.Line:
                     return Properties.ResourceTexts.layer_type_line;
-                case GisRenderer.Layer.LayerType.LAYER_POINT:
+                case GisRenderer.Layer.LayerType.Point:
                     return Properties.ResourceTexts.layer_type_point;
-                case GisRenderer.Layer.LayerType.LAYER_POLYGON:
+                case GisRenderer.Layer.LayerType.Polygon:
                     return Properties.ResourceTexts.layer_type_polygon;
-                case GisRenderer.Layer.LayerType.LAYER_GROUP:
+                case GisRenderer.Layer.LayerType.Group:
                     return Properties.ResourceTexts.layer_type_group;
-                case GisRenderer.Layer.LayerType.LAYER_RASTER:
+                case GisRenderer.Layer.LayerType.Raster:
                     return Properties.ResourceTexts.layer_type_raster;
-                case GisRenderer.Layer.LayerType.LAYER_FILE:
+                case GisRenderer.Layer.LayerType.MultilayeredFile:
                     return Properties.ResourceTexts.layer_type_file;
-                case GisRenderer.Layer.LayerType.LAYER_GEOMETRY:
+                case GisRenderer.Layer.LayerType.Mixed:
                     return Properties.ResourceTexts.layer_type_geometry;
                 default:
                     return layerType.ToString();

@@ -152,8 +152,8 @@ namespace DevExpress.XtraEditors
 			if (BorderWidth > 0) e.Graphics.DrawRectangle(SystemPens.ControlDark, 0, 0, Width - 1, Height - 1);
 		}
 
-		void ISupportInitialize.BeginInit() { }
-		void ISupportInitialize.EndInit() { }
+		public void BeginInit() { }
+		public void EndInit() { }
 	}
 
 	public partial class GroupControl : PanelControl

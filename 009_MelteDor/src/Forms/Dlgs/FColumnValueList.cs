@@ -187,7 +187,7 @@ namespace MelteDor.Forms.Dlgs
 
 		private void RefreshList()
 		{
-			greList.RefreshDataSource(m_values.Values);
+			greList.RefreshDataSource((System.Collections.IList)m_values.Values);
 		}
 
 		protected override bool ValidateInputs()

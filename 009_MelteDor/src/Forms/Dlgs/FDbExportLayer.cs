@@ -383,15 +383,15 @@ namespace MelteDor.Forms.Dlgs
 		/// </summary>
 		private static short GetGeometryType(LayerType type)
 		{
-			if (type == LayerType.PointLayer)
+			if (type == LayerType.Point)
 			{
 				return 1001;
 			}
-			else if (type == LayerType.PolylineLayer)
+			else if (type == LayerType.Line)
 			{
 				return 1002;
 			}
-			else if (type == LayerType.PolygonLayer)
+			else if (type == LayerType.Polygon)
 			{
 				return 1003;
 			}
@@ -408,9 +408,9 @@ namespace MelteDor.Forms.Dlgs
 		{
 			cbLayerType.Properties.Items.Clear();
 
-			cbLayerType.Properties.Items.Add(new CbLayerType(LayerType.PointLayer, Properties.ResourceTexts.point));
-			cbLayerType.Properties.Items.Add(new CbLayerType(LayerType.PolylineLayer, Properties.ResourceTexts.line));
-			cbLayerType.Properties.Items.Add(new CbLayerType(LayerType.PolygonLayer, Properties.ResourceTexts.polygon));
+			cbLayerType.Properties.Items.Add(new CbLayerType(LayerType.Point, Properties.ResourceTexts.point));
+			cbLayerType.Properties.Items.Add(new CbLayerType(LayerType.Line, Properties.ResourceTexts.line));
+			cbLayerType.Properties.Items.Add(new CbLayerType(LayerType.Polygon, Properties.ResourceTexts.polygon));
 
 			// Preselects the type of the source layer; if no item matches, the first entry is
 			// used.

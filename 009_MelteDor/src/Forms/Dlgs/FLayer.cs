@@ -333,7 +333,7 @@ namespace MelteDor.Forms.Dlgs
 
             // Look columns apply only to geometries with outlines or fills, so they are
             // unavailable for Point and Symbol.
-            chbLook.Enabled = !bThemeSelected && this.LayerType != GisRenderer.Layer.LayerType.Point && this.LayerType != GisRenderer.Layer.LayerType.Symbol;
+            chbLook.Enabled = !bThemeSelected && this.LayerType != GisRenderer.Layer.LayerType.Point && this.LayerType != GisRenderer.Layer.LayerType.Mixed;
             chbText.Enabled = !bThemeSelected;
 
             // The child handlers run after the parents' Enabled is set, because they read it to

@@ -115,7 +115,7 @@ namespace MelteDor.Forms.Dlgs
 
             if (m_style != null)
             {
-                DataTable dataColumns = layer.DataProvider.GetFeatureColumns();
+                DataProvider.Features.IFeatureDataColumnsCollection dataColumns = layer.DataProvider.GetFeatureColumns();
 
                 // Each column control gets the stored column together with its opacity, so both
                 // are restored as a pair.

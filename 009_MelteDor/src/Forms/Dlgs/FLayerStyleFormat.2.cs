@@ -35,7 +35,7 @@ namespace MelteDor.Forms.Dlgs
             // The pen is reset to solid and any line bitmap or file symbol is cleared first. A
             // line symbol therefore only survives if InitLineSymbol sets it again further down. If
             // "specific symbol" is chosen but its id is empty, the pen stays solid with no symbol.
-            m_style.ForePenStyle = DashStyle.Solid;
+            m_style.ForePenStyle = (int)DashStyle.Solid;
             m_style.LineBitmap = null;
             m_style.LineSymbolFromFile = null;
 
@@ -57,7 +57,7 @@ namespace MelteDor.Forms.Dlgs
             m_selectionStyle.ForePenColor = colSelOutline.Color;
             m_selectionStyle.ForePenWidth = ctrlSelForeLineStyle.LineWidth;
             m_selectionStyle.WidthType = ctrlSelForeLineStyle.LineWidthType;
-            m_selectionStyle.ForePenStyle = DashStyle.Solid;
+            m_selectionStyle.ForePenStyle = (int)DashStyle.Solid;
             m_selectionStyle.LineBitmap = null;
             m_selectionStyle.LineSymbolFromFile = null;
 

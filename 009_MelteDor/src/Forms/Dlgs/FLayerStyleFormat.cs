@@ -278,7 +278,7 @@ namespace MelteDor.Forms.Dlgs
                 elName.Text = this.m_style.Name;
                 // The feature column list is fetched here but not passed on; each column control
                 // below is given the project and layer instead.
-                Column[] cols = layer.DataProvider.GetFeatureColumns();
+                DataProvider.Features.IFeatureDataColumnsCollection cols = layer.DataProvider.GetFeatureColumns();
 
                 this.cbeColumnFillColor.Init(project, layer, 
                     m_style.UseFillColorFromColumn, m_style.UseFillColorFromColumnOpacity);

@@ -158,16 +158,16 @@ namespace MelteDor.Forms.Dlgs
 
             // PERIMETER starts a group and AREA joins it. X starts a new group for the
             // coordinates.
-            if (m_layer.LayerType == LayerType.TYPE_POLYLINE || m_layer.LayerType == LayerType.TYPE_POLYGON
-                || m_layer.LayerType == LayerType.TYPE_TEXT)
+            if (m_layer.LayerType == LayerType.Line || m_layer.LayerType == LayerType.Polygon
+                || m_layer.LayerType == LayerType.Mixed)
             {
                 AddMenuItem(pmAttributes.ItemLinks, "PERIMETER", "PERIMETER", true);
             }
-            if (m_layer.LayerType == LayerType.TYPE_POLYGON || m_layer.LayerType == LayerType.TYPE_TEXT)
+            if (m_layer.LayerType == LayerType.Polygon || m_layer.LayerType == LayerType.Mixed)
             {
                 AddMenuItem(pmAttributes.ItemLinks, "AREA", "AREA", false);
             }
-            if (m_layer.LayerType == LayerType.TYPE_POINT || m_layer.LayerType == LayerType.TYPE_TEXT)
+            if (m_layer.LayerType == LayerType.Point || m_layer.LayerType == LayerType.Mixed)
             {
                 AddMenuItem(pmAttributes.ItemLinks, "X", "X", true);
                 AddMenuItem(pmAttributes.ItemLinks, "Y", "Y", false);

@@ -44,7 +44,7 @@ namespace MelteDor.Forms.MDIChildren
             {
                 bool canceled = false;
                 var moduleOneInstanceHave = mFactory.OneInstancePerProject ? m_project.GetModule(mFactory.Code) : null;
-                var module = mFactory.RunWizard(MainForm, vCnv, m_project, moduleOneInstanceHave, MainForm.SkinName, out canceled);
+                var module = mFactory.RunWizard(MainForm, vCnv, m_project, moduleOneInstanceHave, MainForm.SkinName, ref canceled, null);
                 if (canceled && moduleOneInstanceHave != null)
                 {
                     m_project.Modules.Remove(moduleOneInstanceHave);
@@ -78,7 +78,7 @@ namespace MelteDor.Forms.MDIChildren
                                     {
                                         FactoryLayer.This.InitRuleSymbols(style.Rules, layer.LayerType);
                                     }
-                                    if (layer.LayerType == LayerType.PointLayer)
+                                    if (layer.LayerType == LayerType.Point)
                                     {
                                         foreach (var style in layer.Styles)
                                         {
@@ -393,10 +393,10 @@ namespace MelteDor.Forms.MDIChildren
         private void RefreshSelectedLayerSettings()
         {
             bool editableType = (vCnv.Map.SelectedLayer != null &&
-                                 (vCnv.Map.SelectedLayer.LayerType == LayerType.PolylinesLayer ||
-                                  vCnv.Map.SelectedLayer.LayerType == LayerType.PointLayer ||
-                                  vCnv.Map.SelectedLayer.LayerType == LayerType.PolygonLayer ||
-                                  vCnv.Map.SelectedLayer.LayerType == LayerType.BlockLayer));
+                                 (vCnv.Map.SelectedLayer.LayerType == LayerType.Line ||
+                                  vCnv.Map.SelectedLayer.LayerType == LayerType.Point ||
+                                  vCnv.Map.SelectedLayer.LayerType == LayerType.Polygon ||
+                                  vCnv.Map.SelectedLayer.LayerType == LayerType.Mixed));
 
             #region ribon edit buttons
             if (vCnv.Map.SelectedLayer == null)
@@ -420,13 +420,13 @@ namespace MelteDor.Forms.MDIChildren
              
             else
             {
-                rbtnEditAddPoint.Visibility = (vCnv.Map.SelectedLayer.LayerType == LayerType.PointLayer || vCnv.Map.SelectedLayer.LayerType == LayerType.BlockLayer) ?
+                rbtnEditAddPoint.Visibility = (vCnv.Map.SelectedLayer.LayerType == LayerType.Point || vCnv.Map.SelectedLayer.LayerType == LayerType.Mixed) ?
                                                 BarItemVisibility.Always : BarItemVisibility.Never;
-                rbtnEditAddVector.Visibility = (vCnv.Map.SelectedLayer.LayerType == LayerType.PolylinesLayer || vCnv.Map.SelectedLayer.LayerType == LayerType.BlockLayer) ?
+                rbtnEditAddVector.Visibility = (vCnv.Map.SelectedLayer.LayerType == LayerType.Line || vCnv.Map.SelectedLayer.LayerType == LayerType.Mixed) ?
                                                 BarItemVisibility.Always : BarItemVisibility.Never;
-                rbtnEditAddPolygonMain2.Visibility = (vCnv.Map.SelectedLayer.LayerType == LayerType.PolygonLayer || vCnv.Map.SelectedLayer.LayerType == LayerType.BlockLayer) ?
+                rbtnEditAddPolygonMain2.Visibility = (vCnv.Map.SelectedLayer.LayerType == LayerType.Polygon || vCnv.Map.SelectedLayer.LayerType == LayerType.Mixed) ?
                                                 BarItemVisibility.Always : BarItemVisibility.Never;
-                rbtnEditAddGroup.Visibility = (vCnv.Map.SelectedLayer.LayerType == LayerType.BlockLayer) ?
+                rbtnEditAddGroup.Visibility = (vCnv.Map.SelectedLayer.LayerType == LayerType.Mixed) ?
                                                 BarItemVisibility.Always : BarItemVisibility.Never;
                 rbtnEditAddGroup.Enabled = vCnv.Map.SelectedLayer.Editable;
                 rbtnEditAddPointTracking.Enabled = vCnv.Map.SelectedLayer.Editable;
@@ -434,7 +434,7 @@ namespace MelteDor.Forms.MDIChildren
                 rbtnEditAddVector.Enabled = vCnv.Map.SelectedLayer.Editable;
                 rbtnEditAddPolygonMain2.Enabled = vCnv.Map.SelectedLayer.Editable;
                 rbtnEditJoin.Enabled = false;
-                rbtnEditCut.Enabled = vCnv.Map.SelectedLayer.Editable && (vCnv.Map.SelectedLayer.LayerType == LayerType.PolylinesLayer || vCnv.Map.SelectedLayer.LayerType == LayerType.PolygonLayer);
+                rbtnEditCut.Enabled = vCnv.Map.SelectedLayer.Editable && (vCnv.Map.SelectedLayer.LayerType == LayerType.Line || vCnv.Map.SelectedLayer.LayerType == LayerType.Polygon);
 
 
             }
@@ -443,11 +443,11 @@ namespace MelteDor.Forms.MDIChildren
             rbtnSelectModeObjects.Enabled = editableType;
             rbtnSelectModePoints.Enabled = editableType;
             rbtnEditRasterLayer.Enabled = vCnv.Map.SelectedLayer != null && vCnv.Map.SelectedLayer.Editable;
-            rbtnEditRasterLayer.Visibility = (vCnv.Map.SelectedLayer != null && vCnv.Map.SelectedLayer.LayerType == LayerType.RasterLayer) ?
+            rbtnEditRasterLayer.Visibility = (vCnv.Map.SelectedLayer != null && vCnv.Map.SelectedLayer.LayerType == LayerType.Raster) ?
                                                 BarItemVisibility.Always : BarItemVisibility.Never;
 
             rbtnWmsQuery.Enabled = vCnv.Map.SelectedLayer != null &&
-                                   vCnv.Map.SelectedLayer.LayerType == LayerType.WmsLayer &&
+                                   vCnv.Map.SelectedLayer.LayerType == LayerType.Wms &&
                                    vCnv.Map.SelectedLayer is LayerWms && ((LayerWms)vCnv.Map.SelectedLayer).Queryable;
 
             SelectionMenuStatus();

@@ -75,7 +75,7 @@ namespace MelteDor.Forms.MDIChildren
         {
             // The WMS query mode is entered only when the selected layer is a WMS layer. Otherwise
             // the current mode stays unchanged.
-            if (m_project.Map.SelectedLayer != null && m_project.Map.SelectedLayer.LayerType == LayerType.WMS)
+            if (m_project.Map.SelectedLayer != null && m_project.Map.SelectedLayer.LayerType == LayerType.Wms)
             {
                 vCnv.SelectionMode = VectorCanvas.VectorCanvas.Mode.ModeWmsQuery;
             }
@@ -148,7 +148,7 @@ namespace MelteDor.Forms.MDIChildren
                         vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Point;
                     }
                 }
-                else if (vCnv.Map.SelectedLayer.LayerType == LayerType.LineString)
+                else if (vCnv.Map.SelectedLayer.LayerType == LayerType.Line)
                 {
                     vCnv.ModeAddingEx = VectorCanvas.VectorCanvas.ModeAdding.Line;
                 }
@@ -386,7 +386,7 @@ namespace MelteDor.Forms.MDIChildren
         {
             rbtnExportToDb.Visibility = DbDataProviderFactory.This.Active?BarItemVisibility.Always:BarItemVisibility.Never;
             // Only point, line and polygon layers can be exported to a database.
-            rbtnExportToDb.Enabled = Map.SelectedLayer != null && (Map.SelectedLayer.LayerType == LayerType.LineString || Map.SelectedLayer.LayerType == LayerType.Point || Map.SelectedLayer.LayerType == LayerType.Polygon);
+            rbtnExportToDb.Enabled = Map.SelectedLayer != null && (Map.SelectedLayer.LayerType == LayerType.Line || Map.SelectedLayer.LayerType == LayerType.Point || Map.SelectedLayer.LayerType == LayerType.Polygon);
         }
         #endregion
 
@@ -460,7 +460,7 @@ namespace MelteDor.Forms.MDIChildren
 
         internal static string GetActionString(GisRenderer.UndoBuffer.Action action)
         {
-            if (action == GisRenderer.UndoBuffer.Action.Create)
+            if (action == GisRenderer.UndoBuffer.Action.Add)
             {
                 return ResourceTexts.undo_action_create;
             }
@@ -468,7 +468,7 @@ namespace MelteDor.Forms.MDIChildren
             {
                 return ResourceTexts.undo_action_remove;
             }
-            else if (action == GisRenderer.UndoBuffer.Action.Update)
+            else if (action == GisRenderer.UndoBuffer.Action.Edit)
             {
                 return ResourceTexts.undo_action_update;
             }
@@ -500,7 +500,7 @@ namespace MelteDor.Forms.MDIChildren
                 // selected.
                 if (vCnv.Selection.Count >= 1)
                 {
-                    if (Map.SelectedLayer.LayerType == LayerType.LineString
+                    if (Map.SelectedLayer.LayerType == LayerType.Line
                         || Map.SelectedLayer.LayerType == LayerType.Polygon)
                     {
                         rbtnEditInterpolation.Enabled = true;
@@ -518,7 +518,7 @@ namespace MelteDor.Forms.MDIChildren
                 if (vCnv.Selection.Count == 2)
                 {
 
-                    if (Map.SelectedLayer.LayerType == LayerType.LineString)
+                    if (Map.SelectedLayer.LayerType == LayerType.Line)
                     {
                         rbtnEditJoin.Enabled = true;
                     }

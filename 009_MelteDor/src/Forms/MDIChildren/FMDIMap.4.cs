@@ -374,7 +374,7 @@ namespace MelteDor.Forms.MDIChildren {
     /// </summary>
     private void rbtnEditConvToPolygon_ItemClick(object sender, ItemClickEventArgs e) {
       if (SelectedLayer != null && SelectedLayer.Editable) {
-        if (SelectedLayer.LayerType == LayerType.All || SelectedLayer.LayerType == LayerType.Polygon) {
+        if (SelectedLayer.LayerType == LayerType.Mixed || SelectedLayer.LayerType == LayerType.Polygon) {
             // The selection is copied into this list before the loop. Removing features from the
             // selection inside the loop therefore does not change what is being iterated.
             IList<IFeatureDataRow> features = this.vCnv.Selection.DataProvider.GetFeatures();
@@ -406,7 +406,7 @@ namespace MelteDor.Forms.MDIChildren {
     /// </summary>
     private void rbtnEditConvToSpline_ItemClick(object sender, ItemClickEventArgs e) {
       if (SelectedLayer != null && SelectedLayer.Editable) {
-        if (SelectedLayer.LayerType == LayerType.All) {
+        if (SelectedLayer.LayerType == LayerType.Mixed) {
           IList<IFeatureDataRow> features = this.vCnv.Selection.DataProvider.GetFeatures();
           foreach (IFeatureDataRow f in features) {
             if (f.Geometry is AbstractLineGeometry) {
@@ -427,7 +427,7 @@ namespace MelteDor.Forms.MDIChildren {
 
     private void rbtnEditConvToLines_ItemClick(object sender, ItemClickEventArgs e) {
       if (SelectedLayer != null  && SelectedLayer.Editable) {
-        if (SelectedLayer.LayerType == LayerType.All || SelectedLayer.LayerType == LayerType.Line) {
+        if (SelectedLayer.LayerType == LayerType.Mixed || SelectedLayer.LayerType == LayerType.Line) {
           IList<IFeatureDataRow> features = this.vCnv.Selection.DataProvider.GetFeatures();
           foreach (IFeatureDataRow f in features) {
             if (f.Geometry is AbstractLineGeometry) {
@@ -451,7 +451,7 @@ namespace MelteDor.Forms.MDIChildren {
     /// </summary>
     private void rbtnEditConvToPoints_ItemClick(object sender, ItemClickEventArgs e) {
       if (SelectedLayer != null && SelectedLayer.Editable) {
-        if (SelectedLayer.LayerType == LayerType.All || SelectedLayer.LayerType == LayerType.Point) {
+        if (SelectedLayer.LayerType == LayerType.Mixed || SelectedLayer.LayerType == LayerType.Point) {
           IList<IFeatureDataRow> features = this.vCnv.Selection.DataProvider.GetFeatures();
           foreach (IFeatureDataRow f in features) {
               foreach (XCoordinate c in f.Geometry.GetListOfVisualControlPoints())
@@ -470,7 +470,7 @@ namespace MelteDor.Forms.MDIChildren {
     /// </summary>
     private void rbtnEditConvFromGroup_ItemClick(object sender, ItemClickEventArgs e) {
       if (SelectedLayer != null && SelectedLayer.Editable) {
-        if (SelectedLayer.LayerType == LayerType.All || SelectedLayer.LayerType == LayerType.Line) {
+        if (SelectedLayer.LayerType == LayerType.Mixed || SelectedLayer.LayerType == LayerType.Line) {
           IList<IFeatureDataRow> features = this.vCnv.Selection.DataProvider.GetFeatures();
           foreach (IFeatureDataRow f in features) {
             if (f.Geometry is XGeometryGroup) {
@@ -530,9 +530,9 @@ namespace MelteDor.Forms.MDIChildren {
 
       if (factory != null) {
 
-        // The out flag is required by the call signature. Its value is not used here.
+        // The ref flag is required by the call signature. Its value is not used here.
         bool refreshMenu = false;
-        factory.RunWizard(this, null, null, null, MainForm.SkinName, out refreshMenu, folder);
+        factory.RunWizard(this, null, null, null, MainForm.SkinName, ref refreshMenu, new object[] { folder });
       }
     }
 

@@ -79,7 +79,7 @@ namespace MelteDor.Forms.Dlgs.Controls
 				RowData col = new RowData(column);
 				list.Add(col);
 			}
-			greList.RefreshDataSource(list);
+			greList.RefreshDataSource((System.Collections.IList)list);
 		}
 
 		#region IColumnListReceiver Members
