@@ -105,7 +105,7 @@ namespace DataProvider.Providers
             // Handlers get a clone, not the stored row; changes they make to it do not reach the
             // source.
             if (GeometryAddedEvent != null) 
-                GeometryAddedEvent(this, new EventGeometryArgs(feature.Clone()));
+                GeometryAddedEvent(this, new EventGeometryArgs(feature == null ? null : feature.Clone()));
         }
 
         /// <summary>
