@@ -196,7 +196,7 @@ namespace GisRenderer.Raster
                             // depends on the MemoryStream, which is disposed at the end of the
                             // using block.
                             Bitmap bmp = new Bitmap(img.Width, img.Height);
-                            bmp.SetResolution(img.HorizontalResolution, img.VerticalResolution);
+                            if (img.HorizontalResolution > 0 && img.VerticalResolution > 0) bmp.SetResolution(img.HorizontalResolution, img.VerticalResolution); // libgdiplus writes JPEG tiles without a density, read back as 0 dpi
                             using (Graphics gr = Graphics.FromImage(bmp))
                                 gr.DrawImageUnscaled(img, 0, 0);
 
