@@ -83,7 +83,7 @@ namespace MelteDor.Tools
 
             for (Int32 a = 0; a < m_list.Count; a++)
             {
-                if (m_list[a].DataSource == project.DataSource)
+                if (Equals(m_list[a].DataSource, project.DataSource))
                 {
                     index = a;
                     break;
@@ -110,7 +110,7 @@ namespace MelteDor.Tools
 
             for (Int32 a = 0; a < m_list.Count; a++)
             {
-                if (m_list[a].DataSource == project.DataSource)
+                if (Equals(m_list[a].DataSource, project.DataSource))
                 {
                     foundAt = a;
                     break;

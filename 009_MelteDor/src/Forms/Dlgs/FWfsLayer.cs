@@ -268,7 +268,7 @@ namespace MelteDor.Forms.Dlgs
 			// The URL is trimmed, and the title field is stored as the display name of the server
 			// item.
 			WfsServerList.This.AddServerItem(WfsServerList.This.CustomList, new ServerItem(this.elName.Text.Trim(), this.elTitle.Text));
-			WfsServerList.This.SaveList();
+			WfsServerList.This.SaveCustomList();
 		}
 
 		private void elName_EditValueChanged(object sender, EventArgs e)

@@ -360,7 +360,7 @@ namespace MelteDor.Forms.Dlgs
             // The entry stores the trimmed URL together with the server title taken from the last
             // connect.
             ServerList.WmsServerList.This.AddServerItem(ServerList.WmsServerList.This.CustomList, new ServerItem(elName.Text.Trim(), elTitle.Text));
-            ServerList.WmsServerList.This.SaveList();
+            ServerList.WmsServerList.This.SaveCustomList();
         }
 
         private void elName_EditValueChanged(object sender, EventArgs e)
