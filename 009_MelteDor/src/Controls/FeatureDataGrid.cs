@@ -4120,6 +4120,10 @@ namespace MelteDor.Controls
                     {
                         valueToSearch = (long)objValue;
                     }
+                    else if (objValue is double)
+                    {
+                        valueToSearch = (double)objValue;
+                    }
                     else if (objValue is decimal)
                     {
                         valueToSearch = (double)(decimal)objValue;

@@ -235,6 +235,14 @@ namespace DevExpress.XtraGrid
 			Sync();
 		}
 
+		/// <summary>Mono passes a right click in the rows' control up as WM_CONTEXTMENU and would open ContextMenuStrip
+		/// over the column menu of a header; the grid opens both menus itself (Grid_MouseUp, Grid_ColumnHeaderMouseClick).</summary>
+		protected override void WndProc(ref Message m)
+		{
+			if (m.Msg == 0x007B) return;
+			base.WndProc(ref m);
+		}
+
 		private void Sync()
 		{
 			if (m_initCount > 0) return;

@@ -406,6 +406,7 @@ namespace MelteDor.Forms.MDIChildren
 
 			FeatureDataGrid grid = new FeatureDataGrid();
 			panel.Controls.Add(grid);
+			grid.ParentPanel = panel;
 			panel.Text = string.Format(Properties.ResourceTexts.data_panel_text, e.Layer.Name);
 			grid.Dock = DockStyle.Fill;
 			// The grid is initialised with the project before it is bound to the layer, in that
