@@ -32,7 +32,7 @@ namespace DataProviderGdf
             // database is opened as a local file and no host or port is given. The user stored
             // here is also kept in DatabaseUser.
             SetConnectionData("", 0, path, "evsanex", "<database-password>",
-                              "servertype=1");
+                              "servertype=1;ClientLibrary=libfbclient.so.2;Pooling=false");
         }
 
         /// <summary>

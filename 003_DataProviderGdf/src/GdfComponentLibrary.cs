@@ -12,12 +12,9 @@ using FirebirdSql.Data.Isql;
 
 using VeldaZa;
 
-using VectorData.Projection;
 using VectorData.Geometry;
-using VectorData.Settings;
 using GisRenderer;
 
-using VectorData.Providers;
 using VectorData.Libraries;
 
 using DataProvider.Features;
@@ -161,13 +158,13 @@ namespace DataProviderGdf
 
 			string script = string.Format("{0}\n{1}\n{2}\n{3}", seq, sqlTable1, sqlTrigger, sqlGrant);
 
-			FbScript fs = new FbScript(new StringReader(script));
+			FbScript fs = new FbScript(script);
 			fs.Parse();
 
 			FbBatchExecution fbe = new FbBatchExecution(conn);
-			foreach (string sql in fs.Results)
+			foreach (FbStatement sql in fs.Results)
 			{
-				fbe.SqlStatements.Add(sql);
+				fbe.Statements.Add(sql);
 			}
 			fbe.Execute();
 		}
@@ -183,13 +180,13 @@ namespace DataProviderGdf
 
 			string script = string.Format("{0}\n{1}\n{2}\n{3}", seq, sqlTable1, sqlTrigger, sqlGrant);
 
-			FbScript fs = new FbScript(new StringReader(script));
+			FbScript fs = new FbScript(script);
 			fs.Parse();
 
 			FbBatchExecution fbe = new FbBatchExecution(conn);
-			foreach (string sql in fs.Results)
+			foreach (FbStatement sql in fs.Results)
 			{
-				fbe.SqlStatements.Add(sql);
+				fbe.Statements.Add(sql);
 			}
 			fbe.Execute();
 		}

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using FirebirdSql.Data.FirebirdClient;
 using FirebirdSql.Data.Isql;
-using VectorData.Settings;
 
 namespace DataProviderGdf
 {

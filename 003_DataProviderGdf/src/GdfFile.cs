@@ -150,7 +150,7 @@ namespace DataProviderGdf
                 GdfSettings.DbSettingList settings = SettingsSaver.Load(ConnectionStringWrapper.ConnectionString);
                 // A missing version setting defaults to 0, which marks files written before
                 // versioning.
-                short version = settings.GetValue<short>(SETTING_KEY_VERSION, 0);
+                short version = settings.GetValue(SETTING_KEY_VERSION, (short)0);
 
                 IList<GdfLayers.DbLayer> dbLayers = LayersSaver.Load(ConnectionStringWrapper.ConnectionString);
                 int count = dbLayers.Count;

@@ -71,14 +71,14 @@ namespace DataProviderGdf
 			
 			// The sequence, table, trigger and grant are parsed into separate statements and run
 			// as one batch, in that order.
-			var script = new FbScript(new StringReader(sqlFinal));
+			var script = new FbScript(sqlFinal);
 			script.Parse();
 
 			var be = new FbBatchExecution(conn);
 
-			foreach (var sql in script.Results)
+			foreach (FbStatement sql in script.Results)
 			{
-				be.SqlStatements.Add(sql);
+				be.Statements.Add(sql);
 			}
 
 			// esegue i comandi

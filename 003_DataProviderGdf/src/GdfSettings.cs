@@ -58,12 +58,12 @@ namespace DataProviderGdf
 
             string sql = string.Format("{0}\n{1}\n{2}\n{3}", sqSequence, sqlTable, sqTrigger, sqlGrant);
 
-            var FbScript1 = new FbScript(new StringReader(sql));
+            var FbScript1 = new FbScript(sql);
             FbScript1.Parse();
             var FbBatchExecution1 = new FbBatchExecution(conn);
-            foreach (string cmd in FbScript1.Results)
+            foreach (FbStatement cmd in FbScript1.Results)
             {
-                FbBatchExecution1.SqlStatements.Add(cmd);
+                FbBatchExecution1.Statements.Add(cmd);
             }
             FbBatchExecution1.Execute();
         }

@@ -113,7 +113,10 @@ namespace GisRenderer.Layer
         MultilayeredFile,
         Wms,
         Wfs,
-        Mixed
+        Mixed,
+        // A vector layer read from a GDF file, and the group holding a GDF file's layers (003 GdfFile.Load).
+        Project,
+        System
 
     }
 

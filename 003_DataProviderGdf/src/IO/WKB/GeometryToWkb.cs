@@ -3,7 +3,6 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Text;
 using VectorData.Geometry;
-using VectorData.Geometry.Services;
 
 namespace DataProviderGdf.IO.WKB
 {
