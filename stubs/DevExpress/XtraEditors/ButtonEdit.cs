@@ -13,7 +13,11 @@ namespace DevExpress.XtraEditors
 
 		public event ButtonPressedEventHandler ButtonClick;
 
-		public ButtonEdit() : this(new RepositoryItemButtonEdit()) { }
+		/// <summary>A new editor has one ellipsis button.</summary>
+		public ButtonEdit() : this(new RepositoryItemButtonEdit())
+		{
+			Properties.AddDefaultButton();
+		}
 
 		internal ButtonEdit(RepositoryItemButtonEdit properties) : base(properties)
 		{

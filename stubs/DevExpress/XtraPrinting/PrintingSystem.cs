@@ -2,7 +2,7 @@
 // Printing of a control: a PrintableComponentLink lays out its Component (a GridControl prints as a
 // table) on A4 pages and hands the result to a PrintingSystem, whose preview form draws the pages
 // itself (so it works without an installed printer) and can send them to a printer through a
-// WinForms PrintDocument.
+// WinForms PrintDocument. An XtraReport hands on its page the same way.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -17,8 +17,9 @@ namespace DevExpress.XtraPrinting
 	public class PrintingSystem : Component
 	{
 		private PrintDocument m_document;
-		private GridPrinter m_printer;
-		private bool m_landscape;
+		private IPagePrinter m_printer;
+		private Size m_paperSize;
+		private Rectangle m_pageBounds;
 		private PrintPreviewFormEx m_previewForm;
 
 		/// <summary>The preview form of the document (made on first use).</summary>
@@ -35,18 +36,20 @@ namespace DevExpress.XtraPrinting
 		internal PrintDocument Document { get { return m_document; } }
 
 		/// <summary>What the pages show.</summary>
-		internal GridPrinter Printer { get { return m_printer; } }
+		internal IPagePrinter Printer { get { return m_printer; } }
 
-		/// <summary>The printable area of a page in hundredths of an inch: A4 with 1 inch margins.</summary>
-		internal Rectangle PageBounds { get { return m_landscape ? new Rectangle(100, 100, 969, 627) : new Rectangle(100, 100, 627, 969); } }
+		/// <summary>The printable area of a page in hundredths of an inch.</summary>
+		internal Rectangle PageBounds { get { return m_pageBounds; } }
 
-		internal Size PaperSize { get { return m_landscape ? new Size(1169, 827) : new Size(827, 1169); } }
+		/// <summary>The page in hundredths of an inch, as it lies.</summary>
+		internal Size PaperSize { get { return m_paperSize; } }
 
-		internal void SetDocument(PrintDocument document, GridPrinter printer, bool landscape)
+		internal void SetDocument(PrintDocument document, IPagePrinter printer, Size paperSize, Rectangle pageBounds)
 		{
 			m_document = document;
 			m_printer = printer;
-			m_landscape = landscape;
+			m_paperSize = paperSize;
+			m_pageBounds = pageBounds;
 			if (m_previewForm != null && !m_previewForm.IsDisposed) m_previewForm.ShowDocument();
 		}
 	}
@@ -81,8 +84,22 @@ namespace DevExpress.XtraPrinting
 			doc.DefaultPageSettings.Landscape = m_landscape;
 			doc.BeginPrint += printer.BeginPrint;
 			doc.PrintPage += printer.PrintPage;
-			ps.SetDocument(doc, printer, m_landscape);
+			// A4 with 1 inch margins.
+			ps.SetDocument(doc, printer, m_landscape ? new Size(1169, 827) : new Size(827, 1169),
+				m_landscape ? new Rectangle(100, 100, 969, 627) : new Rectangle(100, 100, 627, 969));
 		}
+	}
+
+	/// <summary>Lays out items (grid rows, report pages) page by page in a printable area and draws them.</summary>
+	internal interface IPagePrinter
+	{
+		int RowCount { get; }
+
+		/// <summary>The first item of the page after the one starting at firstRow.</summary>
+		int NextPageStart(Rectangle page, int firstRow);
+
+		/// <summary>Draws the page starting at firstRow; returns the first item of the next page.</summary>
+		int DrawPage(Graphics g, Rectangle page, int firstRow);
 	}
 
 	/// <summary>The preview window: one page at a time, buttons to turn and zoom the pages and to print them.</summary>
@@ -127,7 +144,7 @@ namespace DevExpress.XtraPrinting
 		internal void ShowDocument()
 		{
 			m_pageStarts.Clear();
-			GridPrinter printer = m_ps.Printer;
+			IPagePrinter printer = m_ps.Printer;
 			if (printer != null)
 			{
 				int row = 0;
@@ -143,7 +160,7 @@ namespace DevExpress.XtraPrinting
 
 		private void ShowPage(int index)
 		{
-			GridPrinter printer = m_ps.Printer;
+			IPagePrinter printer = m_ps.Printer;
 			if (printer == null || m_pageStarts.Count == 0) return;
 			m_pageIndex = Math.Max(0, Math.Min(index, m_pageStarts.Count - 1));
 			Size paper = m_ps.PaperSize;

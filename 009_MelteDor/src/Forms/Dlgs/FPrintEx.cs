@@ -4,10 +4,12 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraReports.UI;
 using GisRenderer;
 using MelteDor.Forms.Dlgs;
 using MelteDor.Forms.Dlgs.Print;
 using MelteDor.FormsUtils;
+using MelteDor.Reports;
 using Messages = MelteDor.Tools.Messages;
 using ValvaTo.Forms;
 using ValvaTo.Tools;
@@ -190,26 +192,30 @@ namespace MelteDor.Forms.MDIChildren
             }
         }
 
+        /// <summary>
+        /// The composed page goes on the map report, its picture box over the printable area (the
+        /// empty page header and footer bands get no height, so the map keeps its scale), and is
+        /// printed from the report's print preview.
+        /// </summary>
         private void btnPrint_Click(object sender, EventArgs e)
         {
             if (m_page == null)
                 return;
-            using (PrintDocument doc = new PrintDocument())
-            using (PrintDialog dlg = new PrintDialog())
+            using (XtraRepMap report = new XtraRepMap())
             {
-                doc.DocumentName = m_project.Name;
-                doc.DefaultPageSettings = m_paper.PageSettings;
-                doc.PrintPage += delegate (object s, PrintPageEventArgs pe)
+                report.Landscape = m_paper.PaperLandscape;
+                report.PageWidth = m_paper.PaperWidth;
+                report.PageHeight = m_paper.PaperHeight;
+                report.Margins = m_paper.PageSettings.Margins;
+                foreach (Band band in report.Bands)
                 {
-                    // The page was composed for the printable area within the margins.
-                    pe.Graphics.DrawImage(m_page, pe.MarginBounds);
-                };
-                dlg.Document = doc;
-                dlg.UseEXDialog = true;
-                if (dlg.ShowDialog(this) == DialogResult.OK)
-                {
-                    doc.Print();
+                    if (!(band is DetailBand))
+                        band.Height = 0;
                 }
+                report.xrPictureBox1.Location = Point.Empty;
+                report.xrPictureBox1.Size = new Size(m_paper.PaperPrintingWidth, m_paper.PaperPrintingHeight);
+                report.xrPictureBox1.Image = m_page;
+                report.ShowPreviewDialog();
             }
         }
 

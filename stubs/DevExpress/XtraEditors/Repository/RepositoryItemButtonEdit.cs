@@ -9,12 +9,29 @@ namespace DevExpress.XtraEditors.Repository
 	{
 		private readonly EditorButtonCollection m_buttons = new EditorButtonCollection();
 		private TextEditStyles m_textEditStyle = TextEditStyles.Standard;
+		private EditorButton m_defaultButton;
 
 		public event ButtonPressedEventHandler ButtonClick;
 
 		public RepositoryItemButtonEdit()
 		{
-			m_buttons.CollectionChanged += delegate { OnPropertiesChanged(); };
+			m_buttons.CollectionChanged += delegate
+			{
+				// The designer's button list (added while initializing) replaces the default button.
+				if (m_defaultButton != null && IsLoading && m_buttons.Count > 1)
+				{
+					EditorButton button = m_defaultButton;
+					m_defaultButton = null;
+					m_buttons.Remove(button);
+				}
+				OnPropertiesChanged();
+			};
+		}
+
+		internal void AddDefaultButton()
+		{
+			m_defaultButton = new EditorButton();
+			m_buttons.Add(m_defaultButton);
 		}
 
 		public EditorButtonCollection Buttons { get { return m_buttons; } }

@@ -10,10 +10,11 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraGrid.Internal
 {
-	internal sealed class GridPrinter
+	internal sealed class GridPrinter : IPagePrinter
 	{
 		private readonly List<string> m_captions = new List<string>();
 		private readonly List<int> m_widths = new List<int>();
