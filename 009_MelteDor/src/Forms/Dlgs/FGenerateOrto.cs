@@ -438,7 +438,8 @@ namespace MelteDor.Forms.Dlgs
                         double yc = bottom + Data.ImgHeight * Data.PixelSize / 2;
                         
                         Data.Project.Map.Spatial.SetViewPort(xc, yc, Data.PixelSize);
-                        var img = Data.Project.Map.GetImage(true, false, false, true);
+                        // Selected features are drawn as well: a tile holds everything the map shows.
+                        var img = Data.Project.Map.GetImage(true, true, false, true);
                         // The world file is written after the image. It gets the tile's left edge
                         // and its top edge (bottom plus tile height), because the image rows run
                         // from the top down.
