@@ -271,7 +271,7 @@ namespace DataProviderFirebird {
 
         // Returns the last matching row if more than one row matches the id, and null if none
         // does.
-        string sql = string.Format("SELECT {0}{1} FROM {2} WHERE {3} = @id", ColumnData, sDataColumns, TableName, ColumnId);
+        string sql = string.Format("SELECT {0}, {3}{1} FROM {2} WHERE {3} = @id", ColumnData, sDataColumns, TableName, ColumnId);
         using (FbCommand cmd = conn.CreateCommand()) {
           cmd.CommandText = sql;
           cmd.Parameters.Add("@id", id);

@@ -100,7 +100,7 @@ namespace Evsanex.Tests.Databases
             IDbManager manager = Connect(Env("EVSANEX_DB_PASSWORD", "evsanex"));
             ExportAndOpen(manager);
             Assert.True(manager.CheckConnection());
-            Assert.Contains(m_table, manager.GetTableList());
+            Assert.Contains(m_table, manager.GetTableList(), StringComparer.OrdinalIgnoreCase); // Firebird keeps names upper-cased
         }
 
         [Fact]
