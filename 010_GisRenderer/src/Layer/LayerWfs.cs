@@ -122,7 +122,7 @@ namespace GisRenderer.Layer {
                     FeatureProvider.BeginUpdate();
 
                     WfsGetFeatureRequest request = new WfsGetFeatureRequest(WfsLayer.Name, MaxFeatures);
-                    request.BoundingBox = new WfsBoundingBox(box.Min.X, box.Min.Y, box.Max.X, box.Max.Y);
+                    request.BoundingBox = new WfsBoundingBox(box.Min.X, box.Min.Y, box.Max.Y, box.Max.X);
                     WfsFeature feature = m_wfsServer.GetFeatureInfo(request);
                     // The box is recorded before the request, so after a failed request the same
                     // box is not fetched again, and the cache is not reset.

@@ -86,7 +86,7 @@ namespace WfsClient.WFS.Requests
             queryParams["SERVICE"] = "WFS";
             // The request always carries a bounding box; by default it is the whole world,
             // -180,-90,180,90.
-            queryParams["BOUNDEDBY"] = BoundingBox.ToString();
+            queryParams["BBOX"] = BoundingBox.ToString();
             queryParams["OUTPUTFORMAT"] = "GML2";
             // Zero or a negative value leaves MAXFEATURES out, so the server applies its own
             // limit.
