@@ -195,7 +195,7 @@ namespace DataProviderGdf
                         else
                         {
                             loadedLayer = new VectorLayer();
-                            loadedLayer.LayerType = LayerType.Project;
+                            loadedLayer.LayerType = LayerType.Mixed;
                         }
 
                         loadedLayer.Is3D = true;
@@ -284,7 +284,7 @@ namespace DataProviderGdf
                 {
                     // With no target layer, the top-level layers (zero or several) are wrapped in
                     // a system group named after the file, e.g. "roads" for "roads.gdf".
-                    layer = new LayerGroup(LayerType.System);
+                    layer = new LayerGroup(LayerType.MultilayeredFile);
                     layer.Name = Path.GetFileNameWithoutExtension(path);
 
                     foreach (var loadedLayer in layers)

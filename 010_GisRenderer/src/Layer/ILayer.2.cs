@@ -113,10 +113,7 @@ namespace GisRenderer.Layer
         MultilayeredFile,
         Wms,
         Wfs,
-        Mixed,
-        // A vector layer read from a GDF file, and the group holding a GDF file's layers (003 GdfFile.Load).
-        Project,
-        System
+        Mixed
 
     }
 
