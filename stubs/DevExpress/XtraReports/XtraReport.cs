@@ -72,11 +72,12 @@ namespace DevExpress.XtraReports.UI
 		{
 			ReportPrinter printer = new ReportPrinter(this);
 			PrintDocument doc = new PrintDocument();
-			// The page settings are asked for only when printing (they need a printer).
-			doc.QueryPageSettings += delegate (object sender, QueryPageSettingsEventArgs e)
+			// The page settings are set only when printing starts (they need a printer).
+			doc.BeginPrint += delegate
 			{
-				e.PageSettings.Landscape = m_landscape;
-				e.PageSettings.Margins = m_margins;
+				doc.DefaultPageSettings.PaperSize = m_landscape ? new PaperSize("Report", m_pageHeight, m_pageWidth) : new PaperSize("Report", m_pageWidth, m_pageHeight);
+				doc.DefaultPageSettings.Landscape = m_landscape;
+				doc.DefaultPageSettings.Margins = m_margins;
 			};
 			doc.PrintPage += delegate (object sender, PrintPageEventArgs e) { Draw(e.Graphics); };
 			using (PrintingSystem ps = new PrintingSystem())
