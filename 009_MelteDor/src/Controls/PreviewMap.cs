@@ -160,8 +160,9 @@ namespace MelteDor.Controls
 
     void Spatial_ViewPortChanged(object sender, EventArgs e)
     {
-      // Only the overlay box changes, so the preview's own extent is left alone.
-      this.vectorCanvas1.Refresh();
+      // Only the overlay box changes, so the preview's own extent is left alone. The box is drawn
+      // when the canvas composes its image, which a plain Refresh does not do.
+      this.vectorCanvas1.RefreshSelectedLayerMap();
     }
 
     private void RefreshPreview(ViewPort vp)
