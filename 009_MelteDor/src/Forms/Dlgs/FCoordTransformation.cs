@@ -93,6 +93,9 @@ namespace MelteDor.Forms.Dlgs
                         // geometry is replaced.
                         m_layer.Map.UpdateFeature(this, feature);
                     }
+
+                    // The layer's data are now in the target system.
+                    m_layer.CoordinateSystem = CoordinateSystemTarget;
                 }
             }
             else
