@@ -292,10 +292,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 		/// <summary>Number of rows shown (those passing the filters).</summary>
 		public int RowCount { get { return m_rows.Count; } }
 
-		/// <summary>The row object of a row handle, or null for a handle without a row.</summary>
+		/// <summary>The row object of a row handle, or null for a handle without a row (also when the
+		/// source list shrank since the rows were last built, as a plain IList tells nobody).</summary>
 		public object GetRow(int rowHandle)
 		{
-			if (rowHandle < 0 || rowHandle >= m_rows.Count) return null;
+			if (rowHandle < 0 || rowHandle >= m_rows.Count || m_rows[rowHandle] >= m_list.Count) return null;
 			return m_list[m_rows[rowHandle]];
 		}
 
