@@ -256,6 +256,11 @@ namespace VectorData.Geometry
                 }
                 return Intersect((geometry as XPolygonGeneral).ExteriorRing);
             }
+            else if (geometry is XPolygon)
+            {
+                // XPolygon tests a region (this circle as a polygon) itself and never asks back.
+                return geometry.Intersect(this);
+            }
             return false;
         }
 
