@@ -161,7 +161,7 @@ namespace MelteDor.Forms.Dlgs.Controls
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             group.Controls.Add(table);
             group.Dock = DockStyle.Top;
-            group.Padding = new Padding(4, 20, 4, 4);
+            group.Padding = new Padding(4);
             return table;
         }
 

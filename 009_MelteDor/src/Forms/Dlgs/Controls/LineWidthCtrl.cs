@@ -32,6 +32,9 @@ namespace MelteDor.Forms.Dlgs.Controls
             Controls.Add(seWidth);
             Controls.Add(cbType);
             Size = new System.Drawing.Size(120, 20);
+            // A table cell sizes the control by its preferred size, which the docked editors leave
+            // empty.
+            MinimumSize = Size;
         }
 
         public float LineWidth
