@@ -520,6 +520,8 @@ namespace MelteDor.Forms.MDIChildren {
           this.RunModuleXod(f.Data.OutputFolder);
         }
       }
+      // The tiles were drawn at their own size; the map takes the canvas size back.
+      vCnv.Map.Size = vCnv.ClientSize;
       vCnv.Map.Spatial.SetViewPort(c, ps);
       vCnv.StartRedrawing();
     }
