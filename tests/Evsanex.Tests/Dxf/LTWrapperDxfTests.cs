@@ -75,6 +75,7 @@ namespace Evsanex.Tests.Dxf
 
             Assert.True(arc.First().EqualsWithTolerance(new XCoordinate(5, 4), 1e-9));
             Assert.True(arc.Last().EqualsWithTolerance(new XCoordinate(5, 8), 1e-9));
+            Assert.All(arc, v => Assert.True(v.X > 5 - 1e-9, v.ToString())); // counter-clockwise through 0 degrees, not back through 180
         }
 
         [Fact]
