@@ -108,6 +108,9 @@ namespace GisRenderer.Layer {
         public override IList<IFeatureDataRow> GetFeaturesReadOnly(Map map, VC.Geometry.XBox box) {
             return GetFeatures(box);
         }
+        // The painter thread and the window thread both read features; one at a time, so a load
+        // does not run inside another one's BeginUpdate/EndUpdate.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public override IList<IFeatureDataRow> GetFeatures(VC.Geometry.XBox box) {
             // The service is asked only on the first call, or when the box is not inside the last
             // fetched box and OnlyInitPayload is off. With OnlyInitPayload on, only the first box
