@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Evsanex.Tests.GisRenderer
 {
-    /// <summary> Map: rendering a vector layer and a world-file raster, undoable edits, clipboard. </summary>
+    /// <summary> Map: rendering a vector layer and a world-file raster, undoable edits. </summary>
     public class MapTests
     {
         /// <summary> A 100 x 100 px map showing world 0..100 at 1 unit per pixel. </summary>
@@ -81,27 +81,9 @@ namespace Evsanex.Tests.GisRenderer
         }
 
         [Fact]
-        public void ClipboardCopyPastesIntoAnotherLayer()
-        {
-            var map = NewMap();
-            var source = AddLayer(map);
-            var row = map.AddGeometry(this, Square(0, 0, 10), null, null);
-            map.ClipBoard.Add(source, row);
-            row.Geometry.MoveBy(50, 50, 0); // later edits do not reach the copy
-
-            var target = AddLayer(map);
-            foreach (ClipBoard.ClipBoardItem item in map.ClipBoard.ClipBoardData)
-                map.AddGeometry(this, target, item.Geometry, item.Data, null, false);
-
-            var pasted = Assert.Single(target.GetFeatures(null));
-            XBox box = pasted.Geometry.GetBoundingBox();
-            Assert.Equal(new[] { 0.0, 0, 10, 10 }, new[] { box.Left, box.Bottom, box.Right, box.Top });
-        }
-
-        [Fact]
         public void WorldFileRasterIsDrawnAtItsPlace()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "gisrenderer-raster");
+            string dir = Path.Combine(Path.GetTempPath(), "gisrenderer-raster-" + System.Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string tif = Path.Combine(dir, "red.tif");
             using (var bmp = new Bitmap(10, 10))
@@ -123,6 +105,7 @@ namespace Evsanex.Tests.GisRenderer
                 Assert.Equal(Color.White.ToArgb(), img.GetPixel(50, 50).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), img.GetPixel(15, 25).ToArgb()); // left of the raster
             }
+            Directory.Delete(dir, true);
         }
     }
 }

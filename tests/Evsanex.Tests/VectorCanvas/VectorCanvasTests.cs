@@ -10,7 +10,7 @@ using Canvas = global::VectorCanvas.VectorCanvas;
 
 namespace Evsanex.Tests.VectorCanvasTests
 {
-    /// <summary> The map control driven by mouse events: zoom box, drawing, measuring, box selection, vertex move. </summary>
+    /// <summary> The map control driven by mouse events: zoom box, drawing, measuring, box selection, vertex move; copy and paste. </summary>
     public class VectorCanvasTests
     {
         /// <summary> Raises the control's own mouse events; it counts as focused, as it would be under the user's mouse. </summary>
@@ -115,6 +115,26 @@ namespace Evsanex.Tests.VectorCanvasTests
 
             var selected = canvas.Selection.DataProvider.GetFeatures().Select(f => f.Geometry.GetBoundingBox().Min.X).OrderBy(x => x);
             Assert.Equal(new[] { 30.0, 40.0 }, selected);
+        }
+
+        [Fact]
+        public void CopiedFeaturesThatFitTheSelectedLayerArePastedIntoIt()
+        {
+            VectorLayer source;
+            var canvas = NewCanvas(out source, Line(0, 0, 10, 10), new XPoint(5, 5));
+            foreach (IFeatureDataRow row in source.GetFeatures(null))
+                canvas.SelectFeature(row, null);
+            canvas.ClipBoardCopy();
+
+            var target = new VectorLayer(LayerType.Line) { Name = "lines", DataProvider = new FeatureMemoryProvider() };
+            canvas.Map.Layers.Add(target);
+            target.Editable = true;
+            canvas.Map.SelectedLayer = target;
+            canvas.ClipBoardPaste();
+
+            // The point does not fit a line layer and is left out.
+            var pasted = Assert.IsType<XLineString>(Assert.Single(target.GetFeatures(null)).Geometry);
+            Assert.Equal(new[] { new XCoordinate(0, 0), new XCoordinate(10, 10) }, pasted.Vertices);
         }
 
         [Fact]
