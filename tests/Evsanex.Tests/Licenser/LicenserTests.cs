@@ -14,20 +14,18 @@ namespace Evsanex.Tests.Licenser
 
         static int Run(string command)
         {
-            var args = "";
+            string file = Path.Combine(Path.GetTempPath(), "lic_" + Guid.NewGuid().ToString("N") + ".tmp");
             if (command != null)
-            {
-                args = "lic_" + Guid.NewGuid().ToString("N") + ".tmp";
-                File.WriteAllText(Path.Combine(Path.GetTempPath(), args), command);
-            }
+                File.WriteAllText(file, command);
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Licenser.exe");
-            var psi = new ProcessStartInfo(Process.GetCurrentProcess().MainModule.FileName, "\"" + exe + "\" " + args)
+            var psi = new ProcessStartInfo(Process.GetCurrentProcess().MainModule.FileName, "\"" + exe + "\" " + (command != null ? Path.GetFileName(file) : ""))
             {
                 UseShellExecute = false
             };
             using (var p = Process.Start(psi))
             {
                 p.WaitForExit();
+                File.Delete(file); // a refused command leaves its file
                 return p.ExitCode;
             }
         }

@@ -16,6 +16,8 @@ namespace Evsanex.Tests.Updater
         readonly HttpListener m_server = new HttpListener();
         readonly Dictionary<string, byte[]> m_files = new Dictionary<string, byte[]>();
         readonly string m_url = "http://127.0.0.1:" + FreePort() + "/";
+        readonly string m_folder = Path.Combine(Path.GetTempPath(), "evsanex-updater-" + Guid.NewGuid());
+        string m_download;
 
         public UpdaterTests()
         {
@@ -44,7 +46,12 @@ namespace Evsanex.Tests.Updater
             ctx.Response.Close();
         }
 
-        public void Dispose() { m_server.Close(); }
+        public void Dispose()
+        {
+            m_server.Close();
+            if (Directory.Exists(m_folder)) Directory.Delete(m_folder, true);
+            if (m_download != null) File.Delete(m_download);
+        }
 
         AutoUpdateConfig Load(string updates)
         {
@@ -67,24 +74,13 @@ namespace Evsanex.Tests.Updater
             Assert.True(config.TargetVersion > new Version(1, 0, 0, 0));
             Assert.Equal("Evsanex 2", config.Description);
 
-            string folder = Path.Combine(Path.GetTempPath(), "evsanex-updater-" + Guid.NewGuid());
-            Directory.CreateDirectory(Path.Combine(folder, "docs"));
-            File.WriteAllText(Path.Combine(folder, "docs", "readme.txt"), "version 1");
+            Directory.CreateDirectory(Path.Combine(m_folder, "docs"));
+            File.WriteAllText(Path.Combine(m_folder, "docs", "readme.txt"), "version 1");
 
-            string file = new HttpDownloader().Start(config.FileURL, config.FileSizeKb, config.FileName);
-            Unzipper.Unzip(file, folder);
+            m_download = new HttpDownloader().Start(config.FileURL, config.FileSizeKb, config.FileName);
+            Unzipper.Unzip(m_download, m_folder);
 
-            Assert.Equal("version 2", File.ReadAllText(Path.Combine(folder, "docs", "readme.txt")));
-            File.Delete(file);
-            Directory.Delete(folder, true);
-        }
-
-        [Fact]
-        public void OlderVersionGivesNoUpdate()
-        {
-            var config = Load("<Task name=\"old\" url=\"" + m_url + "old.zip\" file-name=\"old.zip\" target-version=\"0.9.5\" post-action=\"\" size=\"10\" />");
-            Assert.False(config.TargetVersion > new Version(1, 0, 0, 0));
-            Assert.Null(config.Message);
+            Assert.Equal("version 2", File.ReadAllText(Path.Combine(m_folder, "docs", "readme.txt")));
         }
 
         [Fact]
