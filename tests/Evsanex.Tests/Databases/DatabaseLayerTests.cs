@@ -61,9 +61,12 @@ namespace Evsanex.Tests.Databases
         }
 
         [Fact]
-        public void ExportedLayerIsReadByBoxAndById()
+        public void ExportedLayerIsListedAndReadByBoxAndById()
         {
-            IDataProvider layer = ExportAndOpen(Connect(Env("EVSANEX_DB_PASSWORD", "evsanex")));
+            IDbManager manager = Connect(Env("EVSANEX_DB_PASSWORD", "evsanex"));
+            IDataProvider layer = ExportAndOpen(manager);
+            Assert.True(manager.CheckConnection());
+            Assert.Contains(m_table, manager.GetTableList(), StringComparer.OrdinalIgnoreCase); // Firebird keeps names upper-cased
 
             var found = layer.GetFeatures(new XBox(9, -1, 30, 3)).OrderBy(f => f.Id).ToList();
             Assert.Equal(new[] { "sq1", "sq2" }, found.Select(f => f.ColumnSafeValueString("NAME", null)));
@@ -92,15 +95,6 @@ namespace Evsanex.Tests.Databases
             Assert.Equal(64, updated.Geometry.Area, 9);
             Assert.Null(layer.GetFeature(features[2].Id));
             Assert.Equal(2, layer.GetFeatures().Count);
-        }
-
-        [Fact]
-        public void TableListHoldsExportedTable()
-        {
-            IDbManager manager = Connect(Env("EVSANEX_DB_PASSWORD", "evsanex"));
-            ExportAndOpen(manager);
-            Assert.True(manager.CheckConnection());
-            Assert.Contains(m_table, manager.GetTableList(), StringComparer.OrdinalIgnoreCase); // Firebird keeps names upper-cased
         }
 
         [Fact]

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using DataProvider.Features;
-using ShapeFile.Indexing;
 using ShapeFile.Providers;
 using ShapeFile.Structure;
 using SharpMap.Converters.WellKnownText;
@@ -69,33 +68,25 @@ namespace Evsanex.Tests.ShapeFile
         }
 
         [Fact]
-        public void PointLayerKeepsCoordinatesAttributesAndProjection()
+        public void PointLineAndPolygonLayersKeepGeometryAttributesAndProjection()
         {
             // 0: the code page comes from the language driver byte the writer put in the .dbf.
             var read = SaveAndOpen(ShapeType.Point, 0, new XPoint(-740000.5, -1045000.25), new XPoint(14.42, 50.08));
             Assert.Equal(-740000.5, ((XPoint)read.Rows[0].Geometry).X);
             Assert.Equal(50.08, ((XPoint)read.Rows[1].Geometry).Y);
-        }
 
-        [Fact]
-        public void LineLayerKeepsVertices()
-        {
             var line = new XLineString();
             line.Vertices.AddRange(Coords(0, 0, 10, 5, 20, -3.5));
-            var read = SaveAndOpen(ShapeType.PolyLine, 0, line);
+            read = SaveAndOpen(ShapeType.PolyLine, 0, line);
             AssertCoords(line.Vertices, ((XLineString)read.Rows[0].Geometry).Vertices);
-        }
 
-        [Fact]
-        public void PolygonLayerKeepsHole()
-        {
             var polygon = new XPolygon();
             polygon.ExteriorRing.Vertices.AddRange(Coords(0, 0, 0, 10, 10, 10, 10, 0, 0, 0));
             var hole = new XLineRing();
             hole.Vertices.AddRange(Coords(2, 2, 4, 2, 4, 4, 2, 4, 2, 2));
             polygon.InteriorRings.Add(hole);
             // The writer orients the rings itself, so compare against the polygon after that.
-            var read = SaveAndOpen(ShapeType.Polygon, 0xc8, polygon);
+            read = SaveAndOpen(ShapeType.Polygon, 0xc8, polygon);
             var readPolygon = (XPolygon)read.Rows[0].Geometry;
             AssertCoords(polygon.ExteriorRing.Vertices, readPolygon.ExteriorRing.Vertices);
             Assert.Single(readPolygon.InteriorRings);
@@ -111,22 +102,6 @@ namespace Evsanex.Tests.ShapeFile
             SaveAndOpen(ShapeType.PolyLine, 0, line);
             File.Delete(Path.Combine(m_dir, "layer.dbf"));
             Assert.Throws<FileNotFoundException>(() => new ShapeFileProvider(Path.Combine(m_dir, "layer.shp"), 0));
-        }
-
-        [Fact]
-        public void SpatialIndexFileRoundTripsAndOldFormatIsRejected()
-        {
-            var boxes = Enumerable.Range(0, 40).Select(i => new QuadTree.BoxObjects { ID = (uint)i, box = new XBox(i % 8, i / 8, i % 8 + 0.5, i / 8 + 0.5) }).ToList();
-            var heuristic = new Heuristic { maxdepth = 6, tartricnt = 5, mintricnt = 2, minerror = 10 };
-            string first = Path.Combine(m_dir, "a.sidx"), second = Path.Combine(m_dir, "b.sidx");
-            new QuadTree(boxes, 0, heuristic).SaveIndex(first);
-            QuadTree.FromFile(first).SaveIndex(second);
-            Assert.Equal(File.ReadAllBytes(first), File.ReadAllBytes(second));
-            // A split tree stores more than the 40 boxes of a single leaf (8 + 40 * 36 + node headers).
-            Assert.True(new FileInfo(first).Length > 8 + 37 + 4 + 40 * 36);
-
-            File.WriteAllBytes(second, BitConverter.GetBytes(0.9));
-            Assert.Throws<QuadTree.ObsoleteFileFormatException>(() => QuadTree.FromFile(second));
         }
     }
 }

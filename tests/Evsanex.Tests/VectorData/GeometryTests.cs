@@ -48,7 +48,7 @@ namespace Evsanex.Tests.VectorDataTests
         }
 
         [Fact]
-        public void LineVertexIsFoundInsertedAndDeleted()
+        public void VertexIsFoundMovedInsertedAndDeletedOnLineAndPolygonHole()
         {
             var line = Line(0, 0, 10, 0, 10, 10);
             NearestPointData hit = line.GetNearestPoint(new XCoordinate(9.9, 0.1), 0.5);
@@ -60,22 +60,17 @@ namespace Evsanex.Tests.VectorDataTests
             Assert.Equal(1, index);
             Assert.True(line.ExtraPointDelete(new XCoordinate(10, 0), null));
             Assert.Equal(new[] { new XCoordinate(0, 0), new XCoordinate(5, 0.2), new XCoordinate(10, 10) }, line.Vertices);
-        }
 
-        [Fact]
-        public void PolygonHoleVertexIsFoundMovedInsertedAndDeleted()
-        {
             var polygon = SquareWithHole();
-            NearestPointData hit = polygon.GetNearestPoint(new XCoordinate(6.1, 5.9), 0.5);
+            hit = polygon.GetNearestPoint(new XCoordinate(6.1, 5.9), 0.5);
             Assert.Equal(0, hit.AdditionalIndex);
             Assert.Same(polygon.InteriorRings[0], hit.AdditionalGeometry);
 
             polygon.SetNearestPointLocation(hit.Index, hit.AdditionalIndex, 7, 7, 0);
             Assert.Equal(new XCoordinate(7, 7), polygon.InteriorRings[0].Vertices[2]);
 
-            int index, ring;
-            Assert.True(polygon.ExtraPointAdd(new XCoordinate(5, 3.9), 0.5, out index, out ring));
-            Assert.Equal(0, ring);
+            Assert.True(polygon.ExtraPointAdd(new XCoordinate(5, 3.9), 0.5, out index, out additional));
+            Assert.Equal(0, additional);
             Assert.Equal(6, polygon.InteriorRings[0].Vertices.Count);
             Assert.True(polygon.ExtraPointDelete(new XCoordinate(5, 3.9), hit.AdditionalGeometry));
             Assert.Equal(5, polygon.InteriorRings[0].Vertices.Count);

@@ -10,35 +10,25 @@ namespace Evsanex.Tests.VectorDataTests
     public class IoTests
     {
         [Fact]
-        public void WkbPointRoundTripKeepsZ()
+        public void WkbRoundTripOfPointLineAndPolygonWithHole()
         {
             var point = (XPoint)GeometryFromWkb.Parse(GeometryToWkb.Write(new XPoint(1.5, -2, 3)));
             Assert.Equal(new XCoordinate(1.5, -2, 3), point.Coordinate);
             Assert.Equal((short)1001, GeometryToWkb.GetGeometryType(point));
-        }
 
-        [Fact]
-        public void WkbLineRoundTripIn2D()
-        {
             var line = new XLineString();
             line.Vertices.AddRange(new[] { new XCoordinate(0, 0, 7), new XCoordinate(10, 5, 7) });
             byte[] wkb = GeometryToWkb.Write(line, 2);
             Assert.Equal(1 + 4 + 4 + 2 * 16, wkb.Length);
-            var read = (XLineString)GeometryFromWkb.Parse(wkb);
-            Assert.Equal(new[] { new XCoordinate(0, 0), new XCoordinate(10, 5) }, read.Vertices);
-        }
+            Assert.Equal(new[] { new XCoordinate(0, 0), new XCoordinate(10, 5) }, ((XLineString)GeometryFromWkb.Parse(wkb)).Vertices);
 
-        [Fact]
-        public void WkbPolygonWithHoleRoundTrip()
-        {
             var polygon = new XPolygon();
             polygon.ExteriorRing.Vertices.AddRange(new[] { new XCoordinate(0, 0), new XCoordinate(10, 0), new XCoordinate(10, 10), new XCoordinate(0, 10) });
             var hole = new XLineRing();
             hole.Vertices.AddRange(new[] { new XCoordinate(4, 4), new XCoordinate(4, 6), new XCoordinate(6, 6), new XCoordinate(6, 4) });
             polygon.InteriorRings.Add(hole);
-
             var read = (XPolygonGeneral)GeometryFromWkb.Parse(GeometryToWkb.Write(polygon, 3));
-            Assert.Equal(1, read.InteriorRings.Count);
+            Assert.Single(read.InteriorRings);
             Assert.Equal(5, ((XLineRing)read.ExteriorRing).Vertices.Count);
             Assert.Equal(96, read.Area, 9);
             Assert.Equal((short)1003, GeometryToWkb.GetGeometryType(read));
