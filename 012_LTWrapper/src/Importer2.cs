@@ -163,7 +163,7 @@ namespace LTWrapper
                     vecLayerJoined.Path = file;
                     vecLayerJoined.LayerType = LayerType.Mixed;
                     vecLayerJoined.Enabled = true;
-                    vecLayerJoined.LayerMode = LayerMode.Both;
+                    vecLayerJoined.LayerMode = LayerMode.Default;
 
                     var provider = new DataProvider.Providers.FeatureMemoryProvider();
 
@@ -186,7 +186,7 @@ namespace LTWrapper
                         vecLayer.Path = file;
                         vecLayer.LayerType = LayerType.Mixed;
                         vecLayer.Enabled = true;
-                        vecLayer.LayerMode = LayerMode.Both;
+                        vecLayer.LayerMode = LayerMode.Default;
                         var dt1 = DateTime.Now;
                         // Each drawing layer gets its own provider, so features from different
                         // drawing layers never share a table.
@@ -276,7 +276,7 @@ namespace LTWrapper
             layer.Path = m_file;
             layer.LayerType = LayerType.Point;
             layer.Enabled = true;
-            layer.LayerMode = LayerMode.Text;
+            layer.LayerMode = LayerMode.LabelOnly;
 
             DataProvider.Providers.FeatureMemoryProvider provider
                 = new DataProvider.Providers.FeatureMemoryProvider();
