@@ -196,7 +196,9 @@ namespace GisRenderer.Raster
                             // depends on the MemoryStream, which is disposed at the end of the
                             // using block.
                             Bitmap bmp = new Bitmap(img.Width, img.Height);
-                            if (img.HorizontalResolution > 0 && img.VerticalResolution > 0) bmp.SetResolution(img.HorizontalResolution, img.VerticalResolution); // libgdiplus writes JPEG tiles without a density, read back as 0 dpi
+                            // A JPEG tile without a density (libgdiplus writes them so) reads as 0 dpi.
+                            if (img.HorizontalResolution > 0 && img.VerticalResolution > 0)
+                                bmp.SetResolution(img.HorizontalResolution, img.VerticalResolution);
                             using (Graphics gr = Graphics.FromImage(bmp))
                                 gr.DrawImageUnscaled(img, 0, 0);
 
