@@ -9,12 +9,7 @@ namespace ModuleXodConvertor
         /// </summary>
         public static string PathCombine(params string[] paths)
         {
-            string path = "";
-            foreach (string part in paths)
-            {
-                path = Path.Combine(path, part);
-            }
-            return path;
+            return Path.Combine(paths);
         }
     }
 }
