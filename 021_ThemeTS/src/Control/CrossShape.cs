@@ -5,9 +5,9 @@ using System.Windows.Forms;
 namespace ThemeTS.Control
 {
     /// <summary>
-    /// Tvar křižovatky značky E2B: osm ramen po směru hodinových ručiček od horního, jeden znak
-    /// kódu na rameno ("n" žádná, "v" tenká, "h" tlustá čára). Klepnutí na rameno přepne jeho čáru
-    /// dokola n, v, h; obrázek kreslí TrafficSignImages.
+    /// Crossroads shape of the E2B sign: eight arms clockwise from the top one, one code character
+    /// per arm ("n" none, "v" thin, "h" thick line). A click on an arm cycles its line through
+    /// n, v, h; TrafficSignImages draws the picture.
     /// </summary>
     public class CrossShape : UserControl
     {
@@ -20,7 +20,7 @@ namespace ThemeTS.Control
         }
 
         /// <summary>
-        /// Kód tvaru, např. "hnvnhnnn"
+        /// Code of the shape, e.g. "hnvnhnnn"
         /// </summary>
         public string Code
         {
@@ -40,7 +40,7 @@ namespace ThemeTS.Control
             {
                 if (bmp != null)
                 {
-                    // obrázek se vejde celý doprostřed, poměr stran zůstává
+                    // The whole picture fits in the middle, keeping its aspect ratio.
                     float scale = Math.Min((float)ClientSize.Width / bmp.Width, (float)ClientSize.Height / bmp.Height);
                     float w = bmp.Width * scale;
                     float h = bmp.Height * scale;
@@ -53,7 +53,7 @@ namespace ThemeTS.Control
         {
             base.OnMouseClick(e);
 
-            // úhel od horního ramene po směru hodinových ručiček, po 45 stupních na rameno
+            // Angle clockwise from the top arm, 45 degrees per arm.
             double angle = Math.Atan2(e.X - ClientSize.Width / 2.0, ClientSize.Height / 2.0 - e.Y) * 180 / Math.PI;
             if (angle < 0)
             {

@@ -6,8 +6,9 @@ namespace ThemeTS.Forms
     using VeldaZa.Settings;
 
     /// <summary>
-    /// Import vlastní značky: ukáže vybraný obrázek a nechá zadat její název. Kód je název souboru,
-    /// protože pod ním se obrázek ve složce czn/ hledá (velkými písmeny jako klíče seznamu).
+    /// Import of a custom sign: shows the chosen picture and lets the user enter its name. The code
+    /// is the file name, because the picture is looked up by it in the czn/ folder (upper case, as
+    /// the keys of the list).
     /// </summary>
     internal class FTrafficSignImport : FDlgOkCancel
     {
