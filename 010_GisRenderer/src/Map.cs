@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
 using System.Net;
 using DataProvider;
 using DataProvider.Features;
@@ -803,27 +802,12 @@ namespace GisRenderer
             OnMessage(MessageEventArgs.ESeverity.Info, MessageEventArgs.EActionType.DrawLayersFinished, null, null);
 
             if (!color)
-                image = ToGrayscale(image);
-            return image;
-        }
-
-        private static Bitmap ToGrayscale(Bitmap image)
-        {
-            Bitmap gray = new Bitmap(image.Width, image.Height);
-            ColorMatrix matrix = new ColorMatrix(new float[][] {
-                new float[] { 0.299f, 0.299f, 0.299f, 0, 0 },
-                new float[] { 0.587f, 0.587f, 0.587f, 0, 0 },
-                new float[] { 0.114f, 0.114f, 0.114f, 0, 0 },
-                new float[] { 0, 0, 0, 1, 0 },
-                new float[] { 0, 0, 0, 0, 1 } });
-            using (ImageAttributes attr = new ImageAttributes())
-            using (Graphics g = Graphics.FromImage(gray))
             {
-                attr.SetColorMatrix(matrix);
-                g.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attr);
+                Bitmap gray = (Bitmap)VeldaZa.GraphicTools.BitmapTools.ImageToGrayScale(image);
+                image.Dispose();
+                image = gray;
             }
-            image.Dispose();
-            return gray;
+            return image;
         }
 
         #endregion Rendering
