@@ -30,7 +30,15 @@ namespace GisRenderer.Raster
         public void Init(string path)
         {
             Path = path;
-            m_loader.Open(path);
+            try
+            {
+                m_loader.Open(path);
+            }
+            catch (Exception exc)
+            {
+                // reported by the caller like any raster that can't be opened
+                throw new VeldaZa.Exceptions.ObmenoException(exc, string.Format("Nelze otevřít soubor {0}.", path));
+            }
         }
 
         public XBox Envelope()
