@@ -69,15 +69,16 @@ namespace DevExpress.XtraEditors
 			set { base.EditValue = Limit(value); }
 		}
 
-		/// <summary>A number outside MinValue..MaxValue becomes the nearest limit.</summary>
+		/// <summary>A number is kept as a decimal; outside MinValue..MaxValue it becomes the nearest limit.</summary>
 		private object Limit(object value)
 		{
 			RepositoryItemSpinEdit p = Properties;
-			if (!p.HasRange || value == null || value is DBNull || value is string || !(value is IConvertible)) return value;
+			if (value == null || value is DBNull || value is string || !(value is IConvertible)) return value;
 			decimal d = Convert.ToDecimal(value);
+			if (!p.HasRange) return d;
 			if (d < p.MinValue) return p.MinValue;
 			if (d > p.MaxValue) return p.MaxValue;
-			return value;
+			return d;
 		}
 
 		/// <summary>EditValue as a decimal (0 for none).</summary>
