@@ -69,6 +69,8 @@ namespace Evsanex.Tests.Xod
         /// <summary> Opens the wizard the way the program's ribbon does, on the image folder. </summary>
         static FMainWiz RunWizard(string folder)
         {
+            // As under the program's Application.Run: the progress dialog's worker reports back to this thread.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             bool remove = false;
             Assert.Null(new XodModuleFactory().RunWizard(null, null, null, null, "Black", ref remove, new object[] { folder }));
             return Application.OpenForms.OfType<FMainWiz>().Single();
