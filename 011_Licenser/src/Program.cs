@@ -35,8 +35,8 @@ namespace Licenser
                 Environment.ExitCode = 3;
                 return;
             }
-            File.Delete(filePath);
-            Environment.ExitCode = 0;
+            if (Environment.ExitCode == 0)
+                File.Delete(filePath);
         }
         
         static void CopyFile(string[] args)

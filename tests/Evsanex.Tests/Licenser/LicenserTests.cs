@@ -67,6 +67,7 @@ namespace Evsanex.Tests.Licenser
         [Theory]
         [InlineData("init*../outside.reg", 3)]
         [InlineData(null, 1)]
+        [InlineData("copy*/nonexistent/evsx_src*/tmp/evsx_dst", 2)]
         public void RefusedCommandsGiveTheirExitCodes(string command, int exitCode)
         {
             Assert.Equal(exitCode, Run(command));
