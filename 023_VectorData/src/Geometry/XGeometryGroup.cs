@@ -172,11 +172,15 @@ namespace VectorData.Geometry
             return list;
         }
 
+        /// <summary>
+        /// A group meets a shape when one of its members does, tested both ways (a point member
+        /// tests nothing itself).
+        /// </summary>
         public override bool Intersect(AbstractGeometry geometry)
         {
             foreach (AbstractGeometry g in PositionedGeometries())
             {
-                if (g.Intersect(geometry))
+                if (g.Intersect(geometry) || geometry.Intersect(g))
                     return true;
             }
             return false;

@@ -270,6 +270,10 @@ namespace VectorData.Geometry
             {
                 return IntersectInner(line);
             }
+            if (geometry is XGeometryGroup)
+            {
+                return geometry.Intersect(this);
+            }
             XPolygonGeneral poly = geometry as XPolygonGeneral;
             if (poly != null)
             {

@@ -203,6 +203,8 @@ namespace VectorData.Geometry
             XCoordinate coordinate = geometry as XCoordinate;
             if (coordinate != null)
                 return IsPointWithin(coordinate);
+            if (geometry is XGeometryGroup)
+                return geometry.Intersect(this);
 
             XLineString other;
             XPolygon otherPolygon = null;

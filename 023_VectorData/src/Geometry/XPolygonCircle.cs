@@ -256,9 +256,10 @@ namespace VectorData.Geometry
                 }
                 return Intersect((geometry as XPolygonGeneral).ExteriorRing);
             }
-            else if (geometry is XPolygon)
+            else if (geometry is XPolygon || geometry is XGeometryGroup)
             {
-                // XPolygon tests a region (this circle as a polygon) itself and never asks back.
+                // XPolygon tests a region (this circle as a polygon) itself and never asks back;
+                // a group asks its members.
                 return geometry.Intersect(this);
             }
             return false;

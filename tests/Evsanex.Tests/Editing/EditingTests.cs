@@ -130,8 +130,15 @@ namespace Evsanex.Tests.Editing
             canvas.ModeAddingEx = Canvas.ModeAdding.Group;
             canvas.Click(60, 150); // world (60, 50)
 
-            var group = Assert.IsType<XGeometryGroup>(Assert.Single(layer.GetFeatures(null)).Geometry);
+            var placed = Assert.Single(layer.GetFeatures(null));
+            var group = Assert.IsType<XGeometryGroup>(placed.Geometry);
             Assert.Equal("55,50 65,50", Xy(Assert.Single(group.PositionedGeometries())));
+
+            // A click on its line selects the placed component (rbtnSelectModeObjects).
+            canvas.Selection.ClearSelection();
+            canvas.SelectionMode = Canvas.Mode.ModeObjects;
+            canvas.Click(63, 150);
+            Assert.Equal(placed.Id, Assert.Single(canvas.Selection.DataProvider.GetFeatures()).Id);
         }
 
         [Fact]
