@@ -31,7 +31,7 @@ namespace Evsanex.Tests.WebServices
         /// <summary> 300 x 200 px over -746000..-740000 x -1046000..-1042000, 20 m a pixel: Park fills pixel (100, 100). </summary>
         static Map NewMap()
         {
-            var map = new Map { Size = new Size(300, 200) };
+            var map = new Map { Size = new Size(300, 200), CoordinateFactory = MelteDor.Tools.SridReader.This }; // as FMDIMap
             map.Spatial.SetViewPort(-743000, -1044000, 20);
             return map;
         }
@@ -111,6 +111,10 @@ namespace Evsanex.Tests.WebServices
             var layer = new LayerWfs { Name = wl.Title, Map = map, WfsServer = server, WfsLayer = wl, CoordinateSystem = Sjtsk, Enabled = true };
             layer.InitStructure();
             map.Layers.Add(layer);
+            // Zoom to layer: the service's latitude/longitude box, in S-JTSK, lies over Park and Lake.
+            XBox envelope = layer.Envelope();
+            Assert.InRange((envelope.Min.X + envelope.Max.X) / 2, -745000, -741000);
+            Assert.InRange((envelope.Min.Y + envelope.Max.Y) / 2, -1045000, -1043000);
 
             var rows = layer.GetFeatures(map.GetWorldBox()).OrderBy(r => r.ColumnSafeValueInt("CODE", 0)).ToList();
             Assert.Equal(LayerType.Polygon, layer.LayerType);
