@@ -2,9 +2,12 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using GeoAPI.CoordinateSystems;
 using GisRenderer;
 using GisRenderer.Layer;
+using MelteDor.Forms.Dlgs;
+using MelteDor.ServerList;
 using SharpMap.Converters.WellKnownText;
 using VectorData.Geometry;
 using WfsClient.WFS;
@@ -97,6 +100,20 @@ namespace Evsanex.Tests.WebServices
             Assert.Equal(2, asked);
             using (Bitmap img = map.GetImage(true, false, false, true))
                 Assert.Equal(Fill.ToArgb(), img.GetPixel(100, 100).ToArgb());
+        }
+
+        [Fact]
+        public void CancelInTheServerListKeepsTheOwnList()
+        {
+            // Job 9: Tools -> WMS servers, "New server", then Cancel.
+            int before = WmsServerList.This.CustomList.Count;
+            using (var dlg = new FServerList(WmsServerList.This))
+            {
+                dlg.Show();
+                ((System.Windows.Forms.Button)typeof(FServerList).GetField("btnAddServer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg)).PerformClick();
+                dlg.CancelButton.PerformClick();
+            }
+            Assert.Equal(before, WmsServerList.This.CustomList.Count);
         }
 
         [Fact]

@@ -10,12 +10,14 @@ namespace MelteDor.Forms.Dlgs
 {
     /// <summary>
     /// The WMS or WFS servers: the program's list (read only) and the user's own list, whose
-    /// groups (FServerGroup) and servers can be added, renamed and removed; the own list is saved
-    /// on OK. OK with a server chosen hands it to the caller as SelectedServerItem.
+    /// groups (FServerGroup) and servers can be added, renamed and removed in a copy of it, which
+    /// replaces the own list and is saved on OK; Cancel leaves the list as it was. OK with a server
+    /// chosen hands it to the caller as SelectedServerItem.
     /// </summary>
     internal class FServerList : FDlgOkCancel
     {
         private readonly AbstractServerList m_list;
+        private readonly IList<AbstractServerItem> m_customList;
         private TreeView tvServers;
         private TreeNode m_customNode;
         private bool m_showing;
@@ -33,8 +35,9 @@ namespace MelteDor.Forms.Dlgs
             TreeNode node = tvServers.Nodes.Add("Evsanex");
             AddNodes(node.Nodes, m_list.List);
             m_customNode = tvServers.Nodes.Add("Vlastní");
-            m_customNode.Tag = m_list.CustomList;
-            AddNodes(m_customNode.Nodes, m_list.CustomList);
+            m_customList = Copy(m_list.CustomList);
+            m_customNode.Tag = m_customList;
+            AddNodes(m_customNode.Nodes, m_customList);
             tvServers.ExpandAll();
             tvServers_AfterSelect(null, null);
         }
@@ -57,6 +60,28 @@ namespace MelteDor.Forms.Dlgs
                 AddNodes(node.Nodes, (item as ServerGroup).List);
             }
             return node;
+        }
+
+        /// <summary>
+        /// New items with the same names and URLs, groups with copies of their lists.
+        /// </summary>
+        private static IList<AbstractServerItem> Copy(IList<AbstractServerItem> items)
+        {
+            List<AbstractServerItem> copy = new List<AbstractServerItem>();
+            foreach (AbstractServerItem item in items)
+            {
+                ServerGroup group = item as ServerGroup;
+                if (group == null)
+                {
+                    copy.Add(new ServerItem((item as ServerItem).Url, item.Name));
+                    continue;
+                }
+                ServerGroup groupCopy = new ServerGroup(group.Name);
+                foreach (AbstractServerItem child in Copy(group.List))
+                    groupCopy.List.Add(child);
+                copy.Add(groupCopy);
+            }
+            return copy;
         }
 
         private static void AddNodes(TreeNodeCollection nodes, IList<AbstractServerItem> items)
@@ -171,6 +196,9 @@ namespace MelteDor.Forms.Dlgs
 
         protected override void BtnOkClicked()
         {
+            m_list.CustomList.Clear();
+            foreach (AbstractServerItem item in m_customList)
+                m_list.CustomList.Add(item);
             m_list.SaveCustomList();
         }
 
@@ -191,7 +219,7 @@ namespace MelteDor.Forms.Dlgs
             tvServers.Dock = DockStyle.Fill;
             tvServers.HideSelection = false;
             tvServers.AfterSelect += new TreeViewEventHandler(tvServers_AfterSelect);
-            tvServers.DoubleClick += delegate { if (SelectedServerItem != null) DialogResult = DialogResult.OK; };
+            tvServers.DoubleClick += delegate { if (SelectedServerItem != null) { BtnOkClicked(); DialogResult = DialogResult.OK; } };
             elName.Dock = DockStyle.Fill;
             elName.EditValueChanged += new EventHandler(elServer_EditValueChanged);
             elUrl.Dock = DockStyle.Fill;
