@@ -1,5 +1,6 @@
 // Replacement for the DevExpress WinForms library, written from the project's callers.
-// The list editors: ComboBoxEdit picks one of Properties.Items (EditValue is the item itself);
+// The list editors: ComboBoxEdit picks one of Properties.Items (EditValue is the item itself; a refilled
+// list keeps the pick by its text);
 // ImageComboBoxEdit shows items with an image and has the picked item's Value as EditValue;
 // LookUpEdit picks a row of Properties.DataSource (EditValue is the row) and shows its DisplayMember.
 using System;
@@ -24,6 +25,16 @@ namespace DevExpress.XtraEditors
 		public new RepositoryItemComboBox Properties { get { return (RepositoryItemComboBox)base.Properties; } }
 
 		protected override IList GetListItems() { return Properties.Items; }
+
+		/// <summary>A refilled list keeps the pick: when EditValue is no longer one of the items, the item
+		/// showing its text takes its place.</summary>
+		protected override void ApplyProperties()
+		{
+			base.ApplyProperties();
+			if (EditValue == null || SelectedIndex >= 0) return;
+			foreach (object item in Properties.Items)
+				if (ItemText(item) == ItemText(EditValue)) { EditValue = item; break; }
+		}
 	}
 
 	public partial class ImageComboBoxEdit : PopupBaseEdit

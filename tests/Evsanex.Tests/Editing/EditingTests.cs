@@ -8,6 +8,7 @@ using DevExpress.XtraBars.Docking;
 using GisRenderer.Layer;
 using MelteDor;
 using MelteDor.Controls;
+using MelteDor.Filter;
 using MelteDor.Forms.Dlgs;
 using MelteDor.Forms.MDIChildren;
 using VectorData.Geometry;
@@ -96,25 +97,53 @@ namespace Evsanex.Tests.Editing
             Assert.Equal(new[] { 5000.0, 5000.0 }, areas);
         }
 
+        /// <summary> A map tab, set up as FMDIMap.OpenProject does, whose editable layer holds a 10 x 10 square, selected. </summary>
+        static FMDIMap MapTabWithASquare(out VectorLayer layer)
+        {
+            if (ProgramCore.This == null) ProgramCore.This = new ProgramCore();
+            var map = new FMDIMap();
+            var canvas = (Canvas)typeof(FMDIMap).GetProperty("vCnv", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(map);
+            map.Project = new MelteDor.Project.Project { Canvas = canvas };
+            ((PropertyList)map.Controls.Find("propList", true).Single()).Project = map.Project;
+            layer = new VectorLayer(LayerType.Mixed) { Name = "mem", DataProvider = new FeatureMemoryProvider() };
+            canvas.Map.Layers.Add(layer);
+            layer.Editable = true;
+            canvas.Map.SelectedLayer = layer;
+            layer.EditableDataProvider.AddFeature(Square(0, 0, 10, 10));
+            canvas.SelectFeatures(layer.GetFeatures(null));
+            return map;
+        }
+
         [Fact]
         public void ConvertingAPolygonToLinesGivesItsClosedOutline()
         {
-            if (ProgramCore.This == null) ProgramCore.This = new ProgramCore();
-            using (var map = new FMDIMap())
+            VectorLayer layer;
+            using (var map = MapTabWithASquare(out layer))
             {
-                var canvas = (Canvas)typeof(FMDIMap).GetProperty("vCnv", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(map);
-                map.Project = new MelteDor.Project.Project { Canvas = canvas };
-                var layer = new VectorLayer(LayerType.Mixed) { Name = "mem", DataProvider = new FeatureMemoryProvider() };
-                canvas.Map.Layers.Add(layer);
-                layer.Editable = true;
-                canvas.Map.SelectedLayer = layer;
-                layer.EditableDataProvider.AddFeature(Square(0, 0, 10, 10));
-                canvas.SelectFeatures(layer.GetFeatures(null));
                 Call(map, "rbtnEditConvToLines_ItemClick", null, null);
 
                 var line = Assert.IsType<XLineString>(Assert.Single(layer.GetFeatures(null)).Geometry);
                 Assert.Equal(5, line.Vertices.Count);
                 Assert.Equal(line.Vertices[0].X + "," + line.Vertices[0].Y, line.Vertices[4].X + "," + line.Vertices[4].Y);
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<global::DevExpress.XtraVerticalGrid.Rows.BaseRow> AllRows(System.Collections.Generic.IEnumerable<global::DevExpress.XtraVerticalGrid.Rows.BaseRow> rows)
+        {
+            return rows.SelectMany(r => new[] { r }.Concat(AllRows(r.ChildRows)));
+        }
+
+        [Fact]
+        public void PropertyPanelListsThePointsOfASelectedPolygon()
+        {
+            VectorLayer layer;
+            using (var map = MapTabWithASquare(out layer))
+            {
+                // The coordinate list row, expanded in the property panel.
+                var grid = (global::DevExpress.XtraVerticalGrid.VGridControl)map.Controls.Find("vgrdProperties", true).Single();
+                var points = AllRows(grid.Rows).Single(r => r.Properties.Caption == MelteDor.Properties.ResourceTexts.points);
+                points.Expanded = true;
+                Assert.Equal(4, points.ChildRows.Count());
             }
         }
 
@@ -159,10 +188,10 @@ namespace Evsanex.Tests.Editing
             Assert.Equal(new[] { "40,40", "100,100" }, points);
         }
 
-        [Fact]
-        public void FindingANumberKeepsTheRowsHoldingIt()
+        /// <summary> A project whose layer holds points at (h, h) with their HEIGHT h: 5.5, 40 and 12. </summary>
+        static MelteDor.Project.Project ProjectWithTrees(out VectorLayer layer)
         {
-            var layer = new VectorLayer(LayerType.Point) { Name = "trees", DataProvider = new FeatureMemoryProvider() };
+            layer = new VectorLayer(LayerType.Point) { Name = "trees", DataProvider = new FeatureMemoryProvider() };
             var table = DataProvider.Features.FeaturesFactory.CreateFeatureDataTableInstance();
             table.Columns.AddColumn("HEIGHT", typeof(double), 0); // a shapefile's N column is read as double
             foreach (double h in new[] { 5.5, 40, 12 })
@@ -175,7 +204,51 @@ namespace Evsanex.Tests.Editing
             ((FeatureMemoryProvider)layer.DataProvider).SetFeatureDataTable(table);
             var canvas = new TestCanvas { Size = new Size(200, 200) };
             canvas.Map.Layers.Add(layer);
-            var project = new MelteDor.Project.Project { Canvas = canvas };
+            return new MelteDor.Project.Project { Canvas = canvas };
+        }
+
+        /// <summary> FFilterItem as the Filters panel opens it (new or Edit): the HEIGHT attribute, a value, OK. </summary>
+        static LayerFilterItem EditFilterItem(MelteDor.Project.Project project, LayerFilterItem item, decimal value)
+        {
+            using (var dlg = new FFilterItem())
+            {
+                dlg.Init(project, item);
+                dlg.Show();
+                var layer = (global::DevExpress.XtraEditors.ComboBoxEdit)dlg.Controls.Find("cbLayer", true).Single();
+                var attribute = (global::DevExpress.XtraEditors.ComboBoxEdit)dlg.Controls.Find("cbAttribute", true).Single();
+                if (item == null)
+                {
+                    layer.SelectedIndex = 0;
+                    attribute.SelectedIndex = 0;
+                }
+                Assert.Equal("HEIGHT", attribute.Text);
+                ((global::DevExpress.XtraEditors.SpinEdit)dlg.Controls.Find("seValue", true).Single()).Value = value;
+                dlg.AcceptButton.PerformClick();
+                return dlg.FilterItem;
+            }
+        }
+
+        [Fact]
+        public void FilterOnANumberColumnKeepsItsValueAndShowsTheMatchingFeatures()
+        {
+            VectorLayer layer;
+            var project = ProjectWithTrees(out layer);
+            var filter = new LayerFilter { Name = "tall", Active = true };
+            filter.Items.Add(EditFilterItem(project, null, 12));
+            project.Filters.Add(filter);
+            Assert.Equal(12.0, filter.Items[0].Value);
+
+            // Filters panel -> Edit: the stored attribute is shown and kept.
+            EditFilterItem(project, filter.Items[0], 40);
+            Assert.Equal("HEIGHT", filter.Items[0].ColumnName);
+            Assert.Equal(40.0, ((XPoint)Assert.Single(project.Map.GetLayerFeaturesReadOnly(layer, null)).Geometry).X);
+        }
+
+        [Fact]
+        public void FindingANumberKeepsTheRowsHoldingIt()
+        {
+            VectorLayer layer;
+            var project = ProjectWithTrees(out layer);
             using (var grid = new FeatureDataGrid())
             using (var panel = new DockPanel())
             {

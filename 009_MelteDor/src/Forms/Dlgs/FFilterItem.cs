@@ -221,14 +221,14 @@ namespace MelteDor.Forms.Dlgs
                 }
                 else if (fdc.DataType == typeof(Double))
                 {
-                    this.seValue.Properties.MinValue = Convert.ToDecimal(Double.MinValue);
-                    this.seValue.Properties.MaxValue = Convert.ToDecimal(Double.MaxValue);
+                    this.seValue.Properties.MinValue = Decimal.MinValue;
+                    this.seValue.Properties.MaxValue = Decimal.MaxValue;
                     this.seValue.Properties.IsFloatValue = true;
                 }
                 else if (fdc.DataType == typeof(float))
                 {
-                    this.seValue.Properties.MinValue = Convert.ToDecimal(float.MinValue);
-                    this.seValue.Properties.MaxValue = Convert.ToDecimal(float.MaxValue);
+                    this.seValue.Properties.MinValue = Decimal.MinValue;
+                    this.seValue.Properties.MaxValue = Decimal.MaxValue;
                     this.seValue.Properties.IsFloatValue = true;
                 }
                 else
