@@ -63,6 +63,10 @@ namespace DevExpress.XtraGrid.Internal
 
 		public void PrintPage(object sender, PrintPageEventArgs e)
 		{
+			// Mono's printer Graphics places and sizes text in points whatever its page unit, so text laid
+			// out in hundredths of an inch falls outside its cell (and is cut away): draw in points, scaled.
+			e.Graphics.PageUnit = GraphicsUnit.Point;
+			e.Graphics.ScaleTransform(0.72f, 0.72f);
 			m_nextRow = DrawPage(e.Graphics, e.MarginBounds, m_nextRow);
 			e.HasMorePages = m_nextRow < m_values.Count;
 		}
