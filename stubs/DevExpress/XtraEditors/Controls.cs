@@ -253,6 +253,13 @@ namespace DevExpress.XtraEditors
 
 		/// <summary>Back colour and font of the form.</summary>
 		public AppearanceObject Appearance { get { return m_appearance; } }
+
+		/// <summary>Mono's Form lays out no child (docking included) while AutoSize leaves its size as it is: they are laid out here.</summary>
+		protected override void OnLayout(LayoutEventArgs e)
+		{
+			base.OnLayout(e);
+			if (AutoSize) LayoutEngine.Layout(this, e);
+		}
 	}
 
 	public static partial class XtraMessageBox
