@@ -1,9 +1,11 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DataProvider.Providers;
+using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using GisRenderer.Layer;
 using MelteDor;
@@ -18,7 +20,7 @@ using Canvas = global::VectorCanvas.VectorCanvas;
 
 namespace Evsanex.Tests.Editing
 {
-    /// <summary> Editing and table jobs of the map tab: join, cut, conversion, library component, snapping, table search. </summary>
+    /// <summary> Editing and table jobs of the map tab: join, cut, conversion, dock layout, library component, snapping, table search and "only selected". </summary>
     public class EditingTests
     {
         /// <summary> Raises the control's own mouse events; it counts as focused, as it would be under the user's mouse. </summary>
@@ -71,6 +73,11 @@ namespace Evsanex.Tests.Editing
         static object Call(object o, string method, params object[] args)
         {
             return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
         [Fact]
@@ -148,6 +155,37 @@ namespace Evsanex.Tests.Editing
         }
 
         [Fact]
+        public void DockLayoutOfAClosedMapComesBackInTheNextOne()
+        {
+            if (ProgramCore.This == null) ProgramCore.This = new ProgramCore();
+            // The layout files in the user's settings folder are put back afterwards.
+            string[] files = { FMDIMap.DockManagerSettingXml, Path.Combine(global::VeldaZa.Tools.Tools.getSettingsFolder(), "rb_map.xml") };
+            byte[][] kept = files.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
+            try
+            {
+                using (var map = new FMDIMap())
+                {
+                    map.Project = new MelteDor.Project.Project { Canvas = (Canvas)typeof(FMDIMap).GetProperty("vCnv", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(map) };
+                    Field<BarCheckItem>(map, "rbtnViewLegend2").Checked = false; // View: no legend
+                    Field<DockPanel>(map, "panelContainer3").Width = 260;
+                    Call(map, "FMDIMap_FormClosing", map, new FormClosingEventArgs(CloseReason.UserClosing, false)); // saves the layout
+                }
+                using (var map = new FMDIMap())
+                {
+                    Call(map, "FMDIMap_Load", map, EventArgs.Empty); // restores it
+                    Assert.Equal(DockVisibility.Hidden, Field<DockPanel>(map, "panLegend").Visibility);
+                    Assert.False(Field<BarCheckItem>(map, "rbtnViewLegend2").Checked);
+                    Assert.Equal(260, Field<DockPanel>(map, "panelContainer3").Width);
+                }
+            }
+            finally
+            {
+                for (int i = 0; i < files.Length; i++)
+                    if (kept[i] != null) File.WriteAllBytes(files[i], kept[i]); else File.Delete(files[i]);
+            }
+        }
+
+        [Fact]
         public void ComponentFromALibraryIsPlacedWhereClicked()
         {
             var component = new ComponentGeometryDefinition { Name = "cross" };
@@ -188,15 +226,16 @@ namespace Evsanex.Tests.Editing
             Assert.Equal(new[] { "40,40", "100,100" }, points);
         }
 
-        /// <summary> A project whose layer holds points at (h, h) with their HEIGHT h: 5.5, 40 and 12. </summary>
-        static MelteDor.Project.Project ProjectWithTrees(out VectorLayer layer)
+        /// <summary> A project whose layer holds points at (h, h) with their HEIGHT h. </summary>
+        static MelteDor.Project.Project ProjectWithTrees(out VectorLayer layer, params double[] heights)
         {
             layer = new VectorLayer(LayerType.Point) { Name = "trees", DataProvider = new FeatureMemoryProvider() };
             var table = DataProvider.Features.FeaturesFactory.CreateFeatureDataTableInstance();
             table.Columns.AddColumn("HEIGHT", typeof(double), 0); // a shapefile's N column is read as double
-            foreach (double h in new[] { 5.5, 40, 12 })
+            foreach (double h in heights)
             {
                 var row = table.Rows.NewRow();
+                row.Id = table.Rows.Count; // records numbered as a shapefile's
                 row.Geometry = new XPoint(h, h);
                 row.SetColumnsValues(new object[] { h });
                 table.Rows.AddRow(row);
@@ -205,6 +244,22 @@ namespace Evsanex.Tests.Editing
             var canvas = new TestCanvas { Size = new Size(200, 200) };
             canvas.Map.Layers.Add(layer);
             return new MelteDor.Project.Project { Canvas = canvas };
+        }
+
+        /// <summary> The attribute table of a point layer whose HEIGHT column holds the values, as FMDIMap.layersHolder_ShowAttributesRequests builds it. </summary>
+        static FeatureDataGrid NewTable(out VectorLayer layer, params double[] heights)
+        {
+            var grid = new FeatureDataGrid { ParentPanel = new DockPanel() };
+            grid.GlobalInit(ProjectWithTrees(out layer, heights));
+            grid.InitForLayer(layer);
+            return grid;
+        }
+
+        /// <summary> X of the point in each row the table shows. </summary>
+        static double[] ShownXs(FeatureDataGrid grid)
+        {
+            var view = Field<global::DevExpress.XtraGrid.Views.Grid.GridView>(grid, "grdView");
+            return Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).Select(r => ((XPoint)((DataProvider.Features.IFeatureDataRow)r.GetType().GetProperty("Row").GetValue(r)).Geometry).X).ToArray();
         }
 
         /// <summary> FFilterItem as the Filters panel opens it (new or Edit): the HEIGHT attribute, a value, OK. </summary>
@@ -232,7 +287,7 @@ namespace Evsanex.Tests.Editing
         public void FilterOnANumberColumnKeepsItsValueAndShowsTheMatchingFeatures()
         {
             VectorLayer layer;
-            var project = ProjectWithTrees(out layer);
+            var project = ProjectWithTrees(out layer, 5.5, 40, 12);
             var filter = new LayerFilter { Name = "tall", Active = true };
             filter.Items.Add(EditFilterItem(project, null, 12));
             project.Filters.Add(filter);
@@ -248,14 +303,8 @@ namespace Evsanex.Tests.Editing
         public void FindingANumberKeepsTheRowsHoldingIt()
         {
             VectorLayer layer;
-            var project = ProjectWithTrees(out layer);
-            using (var grid = new FeatureDataGrid())
-            using (var panel = new DockPanel())
+            using (var grid = NewTable(out layer, 5.5, 40, 12))
             {
-                // As FMDIMap.layersHolder_ShowAttributesRequests builds the table panel.
-                grid.ParentPanel = panel;
-                grid.GlobalInit(project);
-                grid.InitForLayer(layer);
                 var timer = new Timer { Interval = 100 };
                 timer.Tick += delegate
                 {
@@ -270,9 +319,22 @@ namespace Evsanex.Tests.Editing
                 timer.Start();
                 Call(grid, "rbtnFind_ItemClick", null, null);
 
-                var view = (global::DevExpress.XtraGrid.Views.Grid.GridView)typeof(FeatureDataGrid).GetField("grdView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);
-                Assert.Equal(1, view.RowCount);
-                Assert.Equal(40.0, ((XPoint)((DataProvider.Features.IFeatureDataRow)view.GetRow(0).GetType().GetProperty("Row").GetValue(view.GetRow(0))).Geometry).X);
+                Assert.Equal(new[] { 40.0 }, ShownXs(grid));
+            }
+        }
+
+        [Fact]
+        public void OnlySelectedKeepsTheRowsSelectedOnTheMap()
+        {
+            VectorLayer layer;
+            using (var grid = NewTable(out layer, 5.5, 40, 12, 7))
+            {
+                var features = layer.GetFeatures(null);
+                layer.SelectedGeometries.Add(features[3]);
+                layer.SelectedGeometries.Add(features[1]);
+                Call(grid, "btnSelectSelected_ItemClick", null, null);
+
+                Assert.Equal(new[] { 40.0, 7 }, ShownXs(grid));
             }
         }
     }

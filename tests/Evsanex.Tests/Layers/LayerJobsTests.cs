@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DataProvider.Providers;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
 using GisRenderer;
 using GisRenderer.Layer;
 using MelteDor;
@@ -19,7 +20,7 @@ using Xunit;
 
 namespace Evsanex.Tests.Layers
 {
-    /// <summary> Layer jobs of the map tab: coordinate transformation (job 29) and export of a mixed layer to a shapefile (job 27). </summary>
+    /// <summary> Layer jobs of the map tab: coordinate transformation (job 29), export of a mixed layer to a shapefile (job 27), layers dragged in the layer tree (job 23). </summary>
     public class LayerJobsTests
     {
         static VectorLayer NewLayer(params AbstractGeometry[] geometries)
@@ -89,6 +90,28 @@ namespace Evsanex.Tests.Layers
             Assert.Equal(10, ((XLineString)rows[0].Geometry).Vertices[1].X);
             provider.Close();
             foreach (string f in Directory.GetFiles(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file) + ".*")) File.Delete(f);
+        }
+
+        [Fact]
+        public void LayerDraggedOntoAGroupInTheLayerTreeGoesIntoTheGroup()
+        {
+            if (ProgramSettings.This == null) new ProgramCore();
+            var canvas = new global::VectorCanvas.VectorCanvas { Size = new Size(100, 100) };
+            var group = new LayerGroup { Name = "g" };
+            var layer = new VectorLayer(LayerType.Point) { Name = "a", DataProvider = new FeatureMemoryProvider() };
+            canvas.Map.Layers.Add(group);
+            canvas.Map.Layers.Add(layer);
+            using (var holder = new LayerHolder { Size = new Size(250, 300), Project = new MelteDor.Project.Project { Canvas = canvas } })
+            {
+                holder.MapCanvas = canvas;
+                var tree = (TreeList)holder.Controls.Find("tvLayers", true).Single();
+                Func<ILayer, int> rowOf = l => Enumerable.Range(0, tree.Height).First(y => tree.CalcHitInfo(new Point(5, y)).Node?.Tag == l) + 2;
+                Call(tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, rowOf(layer), 0));
+                Call(tree, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 5, rowOf(group), 0));
+                Call(tree, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, rowOf(group), 0));
+            }
+            Assert.Same(group, layer.Parent);
+            Assert.Equal(new ILayer[] { group }, canvas.Map.Layers);
         }
     }
 }
