@@ -1,9 +1,12 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DataProvider.Features;
 using DataProvider.Providers;
 using GisRenderer.Layer;
@@ -11,6 +14,8 @@ using GisRenderer.Rules;
 using GisRenderer.Style;
 using MelteDor;
 using MelteDor.Filter;
+using MelteDor.Forms;
+using MelteDor.Forms.MDIChildren;
 using MelteDor.Legend;
 using MelteDor.MapLayer;
 using MelteDor.Notes;
@@ -23,7 +28,8 @@ using GisProject = MelteDor.Project.Project;
 
 namespace Evsanex.Tests.ProjectFile
 {
-    /// <summary> .xgp files as the map tab saves (ProjectWriter) and opens them (ProjectParser), and the editions of ProgramCore. </summary>
+    /// <summary> .xgp files as the map tab saves (ProjectWriter) and opens them (ProjectParser), the editions of ProgramCore,
+    /// and the main window's application menu. </summary>
     public class ProjectFileTests : IDisposable
     {
         readonly string m_dir = Path.Combine(Path.GetTempPath(), "xgp_" + Guid.NewGuid().ToString("N"));
@@ -137,6 +143,91 @@ namespace Evsanex.Tests.ProjectFile
             File.WriteAllText(Path.Combine(m_dir, "v9.xgp"), xml.Replace("version=\"3\"", "version=\"9\""));
             CloseMessagesSoon();
             Assert.Null(ProjectParser.LoadHeader(Path.Combine(m_dir, "v9.xgp")));
+        }
+
+        /// <summary> Runs the main window in a message loop of its own, as Application.Run does, and the steps on
+        /// it one per timer tick (a step returning false is tried again, for 30 s at most); then the window closes. </summary>
+        internal static void RunMain(params Func<FMain, bool>[] steps)
+        {
+            if (ProgramCore.This == null) ProgramCore.This = new ProgramCore();
+            if (ModuleProviderFactory.This == null) ModuleProviderFactory.Init();
+            int step = 0, ticks = 0;
+            var timer = new Timer { Interval = 300 };
+            using (var main = ProgramCore.This.MainForm = new FMain())
+            {
+                timer.Tick += delegate
+                {
+                    if (step < steps.Length && steps[step](main)) step++;
+                    if (step < steps.Length && ++ticks < 100) return;
+                    timer.Dispose();
+                    Dialog()?.Close();
+                    foreach (FMDIMap map in main.MdiChildren.OfType<FMDIMap>()) map.Project.Dirty = false;
+                    main.Close();
+                };
+                timer.Start();
+                try { main.ShowDialog(); }
+                finally { timer.Dispose(); ProgramCore.This.MainForm = null; }
+            }
+            Assert.True(step == steps.Length, "Stopped before step " + step);
+        }
+
+        /// <summary> The map tab, once it has opened its project (on a timer). </summary>
+        internal static FMDIMap Map(FMain main)
+        {
+            return main.MdiChildren.OfType<FMDIMap>().FirstOrDefault(m => m.Project.Canvas != null);
+        }
+
+        /// <summary> Keys and clicks through the X server, as the user's, with the pointer at a point of the control. </summary>
+        internal static void Xdotool(Control over, Point at, string args)
+        {
+            at = over.PointToScreen(at);
+            using (var xdotool = Process.Start("xdotool", string.Format("mousemove {0} {1} {2}", at.X, at.Y, args))) xdotool.WaitForExit();
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static Form Dialog()
+        {
+            return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !(f is FMain));
+        }
+
+        [Fact]
+        public void ApplicationMenuEntryOpensADialogThatTakesTheKeys()
+        {
+            string typed = null;
+            Control pane = null;
+            RunMain(main => { main.CreateProject(); pane = (Control)Field(main, "pccAppMenu"); return true; },
+                main =>
+                {
+                    if (Map(main) == null) return false;
+                    ToolStrip top = main.rbCtrl.Controls.OfType<ToolStrip>().Last();
+                    Xdotool(top, new Point(top.Items[0].Bounds.X + 4, top.Items[0].Bounds.Y + 4), "click 1"); // the application button
+                    return true;
+                },
+                main =>
+                {
+                    if (pane.Parent == null) return false;
+                    ToolStrip entries = pane.Parent.Controls.OfType<ToolStrip>().Single();
+                    var entry = entries.Items.Cast<ToolStripItem>().Single(i => i.Text == ((BarItem)Field(main, "rbtnProjectSave2SaveAs")).Caption);
+                    Xdotool(entries, new Point(entry.Bounds.X + 8, entry.Bounds.Y + 4), "click 1");
+                    return true;
+                },
+                main => { if (Dialog() == null) return false; Xdotool(main, Point.Empty, "type abc"); return true; },
+                main => { typed = Dialog().ActiveControl.Text; Dialog().Close(); return true; },
+                // The file dialog closed; a click on the quick access toolbar's arrow (an empty menu) does nothing.
+                main =>
+                {
+                    if (Dialog() != null) return false;
+                    ToolStrip top = main.rbCtrl.Controls.OfType<ToolStrip>().Last();
+                    var arrow = top.Items.OfType<ToolStripSplitButton>().Single();
+                    Xdotool(top, new Point(arrow.Bounds.Right - 4, arrow.Bounds.Top + arrow.Height / 2), "click 1");
+                    return true;
+                },
+                main => true);
+            Assert.Equal("abc", typed);
         }
 
         [Fact]

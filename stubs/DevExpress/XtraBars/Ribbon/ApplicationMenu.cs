@@ -18,6 +18,7 @@ namespace DevExpress.XtraBars.Ribbon
 		private PopupControlContainer m_rightPaneControlContainer;
 		private int m_rightPaneWidth = 300;
 		private bool m_showRightPane;
+		private ToolStripDropDown m_dropDown;
 
 		public ApplicationMenu(IContainer container) : base(container) { }
 
@@ -84,7 +85,10 @@ namespace DevExpress.XtraBars.Ribbon
 			panel.Controls.Add(left);
 			panel.Size = new Size(width, height);
 
-			ToolStripDropDown dropDown = new ToolStripDropDown();
+			// The menu shown before goes now, not on its Closed: an entry's click (and a dialog it opens)
+			// runs on after the menu has closed.
+			if (m_dropDown != null) m_dropDown.Dispose();
+			ToolStripDropDown dropDown = m_dropDown = new MenuDropDown();
 			dropDown.Padding = Padding.Empty;
 			ToolStripControlHost host = new ToolStripControlHost(panel);
 			host.AutoSize = false;
@@ -103,10 +107,21 @@ namespace DevExpress.XtraBars.Ribbon
 				Unhost(panel, right);
 				Unhost(panel, bottom);
 				BarViews.Clear(left.Items);
-				dropDown.BeginInvoke(new MethodInvoker(dropDown.Dispose));
 			};
 			RaisePopup();
 			dropDown.Show(point);
+		}
+
+		/// <summary>Mono sends every key to a shown drop-down until it is dismissed through one of its own
+		/// items; the entries sit in a hosted panel and close it with Close, so the close is passed on as
+		/// such an item click, which gives the keys back (e.g. to a dialog the entry opens).</summary>
+		private sealed class MenuDropDown : ToolStripDropDown
+		{
+			protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
+			{
+				OnItemClicked(new ToolStripItemClickedEventArgs(Items[0]));
+				base.OnClosed(e);
+			}
 		}
 
 		private static void Host(Panel panel, PopupControlContainer pane, DockStyle dock)
