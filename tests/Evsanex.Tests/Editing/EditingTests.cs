@@ -16,11 +16,13 @@ using MelteDor.Forms.MDIChildren;
 using VectorData.Geometry;
 using VectorData.Libraries;
 using Xunit;
+using static Evsanex.Tests.ProjectFile.ProjectFileTests;
 using Canvas = global::VectorCanvas.VectorCanvas;
 
 namespace Evsanex.Tests.Editing
 {
-    /// <summary> Editing and table jobs of the map tab: join, cut, conversion, dock layout, library component, snapping, table search and "only selected". </summary>
+    /// <summary> Editing and table jobs of the map tab: join, cut, conversion, dock layout, library component, snapping, table search and "only selected";
+    /// the page of the map's commands in the main window. </summary>
     public class EditingTests
     {
         /// <summary> Raises the control's own mouse events; it counts as focused, as it would be under the user's mouse. </summary>
@@ -183,6 +185,31 @@ namespace Evsanex.Tests.Editing
                 for (int i = 0; i < files.Length; i++)
                     if (kept[i] != null) File.WriteAllBytes(files[i], kept[i]); else File.Delete(files[i]);
             }
+        }
+
+        [Fact]
+        public void MapPageWiderThanTheWindowScrollsToItsLastGroup()
+        {
+            bool shown = false;
+            RunMain(main => { main.CreateProject(); return true; },
+                main =>
+                {
+                    if (Map(main) == null) return false;
+                    // The map page's groups at the window's default size: clicks on the right end of the bar below them.
+                    var groups = main.rbCtrl.Controls.OfType<FlowLayoutPanel>().Single();
+                    Xdotool(groups, new Point(groups.Width - 25, groups.Height - 6), "click --repeat 20 --delay 50 1");
+                    return true;
+                },
+                main => true, // the clicks are handled
+                main =>
+                {
+                    var groups = main.rbCtrl.Controls.OfType<FlowLayoutPanel>().Single();
+                    var strip = groups.Controls[groups.Controls.Count - 1].Controls.OfType<ToolStrip>().Single();
+                    var last = strip.Items.Cast<ToolStripItem>().Last(i => i.Available);
+                    shown = groups.RectangleToScreen(groups.ClientRectangle).Contains(strip.RectangleToScreen(last.Bounds));
+                    return true;
+                });
+            Assert.True(shown);
         }
 
         [Fact]

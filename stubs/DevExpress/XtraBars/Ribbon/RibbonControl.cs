@@ -57,6 +57,8 @@ namespace DevExpress.XtraBars.Ribbon
 			m_content = new FlowLayoutPanel();
 			m_content.Dock = DockStyle.Fill;
 			m_content.WrapContents = false;
+			// A page wider than the window scrolls sideways (its groups keep their size).
+			m_content.AutoScroll = true;
 			m_content.Padding = new Padding(2);
 			m_tabs = new ToolStrip();
 			m_tabs.Dock = DockStyle.Top;
@@ -351,13 +353,13 @@ namespace DevExpress.XtraBars.Ribbon
 			return panel;
 		}
 
-		/// <summary>The ribbon is as tall as its strips and its tallest group.</summary>
+		/// <summary>The ribbon is as tall as its strips and its tallest group, with room for the scroll bar.</summary>
 		private void UpdateHeight()
 		{
 			int content = MinContentHeight;
 			foreach (Control c in m_content.Controls)
 				content = Math.Max(content, c.Height + m_content.Padding.Vertical);
-			Height = m_top.Height + m_tabs.Height + content;
+			Height = m_top.Height + m_tabs.Height + content + SystemInformation.HorizontalScrollBarHeight;
 		}
 		#endregion
 
