@@ -22,7 +22,7 @@ using Canvas = global::VectorCanvas.VectorCanvas;
 namespace Evsanex.Tests.Editing
 {
     /// <summary> Editing and table jobs of the map tab: join, cut, conversion, dock layout, library component, snapping, table search and "only selected";
-    /// the page of the map's commands in the main window. </summary>
+    /// a shortcut over the map and the page of its commands in the main window. </summary>
     public class EditingTests
     {
         /// <summary> Raises the control's own mouse events; it counts as focused, as it would be under the user's mouse. </summary>
@@ -185,6 +185,26 @@ namespace Evsanex.Tests.Editing
                 for (int i = 0; i < files.Length; i++)
                     if (kept[i] != null) File.WriteAllBytes(files[i], kept[i]); else File.Delete(files[i]);
             }
+        }
+
+        [Fact]
+        public void SetPointRotationShortcutReachesItsHandlerOverTheMap()
+        {
+            int clicked = 0;
+            RunMain(main => { main.CreateProject(); return true; },
+                main =>
+                {
+                    FMDIMap map = Map(main);
+                    if (map == null) return false;
+                    ((BarItem)typeof(FMDIMap).GetField("rbtnUpdateRotation", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(map)).ItemClick += delegate { clicked++; };
+                    // "Set point rotation" (job 57) has only its shortcut, pressed with the canvas focused.
+                    Canvas canvas = map.Project.Canvas;
+                    canvas.Focus();
+                    Xdotool(canvas, new Point(canvas.Width / 2, canvas.Height / 2), "key ctrl+t");
+                    return true;
+                },
+                main => true); // the key is handled
+            Assert.Equal(1, clicked);
         }
 
         [Fact]

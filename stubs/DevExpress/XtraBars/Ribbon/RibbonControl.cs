@@ -3,7 +3,7 @@
 // access toolbar, a strip of page tabs with the page header items at its right, and the selected
 // page's groups below. An MDI child's ribbon can be merged into its parent's: its pages are then
 // shown (and work) in the parent while the child's own ribbon is hidden. Item shortcuts are
-// handled on the ribbon's form.
+// taken from the keys sent to the ribbon's form, before its controls see them.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,7 +15,7 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraBars.Ribbon
 {
 	[ToolboxItem(false)]
-	public class RibbonControl : Control, ISupportInitialize, IImageSource, ILinksOwner
+	public class RibbonControl : Control, ISupportInitialize, IImageSource, ILinksOwner, IMessageFilter
 	{
 		private const int MinContentHeight = 70;
 
@@ -37,7 +37,6 @@ namespace DevExpress.XtraBars.Ribbon
 		private RibbonControl m_mergedChild;
 		private RibbonControl m_mergeOwner;
 		private bool m_initializing;
-		private Form m_keyForm;
 
 		private readonly ToolStrip m_top;
 		private readonly ToolStrip m_tabs;
@@ -76,6 +75,7 @@ namespace DevExpress.XtraBars.Ribbon
 			Dock = DockStyle.Top;
 			TabStop = false;
 			RebuildAll();
+			Application.AddMessageFilter(this);
 		}
 
 		#region Properties
@@ -379,34 +379,27 @@ namespace DevExpress.XtraBars.Ribbon
 		#endregion
 
 		#region Shortcuts
-		/// <summary>The ribbon listens to the keys of its form (KeyPreview) for its items' shortcuts.</summary>
-		protected override void OnParentChanged(EventArgs e)
-		{
-			base.OnParentChanged(e);
-			Form form = FindForm();
-			if (form == m_keyForm) return;
-			if (m_keyForm != null) m_keyForm.KeyDown -= Form_KeyDown;
-			m_keyForm = form;
-			if (form != null)
-			{
-				form.KeyPreview = true;
-				form.KeyDown += Form_KeyDown;
-			}
-		}
+		private const int WM_KEYDOWN = 0x100;
+		private const int WM_SYSKEYDOWN = 0x104;
 
-		/// <summary>Clicks the enabled, visible item whose ItemShortcut is the pressed key.</summary>
-		private void Form_KeyDown(object sender, KeyEventArgs e)
+		/// <summary>The ribbon sees the keys sent to its form's controls before they do (a control such as
+		/// the map canvas takes every key before its form's KeyPreview) and clicks the enabled, visible item
+		/// whose ItemShortcut is the pressed key.</summary>
+		bool IMessageFilter.PreFilterMessage(ref Message m)
 		{
-			if (e.Handled) return;
+			if (m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN) return false;
+			Form form = FindForm();
+			Control target = Control.FromHandle(m.HWnd);
+			if (form == null || target == null || target != form && !form.Contains(target)) return false;
+			Keys key = (Keys)(int)m.WParam | ModifierKeys;
 			foreach (BarItem item in m_items)
 			{
-				if (item.ItemShortcut == null || item.ItemShortcut.Key != e.KeyData) continue;
+				if (item.ItemShortcut == null || item.ItemShortcut.Key != key) continue;
 				if (!item.Enabled || item.Visibility == BarItemVisibility.Never) continue;
-				e.Handled = true;
-				e.SuppressKeyPress = true;
 				item.PerformClick();
-				return;
+				return true;
 			}
+			return false;
 		}
 		#endregion
 
@@ -433,8 +426,7 @@ namespace DevExpress.XtraBars.Ribbon
 			{
 				if (m_mergeOwner != null) m_mergeOwner.UnMergeRibbon();
 				UnMergeRibbon();
-				if (m_keyForm != null) m_keyForm.KeyDown -= Form_KeyDown;
-				m_keyForm = null;
+				Application.RemoveMessageFilter(this);
 			}
 			base.Dispose(disposing);
 		}
