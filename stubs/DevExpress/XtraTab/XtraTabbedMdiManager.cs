@@ -117,7 +117,11 @@ namespace DevExpress.XtraTabbedMdi
 			m_sync++;
 			m_strip.TabPages.RemoveAt(i);
 			m_sync--;
-			if (m_selected == page) m_selected = null;
+			if (m_selected != page) return;
+			m_selected = null;
+			// Mono makes the next child active without raising MdiChildActivate; activating it again raises it
+			// (its tab is selected and the parent's ribbon merges the child's).
+			if (m_mdiParent.ActiveMdiChild != null) m_mdiParent.ActiveMdiChild.Activate();
 		}
 
 		private bool HasCloseMark(XtraMdiTabPage page)

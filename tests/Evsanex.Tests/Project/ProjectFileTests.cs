@@ -29,7 +29,7 @@ using GisProject = MelteDor.Project.Project;
 namespace Evsanex.Tests.ProjectFile
 {
     /// <summary> .xgp files as the map tab saves (ProjectWriter) and opens them (ProjectParser), the editions of ProgramCore,
-    /// and the main window's application menu. </summary>
+    /// and the main window's application menu and map tabs. </summary>
     public class ProjectFileTests : IDisposable
     {
         readonly string m_dir = Path.Combine(Path.GetTempPath(), "xgp_" + Guid.NewGuid().ToString("N"));
@@ -228,6 +228,32 @@ namespace Evsanex.Tests.ProjectFile
                 },
                 main => true);
             Assert.Equal("abc", typed);
+        }
+
+        [Fact]
+        public void ClosingOneOfTwoMapTabsLeavesTheOtherMergedIntoTheMainRibbon()
+        {
+            FMDIMap first = null;
+            bool ownRibbonShown = true;
+            int mergedPages = 0;
+            RunMain(main => { main.CreateProject(); return true; },
+                main => { first = Map(main); if (first != null) main.CreateProject(); return first != null; },
+                main =>
+                {
+                    FMDIMap second = main.MdiChildren.OfType<FMDIMap>().SingleOrDefault(m => m != first && m.Project.Canvas != null);
+                    if (second == null) return false;
+                    second.Project.Dirty = false;
+                    second.Close(); // the close mark of its tab
+                    return true;
+                },
+                main =>
+                {
+                    ownRibbonShown = first.rbCtrl.Visible || first.rbtnStatusBar.Visible;
+                    mergedPages = main.rbCtrl.MergedPages.Count;
+                    return true;
+                });
+            Assert.False(ownRibbonShown);
+            Assert.Equal(first.rbCtrl.Pages.Count, mergedPages);
         }
 
         [Fact]
