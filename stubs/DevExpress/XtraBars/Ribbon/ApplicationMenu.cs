@@ -124,6 +124,12 @@ namespace DevExpress.XtraBars.Ribbon
 			}
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && m_dropDown != null) m_dropDown.Dispose();
+			base.Dispose(disposing);
+		}
+
 		private static void Host(Panel panel, PopupControlContainer pane, DockStyle dock)
 		{
 			pane.Dock = dock;
