@@ -196,7 +196,7 @@ namespace Evsanex.Tests.Editing
                 {
                     FMDIMap map = Map(main);
                     if (map == null) return false;
-                    ((BarItem)typeof(FMDIMap).GetField("rbtnUpdateRotation", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(map)).ItemClick += delegate { clicked++; };
+                    Field<BarItem>(map, "rbtnUpdateRotation").ItemClick += delegate { clicked++; };
                     // "Set point rotation" (job 57) has only its shortcut, pressed with the canvas focused.
                     Canvas canvas = map.Project.Canvas;
                     canvas.Focus();
