@@ -10,10 +10,14 @@ namespace SharpMap.CoordinateSystems
     internal class CoordinateSystem : ICoordinateSystem
     {
         internal readonly global::ProjNet.CoordinateSystems.CoordinateSystem m_cs;
+        private readonly string m_wkt;
 
-        internal CoordinateSystem(global::ProjNet.CoordinateSystems.CoordinateSystem cs)
+        /// <param name="wkt">The text cs was read from; ProjNET writes a PROJCS's UNIT before its
+        /// PROJECTION and shortens numbers, which its own reader can't read back.</param>
+        internal CoordinateSystem(global::ProjNet.CoordinateSystems.CoordinateSystem cs, string wkt)
         {
             m_cs = cs;
+            m_wkt = wkt;
         }
 
         public string Name
@@ -31,9 +35,10 @@ namespace SharpMap.CoordinateSystems
             get { return m_cs.AuthorityCode; }
         }
 
+        /// <summary>The well-known text the system was read from, which Parse reads back to the same system.</summary>
         public string WKT
         {
-            get { return m_cs.WKT; }
+            get { return m_wkt; }
         }
 
         public IUnit GetUnits(int dimension)

@@ -17,7 +17,7 @@ namespace SharpMap.Converters.WellKnownText
         {
             global::ProjNet.CoordinateSystems.CoordinateSystem cs =
                 global::ProjNet.IO.CoordinateSystems.CoordinateSystemWktReader.Parse(wkt) as global::ProjNet.CoordinateSystems.CoordinateSystem;
-            return cs == null ? null : new SharpMap.CoordinateSystems.CoordinateSystem(cs);
+            return cs == null ? null : new SharpMap.CoordinateSystems.CoordinateSystem(cs, wkt);
         }
     }
 }

@@ -93,7 +93,15 @@ namespace Evsanex.Tests.ProjectFile
         {
             GisProject project = NewProject();
             project.Map.Spatial.CoordinateSystem = MelteDor.Tools.SridReader.This.GetCSbyID(5514);
-            var shp = new VectorLayer(LayerType.Point) { Name = "shp", Path = WriteShp("a") };
+            var shp = new VectorLayer(LayerType.Point) { Name = "shp", Path = WriteShp("a"), Map = project.Map };
+            // An ESRI .prj as ogr2ogr -a_srs EPSG:5514 writes it names no EPSG code: the layer's system is saved as WKT.
+            File.WriteAllText(Path.ChangeExtension(shp.Path, ".prj"), "PROJCS[\"S-JTSK_Krovak_East_North\",GEOGCS[\"GCS_S_JTSK\","
+                + "DATUM[\"D_S_JTSK\",SPHEROID[\"Bessel_1841\",6377397.155,299.1528128]],PRIMEM[\"Greenwich\",0.0],"
+                + "UNIT[\"Degree\",0.0174532925199433]],PROJECTION[\"Krovak\"],PARAMETER[\"False_Easting\",0.0],"
+                + "PARAMETER[\"False_Northing\",0.0],PARAMETER[\"Pseudo_Standard_Parallel_1\",78.5],PARAMETER[\"Scale_Factor\",0.9999],"
+                + "PARAMETER[\"Azimuth\",30.28813975277778],PARAMETER[\"Longitude_Of_Center\",24.83333333333333],"
+                + "PARAMETER[\"Latitude_Of_Center\",49.5],PARAMETER[\"X_Scale\",-1.0],PARAMETER[\"Y_Scale\",1.0],"
+                + "PARAMETER[\"XY_Plane_Rotation\",90.0],UNIT[\"Meter\",1.0]]");
             LayerFactory.This.InitLayerDataSource(project.Map, shp.Path, shp, 0);
             project.Map.Layers.Add(shp);
 
@@ -137,6 +145,7 @@ namespace Evsanex.Tests.ProjectFile
             Assert.Same(read.Map.Layers[1], read.Filters.Single().Items.Single().Layer);
             Assert.Equal("roads", read.Legends.Single().Description);
             Assert.Equal(5514, read.Map.Spatial.CoordinateSystem.AuthorityCode);
+            Assert.Equal("S-JTSK_Krovak_East_North", read.Map.Layers[0].CoordinateSystem.Name);
 
             // A version-2 file is read as well; an unknown version is refused with a message.
             Assert.Equal("Test", Read(xml.Replace("version=\"3\"", "version=\"2\"")).Name);
