@@ -1,8 +1,12 @@
 using System.Drawing;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DataProvider.Features;
 using DataProvider.Providers;
+using DevExpress.XtraVerticalGrid;
+using DevExpress.XtraVerticalGrid.Rows;
+using Evsanex.Tests.ProjectFile;
 using GisRenderer.Layer;
 using VectorData.Geometry;
 using Xunit;
@@ -78,6 +82,40 @@ namespace Evsanex.Tests.VectorCanvasTests
             var vertices = polygon.ExteriorRing.Vertices.Select(v => (v.X, v.Y)).Distinct().OrderBy(v => v).ToList();
             Assert.Equal(new[] { (20.0, 20.0), (120.0, 20.0), (120.0, 120.0) }, vertices);
             Assert.Equal(1, canvas.Selection.Count); // the new polygon is selected
+        }
+
+        [Fact]
+        public void RectangleParametersWindowShowsItsButtonsAndDrawsTheTypedSize()
+        {
+            VectorLayer layer;
+            var canvas = NewCanvas(out layer);
+            canvas.SelectionMode = Canvas.Mode.ModeAddObject;
+            canvas.ModeAddingEx = Canvas.ModeAdding.PolygonRectangle;
+            using (var form = new Form { ClientSize = canvas.Size })
+            {
+                form.Controls.Add(canvas);
+                form.Show();
+                Application.DoEvents();
+                // A click with Shift held on world (50, 50) opens the drawing parameters beside the map; Shift is
+                // let go once the click is handled, as the creator reads the keyboard then.
+                ProjectFileTests.Xdotool(canvas, new Point(50, 150), "keydown shift click 1");
+                Form dlg = null;
+                for (int i = 0; i < 100 && (dlg == null || !dlg.Visible); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                    dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FCreatorParameters");
+                }
+                ProjectFileTests.Xdotool(canvas, new Point(50, 150), "keyup shift");
+                Control ok = dlg.Controls.Find("btnOk", true).Single();
+                Assert.True(dlg.ClientRectangle.Contains(dlg.RectangleToClient(ok.RectangleToScreen(ok.ClientRectangle))));
+                var grid = (VGridControl)dlg.Controls.Find("vgrdList", true).Single();
+                foreach (EditorRow row in grid.Rows)
+                    grid.SetCellValue(row, 0, row.Properties.Caption == global::VectorCanvas.Properties.ResourceText.col_width ? 30m : 20m);
+                ((Button)ok).PerformClick();
+            }
+            XBox box = Assert.Single(layer.GetFeatures(null)).Geometry.GetBoundingBox();
+            Assert.Equal((50.0, 30.0, 80.0, 50.0), (box.Left, box.Min.Y, box.Right, box.Max.Y));
         }
 
         [Fact]

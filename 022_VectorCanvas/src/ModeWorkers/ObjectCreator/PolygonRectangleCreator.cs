@@ -16,17 +16,13 @@ namespace VectorCanvas.ModeWorkers.ObjectCreator
 	class PolygonRectangleCreator : PolygonSquareCreator
 	{
 		#region Визуализация среды добавления и редактирования полигонов
-		/// <summary>
-		/// The width field is built with the height captions and handler, and the height field with
-		/// the width captions and handler.
-		/// </summary>
 		private FCreatorParameters.ColumnValue m_columnHelperWidth;
 		private FCreatorParameters.ColumnValue m_columnHelperHeight;
 
 		internal PolygonRectangleCreator()
 		{
-			m_columnHelperWidth = new FCreatorParameters.ColumnValue(ResourceText.col_height_hk, ResourceText.col_height, SetWidth, typeof(double));
-			m_columnHelperHeight = new FCreatorParameters.ColumnValue(ResourceText.col_width_hk, ResourceText.col_width, SetHeight, typeof(double));
+			m_columnHelperWidth = new FCreatorParameters.ColumnValue(ResourceText.col_width_hk, ResourceText.col_width, SetWidth, typeof(double));
+			m_columnHelperHeight = new FCreatorParameters.ColumnValue(ResourceText.col_height_hk, ResourceText.col_height, SetHeight, typeof(double));
 		}
 
 		protected override IEnumerable<FCreatorParameters.ColumnValue> GetHelperFormColumns()
