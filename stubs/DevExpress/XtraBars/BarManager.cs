@@ -335,6 +335,9 @@ namespace DevExpress.XtraBars
 							width = Math.Max(width, ClientSize.Width - x);
 						else
 							x = Math.Max(x, bar.Offset);
+						// A bar keeps within its dock; the items that don't fit go to the strip's overflow drop-down.
+						if (ClientSize.Width > x)
+							width = Math.Min(width, ClientSize.Width - x);
 						strip.SetBounds(x, y, width, size.Height);
 						x += width;
 						height = Math.Max(height, size.Height);

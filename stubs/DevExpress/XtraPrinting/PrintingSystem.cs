@@ -140,6 +140,14 @@ namespace DevExpress.XtraPrinting
 			ShowDocument();
 		}
 
+		/// <summary>Mono centres the window on its owner even where that puts it off the screen: it is moved into the working area.</summary>
+		protected override void OnShown(EventArgs e)
+		{
+			Rectangle area = Screen.FromControl(this).WorkingArea;
+			Location = new Point(Math.Max(area.Left, Math.Min(Left, area.Right - Width)), Math.Max(area.Top, Math.Min(Top, area.Bottom - Height)));
+			base.OnShown(e);
+		}
+
 		/// <summary>Lays out the pages of the printing system's document and shows the first.</summary>
 		internal void ShowDocument()
 		{
