@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Threading;
@@ -84,6 +85,16 @@ namespace Evsanex.Tests.VectorCanvasTests
             Assert.Equal(1, canvas.Selection.Count); // the new polygon is selected
         }
 
+        /// <summary> Handles the window messages until done holds, for 5 s at most. </summary>
+        static void Until(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
         [Fact]
         public void RectangleParametersWindowShowsItsButtonsAndDrawsTheTypedSize()
         {
@@ -100,13 +111,9 @@ namespace Evsanex.Tests.VectorCanvasTests
                 // let go once the click is handled, as the creator reads the keyboard then.
                 ProjectFileTests.Xdotool(canvas, new Point(50, 150), "keydown shift click 1");
                 Form dlg = null;
-                for (int i = 0; i < 100 && (dlg == null || !dlg.Visible); i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(50);
-                    dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FCreatorParameters");
-                }
+                Until(() => (dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FCreatorParameters")) != null && dlg.Visible);
                 ProjectFileTests.Xdotool(canvas, new Point(50, 150), "keyup shift");
+                Until(() => Control.ModifierKeys == Keys.None);
                 Control ok = dlg.Controls.Find("btnOk", true).Single();
                 Assert.True(dlg.ClientRectangle.Contains(dlg.RectangleToClient(ok.RectangleToScreen(ok.ClientRectangle))));
                 var grid = (VGridControl)dlg.Controls.Find("vgrdList", true).Single();
