@@ -51,6 +51,7 @@ namespace Evsanex.Tests.Xod
             Session.This.Registration.Parse();
             new XodModuleFactory().ResetSettings();
             Directory.Delete(m_dir, true);
+            WindowsFormsSynchronizationContext.AutoInstall = true;
         }
 
         /// <summary> A 200 x 100 px image of one colour at 1 unit per pixel, top-left corner at (x, 5100). </summary>
@@ -66,11 +67,21 @@ namespace Evsanex.Tests.Xod
             File.WriteAllLines(Path.Combine(m_dir, "img", name + ".tfw"), new[] { "1", "0", "0", "-1", x.ToString(), "5100" });
         }
 
+        /// <summary> Posts to a control of the thread that made it. Mono's WindowsFormsSynchronizationContext, which a shown form
+        /// installs, posts to the thread that first made one, and the runner moves from thread to thread between tests. </summary>
+        class ThisThreadContext : System.Threading.SynchronizationContext
+        {
+            readonly Control m_control = new Control();
+            public ThisThreadContext() { m_control.CreateControl(); }
+            public override void Post(System.Threading.SendOrPostCallback d, object state) { m_control.BeginInvoke(d, state); }
+        }
+
         /// <summary> Opens the wizard the way the program's ribbon does, on the image folder. </summary>
         static FMainWiz RunWizard(string folder)
         {
             // As under the program's Application.Run: the progress dialog's worker reports back to this thread.
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new ThisThreadContext());
             bool remove = false;
             Assert.Null(new XodModuleFactory().RunWizard(null, null, null, null, "Black", ref remove, new object[] { folder }));
             return Application.OpenForms.OfType<FMainWiz>().Single();
