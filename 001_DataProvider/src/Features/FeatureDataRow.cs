@@ -73,7 +73,7 @@ namespace DataProvider.Features
             row.Id = Id;
             row.Tag = Tag;
             row.SetColumnsValues(ItemArray);
-            row.Geometry = this.Geometry.Clone() as AbstractGeometry;
+            row.Geometry = this.Geometry == null ? null : this.Geometry.Clone() as AbstractGeometry;
 
             return row;
         }
@@ -81,7 +81,7 @@ namespace DataProvider.Features
         public string ColumnSafeValueString(string columnName, string def)
         {
             object val = ColumnSafeValue(columnName);
-            if (val == null)
+            if (val == null || val is DBNull)
             {
                 return def;
             }
