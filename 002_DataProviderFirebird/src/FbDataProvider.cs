@@ -127,12 +127,18 @@ namespace DataProviderFirebird {
 
       // Attribute values are numbered from @p7 in table column order. InsertFeatureInner binds the
       // values in that same order.
+      // Each name is quoted as the table stores it, matched without regard to case: CreateTable
+      // stores names upper-cased, ChangeStructure in the case given. Quoted identifiers are case
+      // sensitive in Firebird.
+      FeatureDataColumn[] stored = GetColumns(true);
       int i = 7;
       for (int c = 0; c < table.Columns.Count; c++) {
         if (IsExportable(table.Columns[c])) {
-          // Column names are upper-cased and quoted to match TableName, which is also stored
-          // upper-case. Quoted identifiers are case sensitive in Firebird.
-          cols += string.Format(", \"{0}\"", table.Columns[c].ColumnName.ToUpper());
+          string name = table.Columns[c].ColumnName;
+          foreach (FeatureDataColumn s in stored) {
+            if (s.ColumnName.Equals(name, StringComparison.OrdinalIgnoreCase)) { name = s.ColumnName; break; }
+          }
+          cols += string.Format(", \"{0}\"", name);
           vals += string.Format(", @p{0}", i++);
         }
       }
@@ -150,8 +156,7 @@ namespace DataProviderFirebird {
       int i = 7;
       for (int c = 0; c < table.Columns.Count; c++) {
         if (IsExportable(table.Columns[c])) {
-          // Unlike the insert, update column names are quoted without upper-casing, so they must
-          // already match the stored case.
+          // Update column names come from DataTable, which holds the names in their stored case.
           cols += string.Format(", \"{0}\" = @p{1}", table.Columns[c].ColumnName, i++);
         }
       }
@@ -192,10 +197,10 @@ namespace DataProviderFirebird {
           }
         }
 
-        // The RETURNING clause yields the generated id. Any non-Int32 result leaves the id at 0.
+        // The RETURNING clause yields the generated id (BIGINT, so Int64).
         object val = cmd.ExecuteScalar();
-        if (val != null && val is Int32) {
-          result = (Int32)val;
+        if (val != null && !(val is DBNull)) {
+          result = Convert.ToInt64(val);
         }
       }
 
@@ -266,12 +271,12 @@ namespace DataProviderFirebird {
 
         string sDataColumns = "";
         foreach (FeatureDataColumn column in DataTable.Columns) {
-          sDataColumns += string.Format(", {0}", column.ColumnName);
+          sDataColumns += string.Format(", \"{0}\"", column.ColumnName);
         }
 
         // Returns the last matching row if more than one row matches the id, and null if none
         // does.
-        string sql = string.Format("SELECT {0}, {3}{1} FROM {2} WHERE {3} = @id", ColumnData, sDataColumns, TableName, ColumnId);
+        string sql = string.Format("SELECT \"{0}\", \"{3}\"{1} FROM \"{2}\" WHERE \"{3}\" = @id", ColumnData, sDataColumns, TableName, ColumnId);
         using (FbCommand cmd = conn.CreateCommand()) {
           cmd.CommandText = sql;
           cmd.Parameters.Add("@id", id);
