@@ -338,8 +338,9 @@ namespace DataProviderGdf
 				return null;
 			}
 			using (MemoryStream ms = new MemoryStream(imgData))
+			using (Image img = Image.FromStream(ms))
 			{
-				return Image.FromStream(ms);
+				return new Bitmap(img);
 			}
 		}
 
@@ -438,8 +439,12 @@ namespace DataProviderGdf
         /// </summary>
         public void Save(Map map, Library dataProvider, string file)
 		{
-			if (File.Exists(file))
+			// Over an existing file the database is built at a temp path and copied over the file
+			// only when complete, so a failed save keeps the old file.
+			string target = file;
+			if (File.Exists(target))
 			{
+				file = Path.GetTempFileName();
 				File.Delete(file);
 			}
 
@@ -492,6 +497,12 @@ namespace DataProviderGdf
 				// it can be moved or deleted afterwards.
 				FbConnection.ClearAllPools();
 			}
+
+			if (file != target)
+			{
+				File.Copy(file, target, true);
+				File.Delete(file);
+			}
 		}
 
         /// <summary>
@@ -543,10 +554,9 @@ namespace DataProviderGdf
                             while (reader.Read())
                             {
                                 LibraryGroup itemGrp = new LibraryGroup(library);
-                                itemGrp.Name = reader.GetString(reader.GetOrdinal(ColumnGroupName));
-                                // GetString throws on a NULL description, so groups saved with a
-                                // null description fail to load.
-                                itemGrp.Description = reader.GetString(reader.GetOrdinal(ColumnGroupDescription));
+                                // A NULL name (the UI leaves the root group unnamed) or description loads as null.
+                                itemGrp.Name = reader.IsDBNull(reader.GetOrdinal(ColumnGroupName)) ? null : reader.GetString(reader.GetOrdinal(ColumnGroupName));
+                                itemGrp.Description = reader.IsDBNull(reader.GetOrdinal(ColumnGroupDescription)) ? null : reader.GetString(reader.GetOrdinal(ColumnGroupDescription));
 
                                 itemGrp.Id = reader.GetInt64(reader.GetOrdinal(ColumnId));
 
