@@ -33,15 +33,15 @@ namespace DataProviderGdf
 
         public void Save(ILayer layer, string path)
         {
-            // An existing file is deleted first because the database is created anew and the
-            // creation step expects no file.
-            if (File.Exists(path)) File.Delete(path);
+            // The database is created anew and the creation step expects no file, so over an
+            // existing file it is built at a temp path and copied over the file only when complete.
+            bool replaceExisting = File.Exists(path);
 
             string savePath = path;
 
             //на случай UNC-путей, сначала создаем файл локально, затем копируем
             bool isUNC = PathEx.IsUNCPath(path);
-            if (isUNC) 
+            if (isUNC || replaceExisting) 
             {
                 savePath = PathEx.GetNewTempFile();
                 // Only the unique temp name is needed; the empty file is removed so the database
@@ -81,10 +81,10 @@ namespace DataProviderGdf
             }
  
             //если это UNC-путь, копируем 
-            if (isUNC)
+            if (isUNC || replaceExisting)
             {
                 // Runs only after the pools are cleared, because an open database blocks the copy.
-                File.Copy(savePath, path);
+                File.Copy(savePath, path, true);
                 File.Delete(savePath);
             }
         }
@@ -156,10 +156,11 @@ namespace DataProviderGdf
                 int count = dbLayers.Count;
 
                 int currentIndex = 0;
+                int skipped = 0;
                 
                 // Each pass takes one row whose parent is already built; a child whose parent is
                 // not loaded yet is skipped and retried. Rows whose parent never appears (missing
-                // or not a group) keep this loop cycling and it never ends.
+                // or not a group) stop the load with an error once no pending row can be loaded.
                 while (dbLayers.Count > 0)
                 {                    
                     var dbLayer = dbLayers[currentIndex];
@@ -172,6 +173,8 @@ namespace DataProviderGdf
                     {
                         // Advance through the pending rows, wrapping to the start, until a row
                         // with a loaded parent is found.
+                        if (++skipped >= dbLayers.Count)
+                            throw new InvalidDataException("A layer refers to a parent group that is not in the file.");
                         if (currentIndex >= dbLayers.Count - 1) currentIndex = 0;
                         else currentIndex++;
                         continue;
@@ -233,8 +236,8 @@ namespace DataProviderGdf
                         loadedLayer.DataProvider = provider;
                     }
 
-                    // Keeps the name of a caller-supplied layer reused at line 174; only nameless
-                    // layers take the stored name.
+                    // Keeps the name of a caller-supplied layer reused above; only nameless layers
+                    // take the stored name.
                     if (string.IsNullOrEmpty(loadedLayer.Name)) loadedLayer.Name = dbLayer.Name;
                     
                     if (parentGroup == null) layers.Add(loadedLayer);
@@ -247,6 +250,7 @@ namespace DataProviderGdf
                     // Restart from the first pending row, since adding this layer may have
                     // unblocked earlier skipped children.
                     currentIndex = 0;
+                    skipped = 0;
                 }
             }
             finally
@@ -287,6 +291,13 @@ namespace DataProviderGdf
                     layer = new LayerGroup(LayerType.MultilayeredFile);
                     layer.Name = Path.GetFileNameWithoutExtension(path);
 
+                    foreach (var loadedLayer in layers)
+                    {
+                        (layer as LayerGroup).AddLayer(loadedLayer);
+                    }
+                }
+                else if (layer is LayerGroup)
+                {
                     foreach (var loadedLayer in layers)
                     {
                         (layer as LayerGroup).AddLayer(loadedLayer);
