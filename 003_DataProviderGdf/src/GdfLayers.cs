@@ -170,9 +170,9 @@ namespace DataProviderGdf
 							}
 							
 							layer.Name = reader.GetString(reader.GetOrdinal(ColumnName));
-							// A NULL DS_TABLE, stored for non-vector layers, makes GetString
-							// throw.
-							layer.DataProviderTable = reader.GetString(reader.GetOrdinal(ColumnDataProviderTable));
+							// A NULL DS_TABLE, stored for non-vector layers, is read back as a
+							// null data table name.
+							layer.DataProviderTable = reader.IsDBNull(reader.GetOrdinal(ColumnDataProviderTable)) ? null : reader.GetString(reader.GetOrdinal(ColumnDataProviderTable));
 
 							layers.Add(layer);
 						}
