@@ -63,6 +63,7 @@ namespace DataProviderGdf
             /// </summary>
             public void LoadData(byte[] data)
             {
+                Data = data;
                 using (var stream = new MemoryStream(data))
                 {
                     var srcBmp = Image.FromStream(stream) as Bitmap;
