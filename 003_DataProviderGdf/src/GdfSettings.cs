@@ -152,7 +152,7 @@ namespace DataProviderGdf
                                       Id = reader.GetInt64(reader.GetOrdinal(ColumnId)),
                                       Name = reader.GetString(reader.GetOrdinal(ColumnName))
                                   };
-            layer.ParseValue(reader.GetString(reader.GetOrdinal(ColumnValue)), reader.GetInt16(reader.GetOrdinal(ColumnValueType)));
+            layer.ParseValue(reader.IsDBNull(reader.GetOrdinal(ColumnValue)) ? null : reader.GetString(reader.GetOrdinal(ColumnValue)), reader.GetInt16(reader.GetOrdinal(ColumnValueType)));
             return layer;
         }
 
@@ -302,7 +302,10 @@ namespace DataProviderGdf
                     {
                         Value =  double.Parse(value, CultureInfo.InvariantCulture);
                     }
-                    Value = value;
+                    else
+                    {
+                        Value = value;
+                    }
                 }
             }
 
