@@ -370,7 +370,7 @@ namespace DataProviderGdf.IO.WKB
                         }
                         else
                         {
-                            WriteString(writer, g.TextData.TextFont.FontFamily.ToString());
+                            WriteString(writer, g.TextData.TextFont.FontFamily.Name);
                             writer.Write(g.TextData.TextFont.Size);
                             writer.Write((int)g.TextData.TextFont.Style);
                         }
