@@ -184,11 +184,12 @@ namespace DataProviderMySql {
           }
         object lastInsertId;
         lastInsertId = cmd.ExecuteScalar();
-        // last_insert_id may arrive as int or long depending on the driver. Any other type leaves
-        // the id at 0.
+        // last_insert_id may arrive as int, long or ulong depending on the driver. Any other type
+        // leaves the id at 0.
         if (lastInsertId != null) {
           if ((lastInsertId) is int) newId = (int)lastInsertId;
           else if ((lastInsertId) is long) newId = (long)lastInsertId;
+          else if ((lastInsertId) is ulong) newId = (long)(ulong)lastInsertId;
         }
       }
       return newId;
@@ -505,14 +506,14 @@ namespace DataProviderMySql {
         using (MySqlConnection conn = new MySqlConnection(ConnectionString)) {
           conn.Open();
           using (MySqlCommand cmd = conn.CreateCommand()) {
-            // For each feature the envelope ring starts at the minimum corner and its end point
-            // equals that start, so xmax and ymax are taken from the same corner as the minimum.
+            // For each feature the envelope ring starts at the minimum corner and its third point
+            // is the maximum corner, so xmax and ymax are taken from that point.
             // Only rows of this provider's geometry type count.
             string sql = string.Format("SELECT"
                 + " min(x(StartPoint(ExteriorRing(x.env)))) AS xmin,"
                 + "  min(y(StartPoint(ExteriorRing(x.env)))) AS ymin,"
-                + " max(x(EndPoint(ExteriorRing(x.env)))) AS xmax,"
-                + "  max(y(EndPoint(ExteriorRing(x.env)))) AS ymax"
+                + " max(x(PointN(ExteriorRing(x.env), 3))) AS xmax,"
+                + "  max(y(PointN(ExteriorRing(x.env), 3))) AS ymax"
                 + "  FROM ("
                 + "SELECT Envelope(`{1}`) as env"
                 + "  FROM `{0}` WHERE GeometryType(`{1}`) = @gtype) as x", TableName, ColumnData);
