@@ -133,7 +133,8 @@ namespace DataProviderMySql
                 foreach (DataRow row in metaData.Rows)
                 {
                     // This throws if tableName is null.
-                    if (row.ItemArray[metaData.Columns.IndexOf("TABLE_NAME")].ToString().ToUpper() == tableName.ToUpper())
+                    if (row.ItemArray[metaData.Columns.IndexOf("TABLE_NAME")].ToString().ToUpper() == tableName.ToUpper() &&
+                        string.Equals(row.ItemArray[metaData.Columns.IndexOf("TABLE_SCHEMA")].ToString(), m_provider.Database, StringComparison.OrdinalIgnoreCase))
                         return true;
                 }
                     // This line only runs when no row matched. An early return relies on the using
@@ -153,7 +154,7 @@ namespace DataProviderMySql
             using (var conn = new MySqlConnection(m_provider.ConnectionString))
             {
                 conn.Open();
-                var metaData = conn.GetSchema("Tables");
+                var metaData = conn.GetSchema("Tables", new string[] { null, m_provider.Database });
                 foreach (DataRow row in metaData.Rows)
                 {
                     // Names are returned exactly as the server reports them, with no filtering for
@@ -190,6 +191,7 @@ namespace DataProviderMySql
                 {
                     conn.Open();
                     CreateTable(conn,tableName, table);
+                    m_provider.TableName = tableName.ToLower();
                     conn.Close();
                 }
             }
@@ -284,18 +286,17 @@ namespace DataProviderMySql
                     if ((column.DataType == typeof(string) && requestedColumn.DataType != typeof(string)) ||
                         (column.DataType != typeof(string) && requestedColumn.DataType == typeof(string)))
                     {
-                        // Only one rename is tried. The "_1" name is not checked against the
-                        // existing columns.
+                        // The "_1" name is checked again, so an existing "_1" column is reused.
                         requestedColumn.ColumnName += "_1";
-                        break;
+                        return CheckColumnAndCreate(existingColumns, requestedColumn);
                     }
                     // The existing column's spelling is returned so that binding uses the stored
                     // case.
                     return column.ColumnName;
                 }
             }
-            // This point is reached when no match was found, or after a rename. The column is
-            // added through the provider.
+            // This point is reached when no match was found, including for a renamed column. The
+            // column is added through the provider.
             m_provider.ChangeStructure(new DataStructureChange(null, requestedColumn));
             return requestedColumn.ColumnName;
         }
