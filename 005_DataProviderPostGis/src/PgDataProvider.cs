@@ -188,12 +188,18 @@ namespace DataProviderPostGis
         {
             string col = "";
             string val = "";
+            // Each name is quoted as the table stores it, matched without regard to case: CreateTable
+            // stores names upper-cased, other tables and ChangeStructure keep their own case.
+            FeatureDataColumn[] stored = GetColumns(true);
             // Numbering starts at 7 to match the parameters added in InsertFeatureInner.
             int pcount = 7;
             for(int i = 0; i < table.Columns.Count; i++)
                 if (IsExportable(table.Columns[i]))
                 {
-                    col += string.Format(", \"{0}\"", table.Columns[i].ColumnName.ToUpper());
+                    string name = table.Columns[i].ColumnName;
+                    foreach (FeatureDataColumn s in stored)
+                        if (s.ColumnName.Equals(name, StringComparison.OrdinalIgnoreCase)) { name = s.ColumnName; break; }
+                    col += string.Format(", \"{0}\"", name);
                     val += string.Format(", @p{0}", pcount++);
                 }
 
