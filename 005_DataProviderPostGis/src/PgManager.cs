@@ -229,14 +229,14 @@ namespace DataProviderPostGis
                         // column. For example, an int "NAME" against an existing text "NAME" adds
                         // "NAME_1".
                         requestedColumn.ColumnName += "_1";
-                        break;
+                        return CheckColumnAndCreate(existingColumns, requestedColumn);
                     }
                     else
                         return col.ColumnName;
                 }
             }
-            // Reached when no match was found or after a suffix was added. Only the suffixed name
-            // is not re-checked against the existing columns.
+            // Reached when no match was found, including for a suffixed name that was re-checked
+            // against the existing columns.
             m_provider.ChangeStructure(new DataStructureChange(null, requestedColumn));
             return requestedColumn.ColumnName;
         }
@@ -331,7 +331,7 @@ namespace DataProviderPostGis
             }
             if (column.DataType == typeof(DateTime))
             {
-                return "TIME";
+                return "TIMESTAMP";
             }
             // Single and float are the same type, so this covers a single case.
             if (column.DataType == typeof(float) || column.DataType == typeof(Single))
