@@ -79,6 +79,8 @@ namespace Updater
         public string Start(string url, int sizeKb, string fileName)
         {
             m_canceled = false;
+            m_finished = false;
+            m_resultEx = null;
             m_url =  url;
             m_sizeKb = sizeKb;
             m_fileName = fileName;
