@@ -143,10 +143,11 @@ namespace ValvaTo.Tools
                 value = columnValue.Value;
 
                 // String values longer than the column allow are cut to MaxLength, e.g. "ABCDEF"
-                // with MaxLength 4 becomes "ABCD". A MaxLength greater than the string length
-                // leaves it unchanged.
+                // with MaxLength 4 becomes "ABCD". A MaxLength greater than the string length,
+                // or 0 (no limit), leaves it unchanged.
                 if (column.DataType == typeof(string) &&
                     value != null &&
+                    column.MaxLength > 0 &&
                     value.ToString().Length > column.MaxLength)
                 {
                     value = value.ToString().Substring(0, column.MaxLength);
