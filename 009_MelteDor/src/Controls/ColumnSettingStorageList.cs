@@ -219,6 +219,8 @@ namespace MelteDor.Controls
                         cols[i].Width = storage.Width;
                         cols[i].VisibleIndex = storage.VisibleIndex>-1? storage.VisibleIndex + newColumns : storage.VisibleIndex;
                         cols[i].SortIndex = storage.SortIndex;
+                        if (storage.SortDesc)
+                            cols[i].SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
                     }
                     else
                     {
@@ -267,7 +269,7 @@ namespace MelteDor.Controls
                 for (int indx = 0; indx < ColumnsList.Count - 1; indx++)
                 {
                     ColumnSettingStorage oldColumn = ColumnsList[indx];
-                    if (oldColumn.Column == null)
+                    if (oldColumn.Column == null && oldColumn.VisibleIndex > -1)
                     {
                         foreach (var col in ColumnsList)
                         {
