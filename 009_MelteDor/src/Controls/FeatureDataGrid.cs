@@ -4187,11 +4187,11 @@ namespace MelteDor.Controls
                     }
                     else if (col.Tag.ToString() == "area")
                     {
-                        values.Add(fr.Row.Geometry.Area);
+                        values.Add(fr.Area);
                     }
                     else if (col.Tag.ToString() == "perimeter")
                     {
-                        values.Add(fr.Row.Geometry.Perimeter);
+                        values.Add(fr.Length);
                     }
                     else if (col.Tag is FeatureDataColumn)
                     {
