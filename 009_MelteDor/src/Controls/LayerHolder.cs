@@ -767,7 +767,8 @@ namespace MelteDor.Controls
                 }
                 // The node's index among the root's children equals its index in Map.Layers,
                 // because AppendNodes adds top-level layers to the root in list order.
-                var nodeIndex = e.Node.ParentNode.Nodes.IndexOf(e.Node);
+                // A node dropped beside the root row has no parent node and goes first.
+                var nodeIndex = e.Node.ParentNode != null ? e.Node.ParentNode.Nodes.IndexOf(e.Node) : 0;
                 m_mapCanvas.Map.Layers.Add(layer1, nodeIndex);
 
                 m_project.Dirty = true;
