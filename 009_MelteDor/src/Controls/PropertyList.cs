@@ -389,7 +389,7 @@ namespace MelteDor.Controls
                         // expanded.
                         if (ring != null)
                         {
-                            CreatePointsInner(row, toExpand.Geometry, ring.Vertices);
+                            CreatePointsInner(row, ring, ring.Vertices);
                         }
                     }
                     else if (toExpand.Geometry is XPolygonGeneral)
@@ -397,7 +397,7 @@ namespace MelteDor.Controls
                         AbstractRegionGeometry theInterior = ((XPolygonGeneral)toExpand.Geometry).InteriorRing(toExpand.PolygonRingIndex);
                         if (theInterior is IGeometryLinePointsEnumerator)
                         {
-                            CreatePointsInner(row, toExpand.Geometry, ((IGeometryLinePointsEnumerator)theInterior).Vertices);
+                            CreatePointsInner(row, theInterior, ((IGeometryLinePointsEnumerator)theInterior).Vertices);
                         }
                     }
                 }
