@@ -109,11 +109,15 @@ namespace MelteDor.Controls
         void Map_LayerEditableChanged(object sender, GisRenderer.Map.LayerEventArgs e)
         {
             vCnv_ActiveModeChanged(null, null);
+            ClipBoard_ClipBoardChanged(null, null);
+            Selection_SelectionChanged(null, null);
         }
 
         void Map_SelectedLayerChanged(object sender, EventArgs e)
         {
             vCnv_ActiveModeChanged(null, null);
+            ClipBoard_ClipBoardChanged(null, null);
+            Selection_SelectionChanged(null, null);
         }
 
         void vCnv_ActiveModeAddChanged(object sender, EventArgs e)
