@@ -64,8 +64,8 @@ namespace MelteDor {
 					try {
 						Image img = Image.FromFile(fil);
 						img.Tag = Path.GetFileName(fil);
-						// A loaded image that is not a Bitmap is added as null.
-						resLst.Add(img as Bitmap);
+						// A loaded image that is not a Bitmap is skipped.
+						if (img is Bitmap) resLst.Add((Bitmap)img);
 					} catch {
 						;
 					}
@@ -76,7 +76,7 @@ namespace MelteDor {
 					try {
 						Image img = Image.FromFile(fil);
 						img.Tag = Path.GetFileName(fil);
-						resLst.Add(img as Bitmap);
+						if (img is Bitmap) resLst.Add((Bitmap)img);
 					} catch {
 						;
 					}
