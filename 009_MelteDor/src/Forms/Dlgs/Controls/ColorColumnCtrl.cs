@@ -14,6 +14,7 @@ namespace MelteDor.Forms.Dlgs.Controls
 		public ColorColumnCtrl()
 		{
 			InitializeComponent();
+			cbcColumn.ColumnListChanged += cbcColumn_ColumnListChanged;
 		}
 
 		// инициализация
