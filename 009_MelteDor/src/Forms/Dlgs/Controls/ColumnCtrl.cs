@@ -143,8 +143,8 @@ namespace MelteDor.Forms.Dlgs.Controls
             }
             else if (e.Button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Delete)
             {
-                // Non-editable layers ignore the button without a message.
-                if (!m_layer.Editable) return;
+                // A missing or non-editable layer ignores the button without a message.
+                if (m_layer == null || !m_layer.Editable) return;
                 using (FColumnValueList frm = new FColumnValueList())
                 {
                     frm.Init(m_project, m_layer, null, null);
