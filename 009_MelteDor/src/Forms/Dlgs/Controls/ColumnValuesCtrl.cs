@@ -379,6 +379,8 @@ namespace MelteDor.Forms.Dlgs.Controls
                     FactoryProviderDataStructures.ChangeStructure(this, m_layer.EditableDataProvider, new DataStructureChange(rowData.DataColumn as FeatureDataColumn, null));
                     RefreshDataList();
                     SetDirtyLayer();
+                    if (ColumnListChanged != null)
+                        ColumnListChanged(this, new EventArgs());
                 }
                 else if (rowData.PseudoColumn != null)
                 {
