@@ -65,8 +65,11 @@ namespace MelteDor.Forms.Dlgs
         protected override void BtnOkClicked()
         {
             // Checked means "do not show", so the flag is inverted. This runs only on OK, and
-            // whether or not the box is visible.
-            m_layer.ShowAttrDialogAfterAdd = !chbDoNotShow.Checked;
+            // only when the box is visible and a layer is set.
+            if (m_layer != null && chbDoNotShow.Visible)
+            {
+                m_layer.ShowAttrDialogAfterAdd = !chbDoNotShow.Checked;
+            }
         }
         
         #region Attributes
