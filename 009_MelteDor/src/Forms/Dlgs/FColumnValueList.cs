@@ -286,9 +286,9 @@ namespace MelteDor.Forms.Dlgs
 				}
 			}
 
-			// This runs after m_column may have been replaced by NewColumn on add, so it takes the
+			// NewColumn is set on both add and edit, so it takes the
 			// type of the column that now exists in the data source.
-			m_values.ColumnType = m_column.DataType;
+			m_values.ColumnType = NewColumn.DataType;
 			
 			if(add)
 			m_layer.AddColumnValues(m_column.ColumnName, m_values);
