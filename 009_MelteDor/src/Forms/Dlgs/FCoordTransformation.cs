@@ -54,8 +54,8 @@ namespace MelteDor.Forms.Dlgs
 
         protected override bool ValidateInputs()
         {
-            // Only coordinate mode needs both systems, and this check only sets error text on the
-            // editors.
+            // Only coordinate mode needs both systems. A missing one gets error text on its editor
+            // and fails validation.
             if(rbTypeCoord.Checked)
             {
                 if(CoordinateSystemSource ==null)
@@ -64,7 +64,7 @@ namespace MelteDor.Forms.Dlgs
                     elCoordTarget.ErrorText = ResourceErrorMessages.msg_err_required;
             }
 
-            return true;
+            return !rbTypeCoord.Checked || (CoordinateSystemSource != null && CoordinateSystemTarget != null);
         }
 
         protected override void BtnOkClicked()
