@@ -28,10 +28,10 @@ namespace MelteDor.Forms.Dlgs
 
         public string Login { get { return elLogin.Text.Trim(); } }
         /// <summary>
-        /// The password is trimmed like the login, so leading or trailing spaces are never
-        /// returned.
+        /// The password is returned as typed, unlike the login, so leading or trailing spaces
+        /// are kept.
         /// </summary>
-        public string Password { get { return elPwd.Text.Trim(); } }
+        public string Password { get { return elPwd.Text; } }
 
         public void Init(NetworkCredential credentials, ILayer layer)
         {
