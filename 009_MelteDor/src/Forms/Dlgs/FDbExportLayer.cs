@@ -98,7 +98,7 @@ namespace MelteDor.Forms.Dlgs
 			m_layer = layer;
 			if (!m_modeOpenLayer)
 			{
-				wizCtrl.Text = string.Format(Properties.ResourceTexts.dbLayer_wiz_title, layer.Name);
+				wizCtrl.Text = string.Format(Properties.ResourceTexts.dbLayer_wiz_title, layer == null ? string.Empty : layer.Name);
 			}
 			chbClearTable.Visible = !m_modeOpenLayer;
 
