@@ -217,7 +217,7 @@ namespace MelteDor.Forms.Dlgs
                         }
                         // This check comes after the Default check, so a matching filter value
                         // overrides the default selection during Init.
-                        if (m_initialization && m_filter != null && m_filter.Value == v.Value)
+                        if (m_initialization && m_filter != null && object.Equals(m_filter.Value, v.Alias))
                         {
                             cbValue.SelectedIndex = index;
                         }
