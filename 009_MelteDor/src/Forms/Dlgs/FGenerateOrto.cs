@@ -443,7 +443,7 @@ namespace MelteDor.Forms.Dlgs
                         // The world file is written after the image. It gets the tile's left edge
                         // and its top edge (bottom plus tile height), because the image rows run
                         // from the top down.
-                        img.Save(GetImgPath(i, j));
+                        img.Save(GetImgPath(i, j), System.Drawing.Imaging.ImageFormat.Tiff);
                         // world file
                         WriteTfwFile(GetImgWorldPath(i, j), left, bottom + Data.ImgHeight * Data.PixelSize, Data.PixelSize);
                     }
