@@ -101,10 +101,9 @@ namespace MelteDor.Forms.Dlgs
             m_layer.DataProvider = new FeatureMemoryProvider();
             m_layer.Dirty = true;
 
-            // The blank entry added by InitThemes is also a ThemeItem, so picking it enters this
-            // branch with an empty code. The else branch runs only when nothing is selected at
-            // all.
-            if (cbTheme.SelectedItem is ThemeItem)
+            // The blank entry added by InitThemes has an empty code, so picking it skips this
+            // branch. The else branch runs when no real theme is selected.
+            if (!String.IsNullOrEmpty(SelectedThemeCode()))
             {
                 string code = (cbTheme.SelectedItem as ThemeItem).Code;
 
@@ -113,8 +112,8 @@ namespace MelteDor.Forms.Dlgs
                     m_layer.Theme = ThemeProvider.ThemeProviderFactory.This.GetProvider(code, ProgramCore.This.Setting);
                 }
 
-                // Theme stays unset when the code is empty, so structure creation is skipped for
-                // the blank entry.
+                // Theme stays unset when no provider is found for the code (GetProvider returns
+                // null), so structure creation is skipped.
                 if (m_layer.Theme != null)
                 {
                     m_layer.Theme.CreateStructure(m_layer.DataProvider.GetFullFeatureDataTableNoClone(), m_layer);
