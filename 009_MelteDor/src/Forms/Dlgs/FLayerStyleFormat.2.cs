@@ -332,7 +332,7 @@ namespace MelteDor.Forms.Dlgs
                             System.IO.Path.Combine(symbolBasePath, System.IO.Path.GetFileName(openImport.FileName)));
 
                         // The file is copied before the description dialog is shown. If that
-                        // dialog is cancelled, the method returns with the copy in place, but no
+                        // dialog is cancelled, the copy is deleted again before returning, no
                         // list entry is added and the combos are not refreshed.
                         using (var fSymbol = new FSymbol())
                         {
@@ -346,6 +346,7 @@ namespace MelteDor.Forms.Dlgs
                             }
                             else
                             {
+                                System.IO.File.Delete(System.IO.Path.Combine(symbolBasePath, System.IO.Path.GetFileName(openImport.FileName)));
                                 return;
                             }
                         }
@@ -494,6 +495,7 @@ namespace MelteDor.Forms.Dlgs
                             }
                             else
                             {
+                                System.IO.File.Delete(System.IO.Path.Combine(symbolBasePath, System.IO.Path.GetFileName(openImport.FileName)));
                                 return;
                             }
                         }
