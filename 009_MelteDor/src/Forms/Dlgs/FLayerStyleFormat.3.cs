@@ -96,6 +96,7 @@ namespace MelteDor.Forms.Dlgs
                             else
                             {
                                 // On cancel the lists are left as they are and no item is added.
+                                File.Delete(Path.Combine(folder, Path.GetFileName(openDlg.FileName)));
                                 return;
                             }
                         }
