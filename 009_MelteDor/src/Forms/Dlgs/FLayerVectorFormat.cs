@@ -144,6 +144,7 @@ namespace MelteDor.Forms.Dlgs
             LineJoinTools.SelectValue(cbSelLineJoin, selectionStyle.LineJoin);
 
             LineStylesTools.SelectValue(cbLineStyle, m_style.ForePenStyle);
+            LineStylesTools.SelectValue(cbSelLineStyle, m_selectionStyle.ForePenStyle);
         }
 
         /// <summary>
@@ -403,8 +404,9 @@ namespace MelteDor.Forms.Dlgs
                             }
                             else
                             {
-                                // Cancelling the description dialog leaves the copied file in the
-                                // folder but does not add a list entry or rebuild the combos.
+                                // Cancelling the description dialog deletes the copied file again;
+                                // no list entry is added and the combos are not rebuilt.
+                                File.Delete(Path.Combine(path, Path.GetFileName(dlg.FileName)));
                                 return;
                             }
                         }
