@@ -145,6 +145,13 @@ namespace MelteDor.Forms.Dlgs
 				elName.ErrorText = "Vyžadovaná hodnota.";
 				return false;
 				}
+			// An edited group cannot become a child of itself or of one of its subgroups.
+			for (LibraryGroup g = peParentGroup.Tag as LibraryGroup; LibraryGroup != null && g != null; g = g.ParentGroup)
+				if (g == LibraryGroup)
+					{
+					peParentGroup.ErrorText = "Neplatná hodnota.";
+					return false;
+					}
 			return base.ValidateInputs();
 			}
 
@@ -163,6 +170,9 @@ namespace MelteDor.Forms.Dlgs
 			LibraryGroup.Description = elDescription.Text;
 			//preselectedgroup - access from peParentGroup
 			LibraryGroup oldgroup = peParentGroup.Tag as LibraryGroup;
+			// A parent from another library than the selected one is not used; the group goes to the root.
+			if (oldgroup != null && oldgroup.Library != Library)
+				oldgroup = null;
 
 			// An existing group is handed to its current parent's list together with the chosen
 			// parent.
