@@ -520,8 +520,9 @@ namespace MelteDor.Forms {
                     label.LabelClick -= ml_LabelClick;
                     label.Dispose();
                 } else {
-                    pcAppMenuFileLabels.Controls.Remove(pcAppMenuFileLabels.Controls[0]);
-                    pcAppMenuFileLabels.Controls[0].Dispose();
+                    Control removed = pcAppMenuFileLabels.Controls[0];
+                    pcAppMenuFileLabels.Controls.Remove(removed);
+                    removed.Dispose();
                 }
             }
 
