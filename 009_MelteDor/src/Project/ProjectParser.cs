@@ -869,6 +869,10 @@ namespace MelteDor.Project
                                     newLayer.Name = layer.Name;
                                     newLayer.Path = layer.Path;
                                     layer = newLayer;
+                                    if (id > 0)
+                                    {
+                                        LayerIds[id] = layer;
+                                    }
 
                                     MapLayer.LayerFactory.This.InitLayerDataSource(m_project.Map, layer.Path, layer, encoding);
                                     initialized = true;
