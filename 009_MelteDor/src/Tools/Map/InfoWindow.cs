@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using MelteDor.Project;
 using DataProvider.Features;
 using System.Windows.Forms;
@@ -27,12 +28,12 @@ namespace MelteDor.Tools.Map
 
         public void AddRow(string Name, string Value)
         {
-            m_html += "<strong>" + Name + ":</strong> " + Value + "<br>";
+            m_html += "<strong>" + WebUtility.HtmlEncode(Name) + ":</strong> " + WebUtility.HtmlEncode(Value) + "<br>";
         }
 
         public void AddHotlinkRow(string Name, string Value, string action, string LinkValue)
         {
-            m_html += "<strong>" + Name + ":</strong> <a target=\"_top\" href=\"http://" + action + "/" + LinkValue + "\">" + Value + "</a><br>";
+            m_html += "<strong>" + WebUtility.HtmlEncode(Name) + ":</strong> <a target=\"_top\" href=\"http://" + action + "/" + WebUtility.HtmlEncode(LinkValue) + "\">" + WebUtility.HtmlEncode(Value) + "</a><br>";
         }
 
         public void ActionEdit(Int64 id)
