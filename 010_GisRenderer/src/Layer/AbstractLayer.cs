@@ -420,8 +420,8 @@ namespace GisRenderer.Layer
         // getter reads it back from the provider rather than from the field.
         if (this.DataProvider is IDataProviderCoordinated)
           (this.DataProvider as IDataProviderCoordinated).CoordinateSystem = value;
-        // This runs the transformation setup, which needs Map set; assigning a coordinate system
-        // before the layer has a map dereferences a null Map.
+        // This runs the transformation setup; before the layer has a map, no transformation is
+        // built.
         InitCoordinateTransformation();
       }
       get
@@ -493,9 +493,8 @@ namespace GisRenderer.Layer
     public void InitCoordinateTransformation()
     {
       // Transformations are built only when both systems are known and their authority codes
-      // differ; equal codes mean no reprojection. Map must be set, because Map.Spatial is
-      // dereferenced here.
-      if (this.CoordinateSystem != null && this.Map.Spatial.CoordinateSystem != null && this.CoordinateSystem.AuthorityCode != this.Map.Spatial.CoordinateSystem.AuthorityCode)
+      // differ; equal codes mean no reprojection. Without a map, no transformation is built.
+      if (this.CoordinateSystem != null && this.Map != null && this.Map.Spatial.CoordinateSystem != null && this.CoordinateSystem.AuthorityCode != this.Map.Spatial.CoordinateSystem.AuthorityCode)
       {
         CoordinateTransformationFactory ctfac = new CoordinateTransformationFactory();
         // If the factory fails, the previously assigned transformations stay in place.
