@@ -28,7 +28,7 @@ namespace GisRenderer.Layer
             XCoordinate center = Transform(tr, trInverse, (AbstractGeometry)circle.Center, inverse) as XCoordinate;
             XCoordinate radH = Transform(tr, trInverse, (AbstractGeometry)circle.RadiusPointH, inverse) as XCoordinate;
             XCoordinate radV = Transform(tr, trInverse, (AbstractGeometry)circle.RadiusPointV, inverse) as XCoordinate;
-            return new XPolygonEllipse(center, circle.RadiusPointH, circle.RadiusPointV);
+            return new XPolygonEllipse(center, radH, radV);
         }
         /// <summary>
         /// Only the Min and Max corners are transformed. The other two corners of the box are not
