@@ -243,6 +243,10 @@ namespace GisRenderer.Layer
                 return gmls;
             }
             XmlSchemaSequence seq = xt.ContentTypeParticle as XmlSchemaSequence;
+            if (seq == null)
+            {
+                return gmls;
+            }
             foreach (XmlSchemaObject xs in seq.Items)
             {
                 XmlSchemaChoice items = xs as XmlSchemaChoice;
@@ -251,8 +255,8 @@ namespace GisRenderer.Layer
                     foreach (XmlSchemaObject item in items.Items)
                     {
                         XmlSchemaElement elm = item as XmlSchemaElement;
-                        // Choice members outside the GML namespace are skipped.
-                        if (elm.QualifiedName.Namespace == "http://www.opengis.net/gml")
+                        // Choice members that are not elements or lie outside the GML namespace are skipped.
+                        if (elm != null && elm.QualifiedName.Namespace == "http://www.opengis.net/gml")
                         {
                             gmls.Add(elm.QualifiedName.Name);
                         }
