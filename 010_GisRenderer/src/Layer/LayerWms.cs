@@ -86,13 +86,13 @@ namespace GisRenderer.Layer {
             return ret;
         }
         /// <summary>
-        /// Unlike names, every enabled layer with a selected style adds it, groups included, so
+        /// Like names, only enabled leaf layers add a style, and only when one is selected, so
         /// styles may not line up one to one with names.
         /// </summary>
         private List<string> GetSelectedLayerStyles() {
             List<string> ret = new List<string>();
             if (Enabled) {
-                if (WmsLayer.SelectedStyle != null)
+                if (Layers.Count == 0 && WmsLayer.SelectedStyle != null)
                     ret.Add(WmsLayer.SelectedStyle.Name);
                 foreach (ILayer l in Layers) {
                     ret.AddRange((l as LayerWms).GetSelectedLayerStyles());
@@ -121,12 +121,12 @@ namespace GisRenderer.Layer {
         /// </summary>
         public object Query(Map map, VP.Geometry.XBox worldBox, int x, int y) {
             if (!Queryable) return null;
-            TransformWorldBox(worldBox);
+            VP.Geometry.XBox transfBox = TransformWorldBox(worldBox);
             WmsGetFeatureInfoRequest query = new WmsGetFeatureInfoRequest();
             query.X = x;
             query.Y = y;
             // Y max is passed before X max, following the argument order used by DrawEx too.
-            query.BoundingBox = new WmsBoundingBox(m_wmsLayer.Crs.Length > 0 ? m_wmsLayer.Crs[0] : "EPSG:4326", worldBox.Min.X, worldBox.Min.Y, worldBox.Max.Y, worldBox.Max.X);
+            query.BoundingBox = new WmsBoundingBox(m_wmsLayer.Crs.Length > 0 ? m_wmsLayer.Crs[0] : "EPSG:4326", transfBox.Min.X, transfBox.Min.Y, transfBox.Max.Y, transfBox.Max.X);
             query.Layers = GetSelectedLayerNames().ToArray();
             query.ImageSize = map.Size;
             query.Crs = CoordinateSystem != null ? string.Format("{0}:{1}", CoordinateSystem.Authority, CoordinateSystem.AuthorityCode)
@@ -247,6 +247,7 @@ namespace GisRenderer.Layer {
         internal static void DrawWithTransformation(Graphics g, Map map, ILayer layer, Bitmap img, XBox imgWorldBox) {
 
             VP.Geometry.XBox box = imgWorldBox;
+            Bitmap ownedBmp = null;
 
 
             XPoint lt = layer.Transform2<XPoint>(new XPoint(box.Left, box.Top), false);
@@ -281,6 +282,7 @@ namespace GisRenderer.Layer {
                             gg.DrawImage(img, new System.Drawing.Rectangle(0, 0, newBmp.Width, newBmp.Height), 0, 0, newBmp.Width, newBmp.Height, System.Drawing.GraphicsUnit.Pixel, attr);
                         }
                         img = newBmp;
+                        ownedBmp = newBmp;
                     }
                 }
             }
@@ -307,6 +309,8 @@ namespace GisRenderer.Layer {
 
                 g.DrawImage(img, x, y, w + WorldWidth, h + WorldHeight);
             }
+            if (ownedBmp != null)
+                ownedBmp.Dispose();
 
         }
         /// <summary>
