@@ -60,17 +60,15 @@ namespace GisRenderer.Layer
         {
             if (OffsetX != 0 || OffsetY != 0)
             {
-                if (box != null)
-                {
-                    XBox nbox = box.Clone() as XBox;
+                XBox nbox = box == null ? null : box.Clone() as XBox;
+                if (nbox != null)
                     nbox.MoveBy(-OffsetX, -OffsetY, 0);
-                    IList<IFeatureDataRow> rows = this.DataProvider.GetFeatures(nbox);
-                    foreach (IFeatureDataRow r in rows)
-                    {
-                        r.Geometry.MoveBy(OffsetX, OffsetY, 0);
-                    }
-                    return rows;
+                IList<IFeatureDataRow> rows = this.DataProvider.GetFeatures(nbox);
+                foreach (IFeatureDataRow r in rows)
+                {
+                    r.Geometry.MoveBy(OffsetX, OffsetY, 0);
                 }
+                return rows;
             }
             return base.GetFeatures(box);
         }
@@ -78,17 +76,15 @@ namespace GisRenderer.Layer
         {
             if (OffsetX != 0 || OffsetY != 0)
             {
-                if (box != null)
-                {
-                    XBox nbox = box.Clone() as XBox;
+                XBox nbox = box == null ? null : box.Clone() as XBox;
+                if (nbox != null)
                     nbox.MoveBy(-OffsetX, -OffsetY, 0);
-                    IList<IFeatureDataRow> rows = map.GetLayerFeaturesReadOnly(this, nbox);
-                    foreach (IFeatureDataRow r in rows)
-                    {
-                        r.Geometry.MoveBy(OffsetX, OffsetY, 0);
-                    }
-                    return rows;
+                IList<IFeatureDataRow> rows = map.GetLayerFeaturesReadOnly(this, nbox);
+                foreach (IFeatureDataRow r in rows)
+                {
+                    r.Geometry.MoveBy(OffsetX, OffsetY, 0);
                 }
+                return rows;
             }
             return map.GetLayerFeaturesReadOnly(this, box);
         }
@@ -218,6 +214,12 @@ namespace GisRenderer.Layer
             if (m_Envelope == null)
             {
                 m_Envelope = this.DataProvider.GetExtents();
+            }
+            if ((OffsetX != 0 || OffsetY != 0) && m_Envelope != null)
+            {
+                XBox shifted = m_Envelope.Clone() as XBox;
+                shifted.MoveBy(OffsetX, OffsetY, 0);
+                return shifted;
             }
             return m_Envelope;
         }
