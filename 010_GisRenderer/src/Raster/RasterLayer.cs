@@ -46,6 +46,7 @@ namespace GisRenderer.Raster
         private void InitDataProvider(int width, int height, bool createSmallImg)
         {
             DataProvider = RasterDataProvider.CreateFromImgFile(Path, width, height, createSmallImg);
+            if (Data == null) return;
             // An empty world file name means no position was found, so the image is placed at the
             // current view centre and the map is told to ask for its position.
             if (string.IsNullOrEmpty(Data.Data.File)) // pokud neexistoval world file
@@ -158,6 +159,7 @@ namespace GisRenderer.Raster
                 if (img != null)
                 {
                     LayerWms.DrawWithTransformation(g, map, this, img, meterBox);
+                    if (Rotation != 0f) img.Dispose();
                 }
             }
         }
