@@ -1084,8 +1084,15 @@ namespace GisRenderer.Renderer
     /// </summary>
     public void ResetTextInfos()
     {
+      lock (m_thisLocker)
+      {
+        foreach (DrawTextInfo info in m_textInfoPosition)
+        {
+          if (info.Font != null) info.Font.Dispose();
+        }
         m_textInfoPosition.Clear();
         m_font = null;
+      }
     }
 
     /// <summary>
