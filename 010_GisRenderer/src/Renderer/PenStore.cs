@@ -71,7 +71,7 @@ namespace GisRenderer.Renderer
 						// replaced by the style opacity, so 0x00FF0000 with opacity 255 gives
 						// opaque red.
 						if (val is int || val is long)
-							foreColor = Color.FromArgb(opacity, Color.FromArgb(Convert.ToInt32(val)));
+							foreColor = Color.FromArgb(opacity, Color.FromArgb(unchecked((int)Convert.ToInt64(val))));
 					}
 				}
 
