@@ -64,8 +64,8 @@ namespace GisRenderer.Rules
 			{
 				foreach (Rule rule in style.Rules)
 				{
-					// This loop does not check Enabled, so disabled symbol rules still apply.
-					if (rule.ValueType == Rule.EValueType.Symbol)
+					// Disabled symbol rules are skipped.
+					if (rule.Enabled && rule.ValueType == Rule.EValueType.Symbol)
 					{
 						object layerValue = layer.GetColumnValue(row, rule.ColumnName);
 						object ruleValue = rule.ColumnValue;
@@ -94,9 +94,9 @@ namespace GisRenderer.Rules
 			{
 				foreach (Rule rule in style.Rules)
 				{
-					// This loop does not check Enabled either. ValueResult is converted with
+					// Disabled line style rules are skipped. ValueResult is converted with
 					// Convert.ToInt32, which throws on values it cannot convert.
-					if (rule.ValueType == Rule.EValueType.LineStyle)
+					if (rule.Enabled && rule.ValueType == Rule.EValueType.LineStyle)
 					{
 						object layerValue = layer.GetColumnValue(row, rule.ColumnName);
 						object ruleValue = rule.ColumnValue;
