@@ -22,9 +22,9 @@ namespace GisRenderer.Style
 			SelectionStyle = selection;
 			FillBrushStyle = 0;
 			BackgroundBrushColor = Color.White;
-			// UseBgColorFromColumnOpacity is not set here, so it stays 0 until assigned.
+			// Both column opacities default to fully opaque.
 			UseFillColorFromColumnOpacity = 255;
-			UseFillColorFromColumnOpacity = 255;
+			UseBgColorFromColumnOpacity = 255;
 			FillBrushColor = Color.LightBlue;
 
 			if (selection)
