@@ -87,10 +87,12 @@ namespace LTWrapper.Dxf
             {
                 var v = line.Vertexes[i];
 
-                if (v.Bulge != 0 && i < line.Vertexes.Count - 1)
+                // A closed polyline that repeats its first vertex at the end has no closing arc.
+                if (v.Bulge != 0 && (i < line.Vertexes.Count - 1 || (line.IsClosed && i > 0
+                    && (v.Location.X != line.Vertexes[0].Location.X || v.Location.Y != line.Vertexes[0].Location.Y))))
                 {
                     XCoordinate v1 = new XCoordinate(v.Location.X, v.Location.Y);
-                    var v2 = line.Vertexes[i + 1];
+                    var v2 = line.Vertexes[(i + 1) % line.Vertexes.Count];
                     XCoordinate v2_ = new XCoordinate(v2.Location.X, v2.Location.Y);
 
 
@@ -108,7 +110,12 @@ namespace LTWrapper.Dxf
 
                     // Two circles of radius R around both ends meet at the two possible arc
                     // centres; the correct one is chosen below.
-                    CircleIntersection.CircleCircleIntersection(v1, R, v2_, R, ref center1, ref center2);
+                    // A zero-length bulged segment has no arc centre; the vertex is kept as is.
+                    if (!CircleIntersection.CircleCircleIntersection(v1, R, v2_, R, ref center1, ref center2))
+                    {
+                        cList.Add(v1);
+                        continue;
+                    }
 
                     bool cw = v.Bulge > 0;
 
