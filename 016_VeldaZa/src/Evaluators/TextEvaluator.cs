@@ -92,11 +92,13 @@ namespace VeldaZa.Evaluators {
             }
             else {
               // The character that ended the number is tokenised here too, since the loop moves
-              // past it.
+              // past it; a space is dropped.
               state = (int)States.none;
               sym = new Element( str, ParseDouble( str ), 
                 Element.ElementType.Value );
               m_equation.Add( sym );
+              str = "";
+              if( equation[k] == ' ' ) break;
 
               sym = new Element( "" + equation[k], 0 );
               switch( sym.Name ) {
@@ -319,11 +321,11 @@ namespace VeldaZa.Evaluators {
           // below collects c, b, a, then reverses them to a, b, c.
           list.Clear();
 
-          symA = stack.Pop();
+          symA = ( stack.Count == 0 ) ? null : stack.Pop();
 
-          if( symA.Type == Element.ElementType.Value ||
-              symA.Type == Element.ElementType.Variable ||
-              symA.Type == Element.ElementType.Result ) {
+          if( symA != null && symA.Type == Element.ElementType.Value ||
+              symA != null && symA.Type == Element.ElementType.Variable ||
+              symA != null && symA.Type == Element.ElementType.Result ) {
                 result = EvaluateFunction( sym.Name, symA );
                 if( result.Type == Element.ElementType.Error ) {
                   m_bError = true;
@@ -332,7 +334,7 @@ namespace VeldaZa.Evaluators {
                 }
                 stack.Push( result );
           }
-          else if( symA.Type == Element.ElementType.Comma ) {
+          else if( symA != null && symA.Type == Element.ElementType.Comma ) {
             while( symA.Type == Element.ElementType.Comma ) {
               symA = stack.Pop();
               list.Add( symA );
@@ -352,8 +354,8 @@ namespace VeldaZa.Evaluators {
             stack.Push( result );
           }
           else {
-            // Anything else is pushed back, and the function is called with no arguments.
-            stack.Push( symA );
+            // Anything else, if present, is pushed back, and the function is called with no arguments.
+            if( symA != null ) stack.Push( symA );
             result = EvaluateFunction( sym.Name );
             if( result.Type == Element.ElementType.Error ) {
               m_bError = true;
