@@ -36,7 +36,7 @@ namespace VeldaZa.Settings
                     return;
                 }
 
-                using (RegistryKey keyDest = rootKeyDest.OpenSubKey(rootPathDest))
+                using (RegistryKey keyDest = rootKeyDest.OpenSubKey(rootPathDest, true))
                 {
                     if (keyDest == null)
                     {
