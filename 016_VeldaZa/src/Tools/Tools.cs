@@ -133,7 +133,8 @@ namespace VeldaZa.Tools
             for (index = lastCommonRoot + 1; index < relativeDirectories.Length - 1; index++)
                 relativePath.Append(relativeDirectories[index] + "\\");
             // The last segment goes without a trailing backslash.
-            relativePath.Append(relativeDirectories[relativeDirectories.Length - 1]);
+            if (lastCommonRoot < relativeDirectories.Length - 1)
+                relativePath.Append(relativeDirectories[relativeDirectories.Length - 1]);
 
             return relativePath.ToString();
         }
