@@ -160,11 +160,11 @@ namespace ShapeFile.Structure
 
         protected Encoding GetDbaseLanguageDriver(byte dbasecode)
         {
-            // A byte missing from the table, for example 0x05, falls back to UTF-7.
+            // A byte missing from the table, for example 0x05, falls back to the entry for 0x03.
             if (m_encodings.Keys.Contains(dbasecode))
                 return m_encodings[dbasecode];
 
-            return Encoding.UTF7;
+            return m_encodings[0x03];
         }
 
         protected byte GetDbaseLanguageDriverCode(Encoding encoding)
