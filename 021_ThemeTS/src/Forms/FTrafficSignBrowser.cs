@@ -206,6 +206,7 @@ namespace ThemeTS.Forms {
 				using(Graphics gfx = Graphics.FromImage(thumb)) {
 					gfx.DrawImage(orig, 0, 0, thumb.Width, thumb.Height);
 				}
+				orig.Dispose();
 
 				btnES.Width = 90;
 				btnES.Height = 110;
@@ -264,6 +265,7 @@ namespace ThemeTS.Forms {
 				using(Graphics gfx = Graphics.FromImage(thumb)) {
 					gfx.DrawImage(orig, 0, 0, thumb.Width, thumb.Height);
 				}
+				orig.Dispose();
 
 				btnES.Width = 90;
 				btnES.Height = 110;
@@ -326,9 +328,9 @@ namespace ThemeTS.Forms {
 						using(var fs = new FTrafficSignImport(m_setting)) {
 							fs.Init(ofd.FileName);
 							if(fs.ShowDialog(this) == DialogResult.OK) {
-								// The custom item is saved before the file is copied, so if
-								// File.Copy fails (for example when the target already exists) the
-								// entry stays saved without its image. The error is shown in the
+								// The file is copied before the custom item is saved, so if
+								// File.Copy fails (for example when the target already exists) no
+								// entry is saved. The error is shown in the
 								// message box.
 								if(!Directory.Exists(ThemeDz.CustomDataFolder)) {
 									Directory.CreateDirectory(ThemeDz.CustomDataFolder);
@@ -336,9 +338,9 @@ namespace ThemeTS.Forms {
 								TsList.TsItem def = new TsList.TsItem();
 								def.Name = fs.TsName;
 								def.Code = fs.TsCode;
+								File.Copy(ofd.FileName, Path.Combine(ThemeDz.CustomDataFolder, Path.GetFileName(ofd.FileName)));
 								TsList.This.AddItem(TsList.This.CustomList, def);
 								TsList.This.SaveCustomList();
-								File.Copy(ofd.FileName, Path.Combine(ThemeDz.CustomDataFolder, Path.GetFileName(ofd.FileName)));
                                 // Rebuilds the custom page with an empty prefix so every PNG in
                                 // the custom folder is listed, including the new one.
                                 InitImages(tblVlastni, TsList.This.CustomList, ThemeDz.CustomDataFolder, "");
