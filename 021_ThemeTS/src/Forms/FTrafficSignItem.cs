@@ -107,9 +107,9 @@ namespace ThemeTS.Forms
                         // throws KeyNotFoundException.
                         int cell = area.Row * 10 + area.Column;
                         // Values are joined with '|' in area order, the same order SetTrafficSign
-                        // uses to split them back. An empty trimmed value adds no separator when
-                        // it comes first, so "" then "5" yields "5" and loses its position.
-                        data += (!string.IsNullOrEmpty(data) ? "|" : "") + m_dataEditors[cell].Text.Trim();
+                        // uses to split them back. Every area after the first adds a separator,
+                        // so "" then "5" yields "|5" and keeps its position.
+                        data += (editable ? "|" : "") + m_dataEditors[cell].Text.Trim();
                         editable = true;
                     }
             // With no catalogue item, or an item without editable areas, the whole value is the
@@ -164,9 +164,11 @@ namespace ThemeTS.Forms
                                 int cell = area.Row * 10 + area.Column;
                                 m_dataEditors[cell].Visible = true;
                                 // Data with fewer '|' parts than areas leaves the remaining
-                                // editors showing their previous text.
+                                // editors empty.
                                 if (i < values.Length)
                                     m_dataEditors[cell].Text = values[i];
+                                else
+                                    m_dataEditors[cell].Text = "";
                                 b = true;
                             }
                         }
