@@ -199,9 +199,8 @@ namespace ThemeTS.List
 
 
         /// <summary>
-        /// Only the flat Ts elements are written, with no Group wrappers, prefixes, areas or
-        /// pre/postprocess files; reloading such a file takes the no-group path and puts everything
-        /// into one group.
+        /// Groups are written with their prefixes and items, including areas and pre/postprocess
+        /// files; items in no group are written flat, or into an extra group when other groups exist.
         /// </summary>
         private void SaveListInner(IDictionary<string, TsItem> list, string path)
         {
@@ -232,20 +231,86 @@ namespace ThemeTS.List
 
         private void SaveListGroup(XmlTextWriter writer, IDictionary<string, TsItem> list)
         {
+            IList<TsGroup> groupList = list == m_list ? m_groupList : (list == m_customList ? m_customGroupList : null);
+            List<TsItem> saved = new List<TsItem>();
+            if (groupList != null)
+            {
+                foreach (TsGroup group in groupList)
+                {
+                    writer.WriteStartElement(TAG_TS_GROUP);
+                    writer.WriteAttributeString(AT_NAME, group.Name);
+                    writer.WriteAttributeString(AT_PREFIX, group.Prefix);
+                    foreach (TsItem item in group.Items)
+                    {
+                        if (item != null && list.Values.Contains(item) && !saved.Contains(item))
+                        {
+                            SaveTsItem(writer, item);
+                            saved.Add(item);
+                        }
+                    }
+                    writer.WriteEndElement();
+                }
+            }
 
+            List<TsItem> rest = new List<TsItem>();
             foreach (TsItem item in list.Values)
             {
-                if (item != null)
+                if (item != null && !saved.Contains(item))
                 {
-                    writer.WriteStartElement(TAG_TS);
-                    writer.WriteAttributeString(AT_NAME, item.Name);
-                    writer.WriteAttributeString(AT_CODE, item.Code);
-                    writer.WriteAttributeString(AT_FILE, item.File);
-                    writer.WriteEndElement();
+                    rest.Add(item);
                 }
 
             }
 
+            // The loader ignores flat Ts elements when any group exists, so such items get a group.
+            bool wrap = groupList != null && groupList.Count > 0 && rest.Count > 0;
+            if (wrap)
+            {
+                writer.WriteStartElement(TAG_TS_GROUP);
+                writer.WriteAttributeString(AT_NAME, "Vlastní");
+                writer.WriteAttributeString(AT_PREFIX, "");
+            }
+            foreach (TsItem item in rest)
+            {
+                SaveTsItem(writer, item);
+            }
+            if (wrap)
+            {
+                writer.WriteEndElement();
+            }
+
+        }
+
+        private static void SaveTsItem(XmlTextWriter writer, TsItem item)
+        {
+            writer.WriteStartElement(TAG_TS);
+            writer.WriteAttributeString(AT_NAME, item.Name);
+            writer.WriteAttributeString(AT_CODE, item.Code);
+            writer.WriteAttributeString(AT_FILE, item.File);
+            if (item.PostprocessFile != null)
+            {
+                writer.WriteAttributeString("postprocess-file", item.PostprocessFile);
+            }
+            if (item.PreprocessFile != null)
+            {
+                writer.WriteAttributeString("preprocess-file", item.PreprocessFile);
+            }
+            foreach (TsArea area in item.Areas)
+            {
+                writer.WriteStartElement(TAG_AREA);
+                writer.WriteAttributeString("left", XmlConvert.ToString(area.Left));
+                writer.WriteAttributeString("top", XmlConvert.ToString(area.Top));
+                writer.WriteAttributeString("width", XmlConvert.ToString(area.Width));
+                writer.WriteAttributeString("height", XmlConvert.ToString(area.Height));
+                writer.WriteAttributeString("bg-color", area.BgColor.ToArgb().ToString("X8"));
+                writer.WriteAttributeString("fore-color", area.ForeColor.ToArgb().ToString("X8"));
+                writer.WriteAttributeString("cell", XmlConvert.ToString(area.Row) + "," + XmlConvert.ToString(area.Column));
+                writer.WriteAttributeString("text-align", area.Alignment == StringAlignment.Far ? "right" : (area.Alignment == StringAlignment.Near ? "left" : "center"));
+                writer.WriteAttributeString("multiline", area.IsMultiline ? "true" : "false");
+                writer.WriteAttributeString("format", area.Format == TsArea.EFormat.Number ? "number" : "string");
+                writer.WriteEndElement();
+            }
+            writer.WriteEndElement();
         }
 
         private void LoadList(IDictionary<string, TsItem> list, IList<TsGroup> groupList, string filePath)
