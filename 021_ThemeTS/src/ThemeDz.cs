@@ -197,10 +197,10 @@ namespace ThemeTS
                 if (zna.Code.Equals(TS_IP25A, StringComparison.OrdinalIgnoreCase) || zna.Code.Equals(TS_IP25B, StringComparison.OrdinalIgnoreCase))
                 {
                     // IP25A and IP25B are drawn together with the next two signs as one image, and
-                    // those two are skipped by the i += 2; they must exist, because a null
-                    // neighbour throws on .Code.
-                    ZnackaData zna2 = i + 1 < znackaList.Count ? znackaList[i + 1] : null ;
-                    ZnackaData zna3 = i + 2 < znackaList.Count ? znackaList[i + 2] : null;
+                    // those two are skipped by the i += 2; a missing neighbour is passed as an
+                    // empty sign.
+                    ZnackaData zna2 = i + 1 < znackaList.Count ? znackaList[i + 1] : new ZnackaData("", "") ;
+                    ZnackaData zna3 = i + 2 < znackaList.Count ? znackaList[i + 2] : new ZnackaData("", "");
                     bmp = TrafficSignImages.This.GetImage(zna.Code, zna.Data, zna.Custom, zna2.Code, zna2.Data, zna2.Custom, zna3.Code, zna3.Data, zna3.Custom);
                     i += 2;
                 }
