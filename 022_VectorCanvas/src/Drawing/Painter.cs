@@ -133,6 +133,7 @@ namespace VectorCanvas.Drawing
                                     Canvas.Map.SelectedLayer, false, Canvas.Color);
 
                                 g.DrawImage(layerImage, 0, 0);
+                                layerImage.Dispose();
 
                                 Canvas.m_rasterWorker.Draw(g);
                             }
@@ -386,15 +387,18 @@ namespace VectorCanvas.Drawing
                     // The map is resized to the control only when it already has a positive size.
                     Canvas.Map.Size = Canvas.ClientSize;
 
-                    // In raster-edit mode only the "before" image is built here. The "after" image
-                    // stays null and is built again on the next request.
+                    // In raster-edit mode only the "before" image is built here, once until the next
+                    // reset. The "after" image stays null, so later calls find the "before" image built.
                     if (Canvas.SelectionMode == Mode.ModeEditRaster
                                 && null != Canvas.Map.SelectedLayer
                                 && Canvas.Map.SelectedLayer.Editable
                                 && Canvas.Map.SelectedLayer is RasterLayer)
                     {
-                        m_baseImageBefore = Canvas.Map.GetImage(
-                            Canvas.Map.SelectedLayer, Canvas.Color);
+                        if (m_baseImageBefore == null)
+                        {
+                            m_baseImageBefore = Canvas.Map.GetImage(
+                                Canvas.Map.SelectedLayer, Canvas.Color);
+                        }
                     }
                     else
                     {
