@@ -106,11 +106,11 @@ namespace VectorCanvas
 
             if (this.InPixels)
             {
-                // In pixel mode the loop index starts from the distance of the origin to the left
-                // edge. For example, origin 10 with spacing 40 gives index1 0; width 500 gives
-                // index2 ceil(490/40) = 13. Lines are drawn at 10, 50 up to 530, and the last one
-                // falls past the edge.
-                int index1 = (Int32)Math.Floor(Math.Abs(this.OriginX - 0) / this.RepeatXBy);
+                // In pixel mode the loop index starts from the signed offset of the left edge
+                // from the origin. For example, origin 10 with spacing 40 gives index1 -1; width
+                // 500 gives index2 ceil(490/40) = 13. Lines are drawn at -30, 10 up to 530, and
+                // the first and last fall past the edges.
+                int index1 = (Int32)Math.Floor((0 - this.OriginX) / this.RepeatXBy);
                 int index2 = (Int32)Math.Ceiling(Math.Abs(this.OriginX - map.Size.Width) / this.RepeatXBy);
                 for (int i = index1; i <= index2; i++)
                 {
@@ -118,7 +118,7 @@ namespace VectorCanvas
                     g.DrawLine(this.Pen, xx, 0, xx, map.Size.Height);
                 }
 
-                index1 = (Int32)Math.Floor(Math.Abs(this.OriginY - 0) / this.RepeatYBy);
+                index1 = (Int32)Math.Floor((0 - this.OriginY) / this.RepeatYBy);
                 index2 = (Int32)Math.Ceiling(Math.Abs(this.OriginY - map.Size.Height) / this.RepeatYBy);
                 for (int i = index1; i <= index2; i++)
                 {
