@@ -86,9 +86,10 @@ namespace VectorCanvas.ModeWorkers
 
         private void canvas_ActiveModeChanged(object sender, ActiveModeEventArgs e)
         {
-            // The cursor is reset before the subclass reacts, so a subclass can still override it
-            // in ActiveModeChanged.
-            SetCursor(DefaultCursor);
+            // Workers that accept the new mode reset the cursor before the subclass reacts, so a
+            // subclass can still override it in ActiveModeChanged.
+            if (IsAcceptableMode())
+                SetCursor(DefaultCursor);
             ActiveModeChanged(e);
         }
         protected void SetCursor(Cursor cursor)

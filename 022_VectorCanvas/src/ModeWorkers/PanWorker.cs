@@ -87,7 +87,7 @@ namespace VectorCanvas.ModeWorkers
         /// </summary>
         protected override Cursor DefaultCursor
         {
-            get { return Cursors.Hand; }
+            get { return Canvas.SelectionMode == Mode.ModePan ? Cursors.Hand : Cursors.Cross; }
         }
     }
 }
