@@ -53,7 +53,7 @@ namespace VectorCanvas.ModeWorkers
             // The first click picks the first selected region that contains the point. A simple
             // polygon is rebuilt as a general polygon so it can hold interior rings, and that
             // replaces the row's geometry.
-            if (this.ActivePolygon == null)
+            if (this.ActivePolygon == null && Canvas.Selection.DataProvider != null)
             {
                 IList<IFeatureDataRow> view = Canvas.Selection.DataProvider.GetFeatures();
                 foreach(IFeatureDataRow row in view)
