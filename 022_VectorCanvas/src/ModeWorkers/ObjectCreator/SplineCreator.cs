@@ -179,9 +179,9 @@ namespace VectorCanvas.ModeWorkers.ObjectCreator
 
 		public void SetXValue(object value)
 		{
-			// The end point's X is changed and then sent through SetFinalPoint, which replaces the
-			// preview vertex.
-			XCoordinate coord = ObjectDataHolder.Spline.EndPoint;
+			// A copy of the end point has its X changed and is sent through SetFinalPoint, which
+			// replaces the preview vertex.
+			XCoordinate coord = new XCoordinate(ObjectDataHolder.Spline.EndPoint);
 			coord.X = Convert.ToDouble(value);
 			SetFinalPoint(coord);
 			ParentWorker.Canvas.Refresh();
@@ -189,7 +189,7 @@ namespace VectorCanvas.ModeWorkers.ObjectCreator
 
 		public void SetYValue(object value)
 		{
-			XCoordinate coord = ObjectDataHolder.Spline.EndPoint;
+			XCoordinate coord = new XCoordinate(ObjectDataHolder.Spline.EndPoint);
 			coord.Y = Convert.ToDouble(value);
 			SetFinalPoint(coord);
 			ParentWorker.Canvas.Refresh();
