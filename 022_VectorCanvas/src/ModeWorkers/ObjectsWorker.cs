@@ -195,14 +195,14 @@ namespace VectorCanvas.ModeWorkers
 						// The scale factor is taken from the change in pixels since the last move
 						// event and is doubled, because scaling is about the box centre and both
 						// opposite edges move. For example, a height of 100 px and a 10 px drag
-						// give (100 + 20) / 100 = 1.2. A zero height or width divides by zero.
-						if (EditionMode == Mode.ResizeVerticalyTop || EditionMode == Mode.ResizeCornerLT || EditionMode == Mode.ResizeCornerRT)
+						// give (100 + 20) / 100 = 1.2. A zero height or width leaves that scale at 1.
+						if (moveBoxMap.Height != 0 && (EditionMode == Mode.ResizeVerticalyTop || EditionMode == Mode.ResizeCornerLT || EditionMode == Mode.ResizeCornerRT))
 							scaleY = (moveBoxMap.Height + 2 * (e.Y - Canvas.MouseState.LastMovePoint.Y)) / moveBoxMap.Height;
-						if (EditionMode == Mode.ResizeVerticalyBottom || EditionMode == Mode.ResizeCornerLB || EditionMode == Mode.ResizeCornerRB)
+						if (moveBoxMap.Height != 0 && (EditionMode == Mode.ResizeVerticalyBottom || EditionMode == Mode.ResizeCornerLB || EditionMode == Mode.ResizeCornerRB))
 							scaleY = (moveBoxMap.Height + 2 * (Canvas.MouseState.LastMovePoint.Y - e.Y)) / moveBoxMap.Height;
-						if (EditionMode == Mode.ResizeHorizontalyLeft || EditionMode == Mode.ResizeCornerLT || EditionMode == Mode.ResizeCornerLB)
+						if (moveBoxMap.Width != 0 && (EditionMode == Mode.ResizeHorizontalyLeft || EditionMode == Mode.ResizeCornerLT || EditionMode == Mode.ResizeCornerLB))
 							scaleX = (moveBoxMap.Width + 2 * (Canvas.MouseState.LastMovePoint.X - e.X)) / moveBoxMap.Width;
-						if (EditionMode == Mode.ResizeHorizontalyRight || EditionMode == Mode.ResizeCornerRT || EditionMode == Mode.ResizeCornerRB)
+						if (moveBoxMap.Width != 0 && (EditionMode == Mode.ResizeHorizontalyRight || EditionMode == Mode.ResizeCornerRT || EditionMode == Mode.ResizeCornerRB))
 							scaleX = (moveBoxMap.Width + 2 * (e.X - Canvas.MouseState.LastMovePoint.X)) / moveBoxMap.Width;
 						foreach (var feature in Canvas.Selection.DataProvider.GetFeatures())
 						{
