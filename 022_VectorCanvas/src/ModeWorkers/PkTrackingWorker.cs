@@ -92,22 +92,22 @@ namespace VectorCanvas.ModeWorkers
                 XCoordinate snap = Canvas.GetNearestPoint(e.WorldPoint, null, null, null, out dr, out geom, out layer, false,
                                                             Canvas.Snapping.SnapToPointMode == SnappingData.SnapMode.AllLayers,
                                                             out rotationColumnIndex, out pointIndex);
-                // Clicks away from any existing point are ignored. The stored vertex is the raw
-                // click position, not the snapped one.
+                // Clicks away from any existing point are ignored. The stored vertex is the
+                // snapped position of the existing point.
                 if (snap != null)
                 {
                     if (m_activeLine == null)
                     {
                         m_activeLine = new XLineString();
-                        m_activeLine.Vertices.Add(new XCoordinate(e.WorldPoint));
+                        m_activeLine.Vertices.Add(new XCoordinate(snap));
                     }
                     else
                     {
                         // Index 1 holds the rubber-band vertex from mouse move; it is replaced by
-                        // the clicked end point.
+                        // the snapped end point.
                         if (m_activeLine.Vertices.Count > 1)
                             m_activeLine.Vertices.RemoveAt(1);
-                        m_activeLine.Vertices.Add(new XCoordinate(e.WorldPoint));
+                        m_activeLine.Vertices.Add(new XCoordinate(snap));
                         m_lines.Add(m_activeLine);
                         m_activeLine = null;
                     }
