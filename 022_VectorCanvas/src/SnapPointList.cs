@@ -634,6 +634,8 @@ namespace VectorCanvas
     {
       // Vertices outside the map envelope are not offered as snap points, but the geometry itself
       // is still added for the line-based snaps.
+      if (feature.Geometry == null)
+        return;
       IEnumerable<XCoordinate> list = feature.Geometry.GetListOfVisualControlPoints();
       if (list != null)
       {
