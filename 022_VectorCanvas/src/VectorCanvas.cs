@@ -815,7 +815,7 @@ namespace VectorCanvas
         {            
             if (SelectionMode == Mode.ModeObjects || SelectionMode == Mode.ModeSelection || SelectionMode == Mode.ModeAddObject || SelectionMode == Mode.ModeAddPolygonHole)
             {
-                if (Map.SelectedLayer.Editable)
+                if (Map.SelectedLayer != null && Map.SelectedLayer.Editable)
                 {
                     foreach (IFeatureDataRow feature in Selection.DataProvider.GetFeatures())
                     {
@@ -842,6 +842,10 @@ namespace VectorCanvas
                 IFeatureDataRow sel1 = features[1];
                 XLineString l0 = sel0.Geometry as XLineString;
                 XLineString l1 = sel1.Geometry as XLineString;
+                if (l0 == null || l1 == null)
+                {
+                    return;
+                }
                 
                 // The pair of endpoints that lie closest decides how the two lines are chained.
                 // The index order is start-start, start-end, end-start, end-end. Strict '<' means
@@ -926,6 +930,10 @@ namespace VectorCanvas
 
                 XPolygon p0 = sel0.Geometry as XPolygon;
                 XPolygon p1 = sel1.Geometry as XPolygon;
+                if (p0 == null || p1 == null)
+                {
+                    return;
+                }
                 // Both rings are normalised to counter-clockwise before the intersection test and
                 // the union, which rely on a consistent winding.
                 p0.FixCCW();
@@ -996,7 +1004,11 @@ namespace VectorCanvas
         /// </summary>
         public void SetMap(Map map)
         {
+            m_map.SelectedLayerChanged -= Map_SelectedLayerChanged;
+            m_map.SelectedLayerChanging -= m_map_SelectedLayerChanging;
             m_map = map;
+            m_map.SelectedLayerChanged += Map_SelectedLayerChanged;
+            m_map.SelectedLayerChanging += m_map_SelectedLayerChanging;
             Selection.SetMap(m_map);
             if (ClientSize.Width > 0)
             {
@@ -1478,7 +1490,7 @@ namespace VectorCanvas
                         {
                             AbstractGeometry geom = feature.Geometry;
                             // Если имеется такой объект в списке исключений - пропускаем
-                            if (IsInGeometryList(geom.Id, skipGeometries))
+                            if (geom == null || IsInGeometryList(geom.Id, skipGeometries))
                             {
                                 continue;
                             }
@@ -1503,7 +1515,7 @@ namespace VectorCanvas
                         {
                             AbstractGeometry geom = feature.Geometry;
                             // Если имеется такой объект в списке исключений - пропускаем
-                            if (IsInGeometryList(geom.Id, skipGeometries))
+                            if (geom == null || IsInGeometryList(geom.Id, skipGeometries))
                             {
                                 continue;
                             }
@@ -1578,6 +1590,8 @@ namespace VectorCanvas
             
             selectedPointIndex = -1;
             additionalSelectedPointIndex = -1;
+            if (geometry == null)
+                return null;
 
             NearestPointData data = geometry.GetNearestPoint(point, absoluteTolerance);
             if (data != null)
