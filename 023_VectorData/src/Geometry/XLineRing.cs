@@ -204,9 +204,8 @@ namespace VectorData.Geometry
                 for (int j = 0; j < line.Vertices.Count; j++)
                 {
                     // The wrapped index pairs the last vertex with the first. For closed storage
-                    // that edge has zero length, and LinesCross reports no crossing for it. For an
-                    // XLineString, this also tests the edge from its last vertex back to its
-                    // first.
+                    // that edge has zero length, and LinesCross reports no crossing for it. The
+                    // XLineString overload tests only segments between consecutive vertices.
                     if (LineCross.LinesCross(Vertices[i], Vertices[i == Vertices.Count - 1 ? 0 : i + 1], line.Vertices[j], line.Vertices[j == line.Vertices.Count - 1 ? 0 : j + 1]) != null)
                     {
                         return true;
@@ -220,9 +219,9 @@ namespace VectorData.Geometry
         {
             for (int i = 0; i < Vertices.Count; i++)
             {
-                for (int j = 0; j < line.Vertices.Count; j++)
+                for (int j = 0; j < line.Vertices.Count - 1; j++)
                 {
-                    if (LineCross.LinesCross(Vertices[i], Vertices[i == Vertices.Count - 1 ? 0 : i + 1], line.Vertices[j], line.Vertices[j == line.Vertices.Count - 1 ? 0 : j + 1]) != null)
+                    if (LineCross.LinesCross(Vertices[i], Vertices[i == Vertices.Count - 1 ? 0 : i + 1], line.Vertices[j], line.Vertices[j + 1]) != null)
                     {
                         return true;
                     }
@@ -495,6 +494,10 @@ namespace VectorData.Geometry
             if (geometry is XLineString)
             {
                 return IntersectInner(geometry as XLineString);
+            }
+            if (geometry is XLineRing)
+            {
+                return IntersectInner(geometry as XLineRing);
             }
             // XPolygonGeneral is tested before XPolygon, so a geometry matching both takes this
             // branch.
