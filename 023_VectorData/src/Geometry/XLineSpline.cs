@@ -399,7 +399,12 @@ namespace VectorData.Geometry
         /// <returns></returns>
         public override IList<XCoordinate> IntersectionList(AbstractGeometry geometry)
         {
-            return ToLineString().IntersectionList(geometry);
+            XLineString lineString = ToLineString();
+            if (lineString == null)
+            {
+                return null;
+            }
+            return lineString.IntersectionList(geometry);
         }
 
         /// <summary>
