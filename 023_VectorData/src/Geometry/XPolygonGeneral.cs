@@ -111,7 +111,7 @@ namespace VectorData.Geometry
                  return;
              }
              var g = GetRing(additionalIndex);
-             g.SetNearestPointLocation(index, additionalIndex, x, y, z);
+             g.SetNearestPointLocation(index, -1, x, y, z);
         }
 
         /// <summary>
