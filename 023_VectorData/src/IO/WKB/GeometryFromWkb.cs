@@ -183,6 +183,11 @@ namespace VectorData.IO.WKB
 
             // The ring count includes the exterior ring, so NumRings - 1 interior rings follow it.
             int NumRings = (int)readUInt32(reader, byteOrder);
+            if (NumRings == 0)
+            {
+                polygon.ExteriorRing = new XLineRing();
+                return polygon;
+            }
             polygon.ExteriorRing = createWkbLinearRing(reader, byteOrder, dimensions);
 
             for (int i = 0; i < NumRings - 1; i++)
