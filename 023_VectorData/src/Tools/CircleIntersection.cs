@@ -29,7 +29,7 @@ namespace VectorData.Tools
                 return false;
             }
 
-            if (d < Math.Abs(r0x - r1x))
+            if (d == 0 || d < Math.Abs(r0x - r1x))
             {
                 return false;
             }
