@@ -55,10 +55,9 @@ namespace VectorData.Tools
                 return null;
             }
             XCoordinate toRet = new XCoordinate();
-            // The float cast keeps about seven significant digits: 123456.789 becomes
-            // 123456.7890625.
-            toRet.X = (float)(a.X + rat * (b.X - a.X));
-            toRet.Y = (float)(a.Y + rat * (b.Y - a.Y));
+            // The intersection keeps full double precision.
+            toRet.X = a.X + rat * (b.X - a.X);
+            toRet.Y = a.Y + rat * (b.Y - a.Y);
 
             return toRet;
         }
