@@ -120,8 +120,9 @@ namespace VectorData.Tools
         }
 
         /// <summary>
-        /// If the polygons do not intersect, union is polya itself and the result is false. Both
-        /// inputs are reoriented in place by FixCCW, so the callers' polygons change.
+        /// If the polygons do not intersect, or the walk cannot close the outline, union is polya
+        /// itself and the result is false. Both inputs are reoriented in place by FixCCW, so the
+        /// callers' polygons change.
         /// </summary>
         public static bool PolyUnion(XPolygon polya, XPolygon polyb, out XPolygon union)
         {
@@ -179,45 +180,83 @@ namespace VectorData.Tools
                 i = i.Next;
             } while (i != alist.First);
 
+            bool useA = true;
             if (startInner == null)
             {
-                // Every vertex of A is inside B or on a crossing, so B itself is returned.
+                // No vertex of A qualifies, so the walk starts at a vertex of B outside A instead.
+                i = blist.First;
+                do
+                {
+                    if (!polya.ExteriorRing.IsPointWithin(i.Value) && !IsIntersectionPoint(intersections, i.Value))
+                    {
+                        startInner = i;
+                        useA = false;
+                        break;
+                    }
+                    i = i.Next;
+                } while (i != blist.First);
+            }
+            if (startInner == null)
+            {
+                // Every vertex of both polygons is inside the other or on a crossing, so B itself is returned.
                 union = polyb;
                 return true;
             }
-            bool useA = true;
             i = startInner;
-            // From each vertex, take the crossing nearest to it on the current edge, record it,
-            // and continue on the other polygon from that crossing's end node. The walk stops on
-            // returning to the start vertex.
+            // From each vertex, take the nearest crossing on the current edge beyond the point
+            // reached, record it, and continue on the other polygon's crossing edge from there.
+            // The walk stops on returning to the start vertex.
+            double along = -1;
+            // A proper outline passes no vertex or crossing more than twice, so a longer walk
+            // cannot close and the union fails.
+            int steps = 2 * (polya.ExteriorRing.Vertices.Count + polyb.ExteriorRing.Vertices.Count + intersections.Count);
             do
             {
-                resultList.Add(i.Value);
+                if (--steps < 0)
+                {
+                    union = polya;
+                    return false;
+                }
+                if (along < 0)
+                    resultList.Add(i.Value);
                 if (useA)
                 {
-                    var inter = GetNearestIntersection(intersections, i, null);
+                    var inter = GetNextIntersection(intersections, i, null, along);
+                    // Where B only touches A and runs on inside it, the walk stays on A.
+                    while (inter != null && RunsInside(polya, intersections, null, inter.bIn, inter.Position))
+                        inter = GetNextIntersection(intersections, i, null, i.Value.Distance(inter.Position));
                     if (inter != null)
                     {
                         resultList.Add(inter.Position);
                         useA = false;
-                        i = inter.bOut;
+                        i = inter.bIn;
+                        along = i.Value.Distance(inter.Position);
                     }
                     else
+                    {
                         i = i.Next;
+                        along = -1;
+                    }
                 }
                 else
                 {
-                    var inter = GetNearestIntersection(intersections, null, i);
+                    var inter = GetNextIntersection(intersections, null, i, along);
+                    while (inter != null && RunsInside(polyb, intersections, inter.aIn, null, inter.Position))
+                        inter = GetNextIntersection(intersections, null, i, i.Value.Distance(inter.Position));
                     if (inter != null)
                     {
                         resultList.Add(inter.Position);
                         useA = true;
-                        i = inter.aOut;
+                        i = inter.aIn;
+                        along = i.Value.Distance(inter.Position);
                     }
                     else
+                    {
                         i = i.Next;
+                        along = -1;
+                    }
                 }
-            } while (i != startInner);
+            } while (i != startInner || along >= 0);
 
             var po = new XPolygon();
             po.ExteriorRing.Vertices.AddRange(resultList);            
@@ -272,6 +311,41 @@ namespace VectorData.Tools
                 }
             }
             return retI;
+        }
+
+        /// <summary>
+        /// Picks, among the crossings on the edge starting at the given node, the one closest to
+        /// that node whose distance from it is greater than after.
+        /// </summary>
+        private static Intersection GetNextIntersection(IList<Intersection> list, VNode aNode, VNode bNode, double after)
+        {
+            double distance = double.MaxValue;
+            Intersection retI = null;
+            var node = aNode ?? bNode;
+            foreach (var t in list)
+            {
+                if ((aNode != null ? t.aIn : t.bIn) != node)
+                    continue;
+                var d = node.Value.Distance(t.Position);
+                if (d > after && d < distance)
+                {
+                    distance = d;
+                    retI = t;
+                }
+            }
+            return retI;
+        }
+
+        /// <summary>
+        /// True when the other polygon's edge, from the crossing at pos to its next crossing or its
+        /// end node, runs inside poly, so that crossing is only a touch.
+        /// </summary>
+        private static bool RunsInside(XPolygon poly, IList<Intersection> list, VNode aNode, VNode bNode, XCoordinate pos)
+        {
+            var node = aNode ?? bNode;
+            var next = GetNextIntersection(list, aNode, bNode, node.Value.Distance(pos));
+            var q = next != null ? next.Position : node.Next.Value;
+            return poly.ExteriorRing.IsPointWithin(new XCoordinate((pos.X + q.X) / 2, (pos.Y + q.Y) / 2));
         }
 
         /// <summary>
