@@ -196,7 +196,11 @@ namespace WfsClient.WFS
             }
             catch (System.Net.WebException ex)
             {
-                if (ex.Response is HttpWebResponse && (ex.Response as HttpWebResponse).StatusCode == System.Net.HttpStatusCode.Unauthorized)
+                bool unauthorized = ex.Response is HttpWebResponse && (ex.Response as HttpWebResponse).StatusCode == System.Net.HttpStatusCode.Unauthorized;
+                if (ex.Response != null)
+                    ex.Response.Close();
+
+                if (unauthorized)
                 {
                     if (InvalidCredentials != null)
                     {
