@@ -97,7 +97,7 @@ namespace WmsClient.WMS.Requests
         /// <summary>
         /// This value is used only until InitQueryFormat or the QueryFormat setter replaces it.
         /// </summary>
-        private string m_queryFormat = "plain/text";
+        private string m_queryFormat = "text/plain";
         /// <summary>
         /// Initializes a new instance of the GetFeatureInfoRequest class.
         /// </summary>
@@ -111,8 +111,16 @@ namespace WmsClient.WMS.Requests
         public override Uri GetUri(Uri baseUri)
         {
             Hashtable queryParams = new Hashtable();
-            queryParams["X"] = X;
-            queryParams["Y"] = Y;
+            if (this.Version.CompareTo("1.3.0") >= 0)
+            {
+                queryParams["I"] = X;
+                queryParams["J"] = Y;
+            }
+            else
+            {
+                queryParams["X"] = X;
+                queryParams["Y"] = Y;
+            }
 
             // Override default
             queryParams["VERSION"] = Version;
