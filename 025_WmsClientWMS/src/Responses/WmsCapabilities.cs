@@ -77,7 +77,7 @@ namespace WmsClient.WMS.Responses
                 m_queryFormats = XmlDocumentParser.GetStrings(navigator, "/*/pp:Capability/pp:Request/pp:GetFeatureInfo/pp:Format", prefs);
                 
                 //GetMap OnlineResource
-                XPathNavigator dcpTypeNode = navigator.SelectSingleNode("/*/Capability/Request/GetMap/DCPType/HTTP/Get/OnlineResource");
+                XPathNavigator dcpTypeNode = navigator.SelectSingleNode("/*/pp:Capability/pp:Request/pp:GetMap/pp:DCPType/pp:HTTP/pp:Get/pp:OnlineResource", prefs);
                 if (dcpTypeNode != null)
                 {
                     // Looks up the xlink prefix as declared on this node, so that href is read in
@@ -91,7 +91,7 @@ namespace WmsClient.WMS.Responses
                 }
                 
                 //GetFeatureInfo OnlineResource
-                XPathNavigator featureDcpTypeNode = navigator.SelectSingleNode("/*/Capability/Request/GetFeatureInfo/DCPType/HTTP/Get/OnlineResource");
+                XPathNavigator featureDcpTypeNode = navigator.SelectSingleNode("/*/pp:Capability/pp:Request/pp:GetFeatureInfo/pp:DCPType/pp:HTTP/pp:Get/pp:OnlineResource", prefs);
                 if (featureDcpTypeNode != null)
                 {
                     string xlink = featureDcpTypeNode.GetNamespace("xlink");
