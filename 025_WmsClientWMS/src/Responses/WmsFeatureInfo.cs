@@ -46,9 +46,16 @@ namespace WmsClient.WMS.Responses
             try
             {
                 // Decodes the body with the charset from the response header. If the charset is
-                // missing or unknown, the exception is swallowed and Data stays null.
-                System.Text.Encoding encoding =
-                   System.Text.Encoding.GetEncoding(rs.WebResponse.CharacterSet);
+                // missing or unknown, the body is decoded as UTF-8.
+                System.Text.Encoding encoding;
+                try
+                {
+                    encoding = System.Text.Encoding.GetEncoding(rs.WebResponse.CharacterSet);
+                }
+                catch (ArgumentException)
+                {
+                    encoding = System.Text.Encoding.UTF8;
+                }
                 m_data = encoding.GetString(rs.GetReaderStream().ToArray());
             }
             catch (Exception) { }
