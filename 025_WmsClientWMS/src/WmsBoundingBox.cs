@@ -1,6 +1,7 @@
 namespace WmsClient.WMS
 {
     using System;
+    using System.Xml;
     using System.Xml.XPath;
 
     /// <summary>
@@ -75,21 +76,22 @@ namespace WmsClient.WMS
         /// Parses the bounding boxes.
         /// </summary>
         /// <param name="node">The xmlNode.</param>
+        /// <param name="nsResolver">Binds "pp" to the capabilities namespace.</param>
         /// <returns></returns>
-        public static WmsBoundingBox[] ParseBoundingBoxes(XPathNavigator node)
+        public static WmsBoundingBox[] ParseBoundingBoxes(XPathNavigator node, IXmlNamespaceResolver nsResolver)
         {
             System.Collections.ArrayList bboxs = new System.Collections.ArrayList();
                                     
             // LatLonBoundingBox carries no CRS attribute, so it defaults to EPSG:4326.
-            XPathNodeIterator boundingBoxNodes = node.Select("./LatLonBoundingBox");
+            XPathNodeIterator boundingBoxNodes = node.Select("./pp:LatLonBoundingBox", nsResolver);
             if (boundingBoxNodes.MoveNext())
             {
                 bboxs.Add(new WmsBoundingBox(boundingBoxNodes.Current, "EPSG:4326"));                
             }
-            // Only the first BoundingBox element is read, so the result holds at most two boxes.
-            boundingBoxNodes = node.Select("./BoundingBox");
+            // Every BoundingBox element is read, one per declared CRS.
+            boundingBoxNodes = node.Select("./pp:BoundingBox", nsResolver);
             // <BoundingBox CRS="EPSG:32632" minx="4376010.625000" miny="5079748.875000" maxx="5422281.500000" maxy="6132213.000000" />
-            if (boundingBoxNodes.MoveNext())
+            while (boundingBoxNodes.MoveNext())
             {
                 bboxs.Add(new WmsBoundingBox(boundingBoxNodes.Current,""));
             

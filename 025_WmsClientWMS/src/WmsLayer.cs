@@ -93,7 +93,7 @@ namespace WmsClient.WMS
             m_Styles = WmsStyle.ParseStyles(node, "./pp:Style", nsResolver);
             // The queryable attribute has no namespace prefix, so it is read without the resolver.
             m_queryable = XmlDocumentParser.GetBool(node, "./@queryable");
-            m_BoundingBoxes = WmsBoundingBox.ParseBoundingBoxes(node);
+            m_BoundingBoxes = WmsBoundingBox.ParseBoundingBoxes(node, nsResolver);
 
             // update children
             foreach (WmsLayer child in m_Layers)
