@@ -73,6 +73,8 @@ namespace WmsClient.WMS
             {
                 // Registered on the process-wide ServicePointManager, so it affects every HTTPS
                 // connection in the AppDomain, not only this request.
+                ServicePointManager.ServerCertificateValidationCallback -=
+                    new RemoteCertificateValidationCallback(ValidateRemoteCertificate);
                 ServicePointManager.ServerCertificateValidationCallback +=
                     new RemoteCertificateValidationCallback(ValidateRemoteCertificate);
             }
