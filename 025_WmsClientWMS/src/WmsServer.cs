@@ -223,6 +223,7 @@ namespace WmsClient.WMS
                 if (ex.Response is HttpWebResponse &&
                     (ex.Response as HttpWebResponse).StatusCode == HttpStatusCode.Unauthorized)
                 {
+                    ex.Response.Close();
                     if (InvalidCredentials != null)
                     {
                         System.ComponentModel.CancelEventArgs args = new System.ComponentModel.CancelEventArgs();
