@@ -71,9 +71,9 @@ namespace WmsClient.WMS
                 m_legendUrl.Height = XmlDocumentParser.GetInt(legendUrlNode, "./@height", m_legendUrl.Height);
                 m_legendUrl.Format = XmlDocumentParser.GetString(legendUrlNode, "./pp:Format", nsResolver);
 
-                // OnlineResource is selected without the namespace prefix or resolver, unlike
+                // OnlineResource is selected with the namespace prefix and resolver, like
                 // Format above.
-                XPathNavigator legendUrlOnlineResource = legendUrlNode.SelectSingleNode("./OnlineResource");
+                XPathNavigator legendUrlOnlineResource = legendUrlNode.SelectSingleNode("./pp:OnlineResource", nsResolver);
                 if (legendUrlOnlineResource != null)
                 {
                     // The xlink namespace URI is looked up from the prefix in scope at this node,
