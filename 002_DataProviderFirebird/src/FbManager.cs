@@ -180,12 +180,10 @@ namespace DataProviderFirebird {
 					if ((column.DataType == typeof(string) && requestedColumn.DataType != typeof(string)) || (column.DataType != typeof(string) && requestedColumn.DataType == typeof(string))) {
 						// A string column cannot replace a non-string one of the same name, or the
 						// reverse, because Firebird does not allow changing column types. The
-						// requested column gets "_1" appended and is created under that name, and
-						// the caller receives the new name.
+						// requested column gets "_1" appended and that name is checked again, so an
+						// existing "_1" column is reused; the caller receives the name used.
 						requestedColumn.ColumnName = requestedColumn.ColumnName + "_1"; // change the name
-						// The loop ends at the first name clash, so the "_1" name is not checked
-						// against the other existing columns before it is created.
-						break;
+						return CheckColumnAndCreate(existingColumns, requestedColumn);
 					} else {
 						// already exists
 						//FireBird does not allow changing column types !
