@@ -38,7 +38,7 @@ namespace Updater
         private void btnOk_Click(object sender, EventArgs e)
         {
             ConnectionInfo.This.LoginUserName = elLogin.Text.Trim();
-            ConnectionInfo.This.LoginUserPass = elPwd.Text.Trim();
+            ConnectionInfo.This.LoginUserPass = elPwd.Text;
             ConnectionInfo.This.ProxyURL = elUrl.Text.Trim();
             ConnectionInfo.This.ProxyEnabled = chbUseProxy.Checked;
             ConnectionInfo.This.Save();

@@ -154,7 +154,7 @@ namespace MelteDor.Forms.Dlgs
 			//login
 			ProgramCore.This.Setting.SetValue("Settings", "ProxyLogin", elLogin.Text.Trim());
 			//heslo
-			ProgramCore.This.Setting.SetValue("Settings", "ProxyPwd", elPwd.Text.Trim());
+			ProgramCore.This.Setting.SetValue("Settings", "ProxyPwd", elPwd.Text);
 
 			//barvy vrstvy objektů na mapě po zadání měření
 			ProgramSettings.This.MeasureBoxFillColor = colMeasureFill.Color;
