@@ -313,9 +313,9 @@ namespace MelteDor.Forms.Dlgs
                             }
                             else
                             {
-                                // Cancelling the description dialog returns here, after the copy
-                                // into the custom folder. The combos are not rebuilt, so the new
-                                // image shows up only the next time they are filled.
+                                // Cancelling the description dialog deletes the copy again, so the
+                                // same file can be imported later.
+                                File.Delete(Path.Combine(destinationFolder, Path.GetFileName(dlg.FileName)));
                                 return;
                             }
                         }

@@ -410,7 +410,7 @@ namespace MelteDor.Forms.Dlgs
                             {
                                 SymbolFileListFactory.This.AddListItem(dstFolder, dlg.FileName, f.Description);
                             }
-                            else return;
+                            else { File.Delete(Path.Combine(dstFolder, Path.GetFileName(dlg.FileName))); return; }
                         }
                         // Both combos are rebuilt so the new symbol appears. InitStyleSymbols then
                         // reselects whatever the stored styles hold, not any unsaved pick made
