@@ -24,7 +24,7 @@ namespace GisRenderer.Renderer
 				{
 					try
 					{
-						Color curColor = Color.FromArgb(Convert.ToInt32(val));
+						Color curColor = Color.FromArgb(unchecked((int)Convert.ToInt64(val)));
 						if (curColor.A == 255)
 						{
 							curColor = Color.FromArgb(opacity, curColor);
@@ -54,7 +54,7 @@ namespace GisRenderer.Renderer
 				{
 					try
 					{
-						return Color.FromArgb(255, Color.FromArgb(Convert.ToInt32(val)));
+						return Color.FromArgb(255, Color.FromArgb(unchecked((int)Convert.ToInt64(val))));
 					}
 					catch
 					{
