@@ -182,9 +182,9 @@ namespace VeldaZa.Evaluators {
         else if( sym.Type == Element.ElementType.Function ) {
           // f(a,b,c) arrives as a b , c , f: the arguments are collected back to front.
           list.Clear();
-          symA = stack.Pop();
+          symA = ( stack.Count == 0 ) ? null : stack.Pop();
 
-          if( symA.Type == Element.ElementType.Comma ) {
+          if( symA != null && symA.Type == Element.ElementType.Comma ) {
             while( symA.Type == Element.ElementType.Comma ) {
               list.Add( stack.Pop() );
               symA = stack.Pop();
@@ -193,13 +193,13 @@ namespace VeldaZa.Evaluators {
             list.Reverse();
             result = EvaluateFunction( sym.Name, list.ToArray() );
           }
-          else if( symA.Type == Element.ElementType.Value ||
+          else if( symA != null && ( symA.Type == Element.ElementType.Value ||
               symA.Type == Element.ElementType.Variable ||
-              symA.Type == Element.ElementType.Result ) {
+              symA.Type == Element.ElementType.Result ) ) {
             result = EvaluateFunction( sym.Name, symA );
           }
           else {
-            stack.Push( symA );
+            if( symA != null ) stack.Push( symA );
             result = EvaluateFunction( sym.Name );
           }
         }
