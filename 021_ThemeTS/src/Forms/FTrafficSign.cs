@@ -267,6 +267,7 @@ namespace ThemeTS.Forms
                     {
                         gr.DrawImage(image, 0, 0, bMap.Width, bMap.Height);
                     }
+                    image.Dispose();
                     return bMap;
                 }
 
