@@ -184,9 +184,9 @@ namespace VectorCanvas.ModeWorkers.ObjectCreator
 
 		public void SetXValue(object value)
 		{
-			// Edits the end vertex and routes it through SetFinalPoint, which replaces the preview
-			// with it.
-			VectorData.Geometry.XCoordinate coord = ObjectDataHolder.Line.EndPoint;
+			// Edits a copy of the end vertex and routes it through SetFinalPoint, which replaces the
+			// preview with it.
+			VectorData.Geometry.XCoordinate coord = new VectorData.Geometry.XCoordinate(ObjectDataHolder.Line.EndPoint);
 			coord.X = Convert.ToDouble(value);
 			SetFinalPoint(coord);
 			ParentWorker.Canvas.Refresh();
@@ -194,7 +194,7 @@ namespace VectorCanvas.ModeWorkers.ObjectCreator
 
 		public void SetYValue(object value)
 		{
-			VectorData.Geometry.XCoordinate coord = ObjectDataHolder.Line.EndPoint;
+			VectorData.Geometry.XCoordinate coord = new VectorData.Geometry.XCoordinate(ObjectDataHolder.Line.EndPoint);
 			coord.Y = Convert.ToDouble(value);
 			SetFinalPoint(coord);
 			ParentWorker.Canvas.Refresh();

@@ -161,9 +161,9 @@ namespace VectorCanvas.ModeWorkers.ObjectCreator
 
 		public void SetXValue(object value)
 		{
-			// Edits the current end vertex and then sends it back through SetFinalPoint, which
-			// drops the old preview and appends this one again.
-			VectorData.Geometry.XCoordinate coord = ObjectDataHolder.Polygon.ExteriorRing.EndPoint;
+			// Edits a copy of the current end vertex and sends it through SetFinalPoint, which
+			// drops the old preview and appends the copy.
+			VectorData.Geometry.XCoordinate coord = new VectorData.Geometry.XCoordinate(ObjectDataHolder.Polygon.ExteriorRing.EndPoint);
 			coord.X = Convert.ToDouble(value);
 			SetFinalPoint(coord);
 			ParentWorker.Canvas.Refresh();
@@ -171,7 +171,7 @@ namespace VectorCanvas.ModeWorkers.ObjectCreator
 
 		public void SetYValue(object value)
 		{
-			VectorData.Geometry.XCoordinate coord = ObjectDataHolder.Polygon.ExteriorRing.EndPoint;
+			VectorData.Geometry.XCoordinate coord = new VectorData.Geometry.XCoordinate(ObjectDataHolder.Polygon.ExteriorRing.EndPoint);
 			coord.Y = Convert.ToDouble(value);
 			SetFinalPoint(coord);
 			ParentWorker.Canvas.Refresh();
