@@ -74,8 +74,9 @@ namespace WfsClient.WFS
 
             if (rs.Uri.AbsoluteUri.ToLower().StartsWith("https"))
             {
-                // The callback is process-wide and is added again on every HTTPS call. It then
-                // applies to all HttpWebRequests in the process.
+                // The callback is process-wide and applies to all HttpWebRequests in the process;
+                // it is removed first so that it is registered only once.
+                ServicePointManager.ServerCertificateValidationCallback -= ValidateRemoteCertificate;
                 ServicePointManager.ServerCertificateValidationCallback += ValidateRemoteCertificate;
             }
 
