@@ -1,6 +1,8 @@
 using GeoAPI.CoordinateSystems;
+using GisRenderer.Layer;
 using MelteDor.Tools;
 using SharpMap.CoordinateSystems.Transformations;
+using VectorData.Geometry;
 using Xunit;
 
 namespace Evsanex.Tests.CoordinateSystems
@@ -20,6 +22,18 @@ namespace Evsanex.Tests.CoordinateSystems
             double[] p = ct.MathTransform.Transform(new double[] { 14.4214, 50.0875 });
             Assert.InRange(p[0], -742799.79, -742797.79);
             Assert.InRange(p[1], -1043011.46, -1043009.46);
+        }
+
+        [Fact]
+        public void EllipseRadiusPointsAreReprojectedWithItsCentre()
+        {
+            var ct = new CoordinateTransformationFactory().CreateFromCoordinateSystems(SridReader.This.GetCSbyID("EPSG:4326"), SridReader.This.GetCSbyID("EPSG:5514"));
+            var e = new XPolygonEllipse(new XCoordinate(14.4, 50.0), new XCoordinate(14.41, 50.0), new XCoordinate(14.4, 50.01));
+            XPolygonEllipse t = CoordinatesTransformer.Transform(ct, null, e, false);
+            double[] h = ct.MathTransform.Transform(new double[] { 14.41, 50.0 });
+            Assert.Equal(h[0], t.RadiusPointH.X, 3);
+            Assert.Equal(h[1], t.RadiusPointH.Y, 3);
+            Assert.InRange(t.Center.Distance(t.RadiusPointH), 700, 730);   // 0.01 deg of longitude at 50 N is about 715 m
         }
 
         [Fact]

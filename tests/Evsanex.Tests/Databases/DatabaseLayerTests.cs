@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using DataProvider;
 using DataProvider.Features;
+using DataProvider.Structure;
 using DataProviderMySql;
 using DataProviderPostGis;
 using VectorData.Geometry;
@@ -95,6 +96,48 @@ namespace Evsanex.Tests.Databases
             Assert.Equal(64, updated.Geometry.Area, 9);
             Assert.Null(layer.GetFeature(features[2].Id));
             Assert.Equal(2, layer.GetFeatures().Count);
+        }
+
+        [Fact]
+        public void AddedFeatureGetsItsIdAndExtentsCoverAllFeatures()
+        {
+            IDataProvider layer = ExportAndOpen(Connect(Env("EVSANEX_DB_PASSWORD", "evsanex")));
+            Assert.Equal(new XCoordinate(25, 5), layer.GetExtents().Max);
+
+            IFeatureDataRow added = layer.CreateEmptyFeature();
+            added.Geometry = Square(40, 5);
+            added.SetColumnValue("NAME", "sq3");
+            added.SetColumnValue("CODE", 21);
+            ((IDataProviderEditable)layer).AddFeature(added);
+            Assert.NotEqual(0L, added.Id);
+            Assert.Equal("sq3", layer.GetFeature(added.Id).ColumnSafeValueString("NAME", null));
+        }
+
+        [Fact]
+        public void MixedCaseColumnsAreExportedAndFilledByAddedFeature()
+        {
+            IDbManager manager = Connect(Env("EVSANEX_DB_PASSWORD", "evsanex"));
+            IFeatureDataTable table = FeaturesFactory.CreateFeatureDataTableInstance();
+            table.Columns.AddColumn("Name", typeof(string), 20);
+            IFeatureDataRow row = table.Rows.NewRow();
+            row.Geometry = Square(0, 5);
+            row.SetColumnsValues(new object[] { "a" });
+            table.Rows.AddRow(row);
+            manager.Export(table, m_table, false);
+
+            IDbDataProvider provider = manager.Provider;
+            provider.GeometryType = 1003;
+            provider.TableName = m_table;
+            var editable = (IDataProviderEditable)provider;
+            editable.ChangeStructure(new DataStructureChange(null, new FeatureDataColumn("Note", typeof(string)) { MaxLength = 20, AllowDBNull = true }));
+            IFeatureDataRow added = ((IDataProvider)provider).CreateEmptyFeature();
+            added.Geometry = Square(10, 5);
+            added.SetColumnValue("Name", "b");
+            added.SetColumnValue("Note", "c");
+            editable.AddFeature(added);
+
+            var values = ((IDataProvider)provider).GetFeatures().Select(f => f.ColumnSafeValueString("Name", null) + "/" + f.ColumnSafeValueString("Note", null));
+            Assert.Equal(new[] { "a/", "b/c" }, values.OrderBy(v => v));
         }
 
         [Fact]

@@ -79,6 +79,22 @@ namespace Evsanex.Tests.Dxf
         }
 
         [Fact]
+        public void ClosedPolylineBulgeOnLastVertexClosesWithArc()
+        {
+            string file = TempFile(".dxf");
+            File.WriteAllText(file, string.Join("\n", "0", "SECTION", "2", "ENTITIES",
+                "0", "LWPOLYLINE", "8", "A", "90", "2", "70", "1",
+                "10", "0", "20", "0", "42", "1", "10", "10", "20", "0", "42", "1",
+                "0", "ENDSEC", "0", "EOF", ""));
+
+            var ring = ((XPolygon)DxfReader.ReadFromDxf(file)[0].Objects[0].Geometry).ExteriorRing.Vertices;
+            File.Delete(file);
+
+            Assert.InRange(ring.Min(v => v.Y), -5.0 - 1e-9, -4.9); // first arc, below the chord
+            Assert.InRange(ring.Max(v => v.Y), 4.9, 5.0 + 1e-9);   // the closing arc reaches the top
+        }
+
+        [Fact]
         public void OpeningDgnReportsLockedVectorSupport()
         {
             Exception e = Record.Exception(() => new Importer2().Import(TempFile(".dgn")));

@@ -93,6 +93,17 @@ namespace Evsanex.Tests.Editing
         }
 
         [Fact]
+        public void JoiningAGeneralPolygonLeavesBothPolygonsUnchanged()
+        {
+            VectorLayer layer;
+            var canvas = NewCanvas(LayerType.Polygon, out layer,
+                new XPolygonGeneral(Square(20, 20, 120, 120).ExteriorRing), Square(100, 100, 180, 180));
+            canvas.JoinObjects(); // rbtnEditJoin; a polygon with a cut hole is an XPolygonGeneral
+
+            Assert.Equal(2, layer.GetFeatures(null).Count);
+        }
+
+        [Fact]
         public void CuttingAPolygonAlongALineGivesTwoPolygons()
         {
             VectorLayer layer;
@@ -253,6 +264,28 @@ namespace Evsanex.Tests.Editing
             canvas.SelectionMode = Canvas.Mode.ModeObjects;
             canvas.Click(63, 150);
             Assert.Equal(placed.Id, Assert.Single(canvas.Selection.DataProvider.GetFeatures()).Id);
+        }
+
+        [Fact]
+        public void LibraryGroupCannotBeMovedUnderItsOwnSubgroup()
+        {
+            var project = new MelteDor.Project.Project { Canvas = new Canvas { Size = new Size(100, 100) } };
+            var library = new Library { Name = "signs" };
+            project.Map.Libraries.Add(library);
+            var a = new LibraryGroup(library) { Name = "a" };
+            library.RootGroup.GroupList.Add(a);
+            var b = new LibraryGroup(library) { Name = "b" };
+            a.GroupList.Add(b);
+            using (var dlg = new FLibraryGroup())
+            {
+                dlg.Init(project, null, null, a); // as ComponentLibraries.ActionItemEdit
+                dlg.Show();
+                // The user picks "b" in the parent tree.
+                typeof(FLibraryGroup).GetMethod("SetPreselectedValue", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { b });
+                dlg.AcceptButton.PerformClick();
+            }
+            Assert.Same(library.RootGroup, a.ParentGroup);
+            Assert.Contains(a, library.RootGroup.GroupList);
         }
 
         [Fact]

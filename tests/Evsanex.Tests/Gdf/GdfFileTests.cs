@@ -92,6 +92,36 @@ namespace Evsanex.Tests.Gdf
         }
 
         [Fact]
+        public void NestedGroupAndSecondLayerAreLoadedIntoTargetGroup()
+        {
+            var layers = new List<VectorLayer>();
+            foreach (string name in new[] { "city", "parks" })
+            {
+                IFeatureDataTable table = FeaturesFactory.CreateFeatureDataTableInstance();
+                IFeatureDataRow row = table.Rows.NewRow();
+                row.Geometry = Square(0, 1);
+                table.Rows.AddRow(row);
+                var provider = new FeatureMemoryProvider();
+                provider.SetFeatureDataTable(table);
+                layers.Add(new VectorLayer(LayerType.Mixed) { Name = name, DataProvider = provider });
+            }
+            var roads = new LayerGroup { Name = "roads" };
+            roads.AddLayer(layers[0]);
+            var root = new LayerGroup();
+            root.AddLayer(roads);
+            root.AddLayer(layers[1]);
+
+            string path = Path.Combine(m_dir, "town.gdf");
+            new GdfFile(new Map()).Save(root, path);
+            var target = new LayerGroup(LayerType.MultilayeredFile);
+            new GdfFile(new Map()).Load(path, target, new List<Library>());
+
+            Assert.Equal(new[] { "parks", "roads" }, target.Layers.Select(l => l.Name).OrderBy(n => n));
+            var loadedRoads = Assert.IsType<LayerGroup>(target.Layers.Single(l => l.Name == "roads"));
+            Assert.Equal("city", Assert.IsType<VectorLayer>(Assert.Single(loadedRoads.Layers)).Name);
+        }
+
+        [Fact]
         public void ComponentLibraryIsLoadedWithGroupsAndShapes()
         {
             var library = new Library { Name = "signs", Description = "road signs" };

@@ -4,6 +4,7 @@ using DataProvider.Providers;
 using GisRenderer;
 using GisRenderer.Layer;
 using GisRenderer.Raster;
+using GisRenderer.Rules;
 using VectorData.Geometry;
 using Xunit;
 
@@ -52,6 +53,39 @@ namespace Evsanex.Tests.GisRenderer
                 Assert.Equal(Color.Blue.ToArgb(), img.GetPixel(70, 30).ToArgb());      // world (70, 70), the point
                 Assert.Equal(Color.White.ToArgb(), img.GetPixel(50, 50).ToArgb());     // background
             }
+        }
+
+        [Fact]
+        public void OffsetLayerIsPrintedWhereItIsShown()
+        {
+            var map = NewMap();
+            var layer = AddLayer(map);
+            layer.EditableDataProvider.AddFeature(Square(10, 10, 30));
+            layer.OffsetX = 50;
+            // forceAllData, as FPrintEx renders the page
+            using (Bitmap img = map.GetImage(true, false, true, true))
+            {
+                Assert.Equal(Color.LightBlue.ToArgb(), img.GetPixel(75, 75).ToArgb()); // world (75, 25), shifted square
+                Assert.Equal(Color.White.ToArgb(), img.GetPixel(25, 75).ToArgb());     // stored place stays empty
+            }
+        }
+
+        [Fact]
+        public void DisabledSymbolRuleDoesNotFillThePolygon()
+        {
+            var map = NewMap();
+            var layer = AddLayer(map);
+            var provider = (FeatureMemoryProvider)layer.DataProvider;
+            provider.AddColumn("KIND", typeof(int), 0);
+            provider.AddFeature(new object[] { 1 }, Square(10, 10, 30));
+            var red = new Bitmap(4, 4) { Tag = "disabled-red" }; // brushes are cached by symbol Tag
+            using (Graphics g = Graphics.FromImage(red))
+                g.Clear(Color.Red);
+            var style = layer.GetStyleForObject(AbstractGeometry.EGeometryType.Polygon);
+            style.UseRules = true;
+            style.Rules.Add(new Rule("KIND", typeof(int), 1, Rule.EValueType.Symbol, Rule.EOperator.Eq, "red") { ValueResultImg = red, Enabled = false });
+            using (Bitmap img = map.GetImage(true, false, false, true))
+                Assert.Equal(Color.LightBlue.ToArgb(), img.GetPixel(25, 75).ToArgb()); // world (25, 25), not the disabled red
         }
 
         [Fact]

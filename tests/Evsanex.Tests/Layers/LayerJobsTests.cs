@@ -113,5 +113,20 @@ namespace Evsanex.Tests.Layers
             Assert.Same(group, layer.Parent);
             Assert.Equal(new ILayer[] { group }, canvas.Map.Layers);
         }
+
+        [Fact]
+        public void OkOnTheAttributesOfAnExistingFeatureKeepsDoNotShowAfterAdd()
+        {
+            if (ProgramSettings.This == null) new ProgramCore();
+            VectorLayer layer = NewLayer(new XPoint(1, 1));
+            layer.ShowAttrDialogAfterAdd = false; // "do not show" ticked when a feature was added
+            using (var dlg = new FAttributes())
+            {
+                // As FMDIMap.rbtnEditAttributes_ItemClick: an existing feature, OK.
+                dlg.Init(new MelteDor.Project.Project(), layer, layer.GetFeatures(null)[0], false, true);
+                Call(dlg, "BtnOkClicked");
+            }
+            Assert.False(layer.ShowAttrDialogAfterAdd);
+        }
     }
 }

@@ -103,5 +103,29 @@ namespace Evsanex.Tests.ShapeFile
             File.Delete(Path.Combine(m_dir, "layer.dbf"));
             Assert.Throws<FileNotFoundException>(() => new ShapeFileProvider(Path.Combine(m_dir, "layer.shp"), 0));
         }
+
+        [Fact]
+        public void DbfWithoutLanguageDriverIsNotReadAsUtf7()
+        {
+            IFeatureDataTable table = FeaturesFactory.CreateFeatureDataTableInstance();
+            table.Columns.AddColumn("NAME", typeof(string), 20);
+            IFeatureDataRow row = table.Rows.NewRow();
+            row.Id = 1;
+            row.Geometry = new XPoint(1, 2);
+            row.SetColumnsValues(new object[] { "A+B café" });
+            table.Rows.AddRow(row);
+            string file = Path.Combine(m_dir, "ldid0.shp");
+            new ShapeFileWriter { ShapeType = ShapeType.Point }.Create(file, table, CoordinateSystemWktReader.Parse(Wgs84));
+            string dbf = Path.ChangeExtension(file, ".dbf");
+            byte[] bytes = File.ReadAllBytes(dbf);
+            bytes[29] = 0; // no language driver, as GDAL writes it
+            File.WriteAllBytes(dbf, bytes);
+
+            var provider = new ShapeFileProvider(file, 0);
+            provider.Open();
+            IFeatureDataTable read = provider.GetFullFeatureDataTable();
+            provider.Close();
+            Assert.Equal("A+B café", read.Rows[0].ColumnSafeValueString("NAME", null));
+        }
     }
 }

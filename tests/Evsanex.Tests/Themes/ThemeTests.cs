@@ -158,5 +158,19 @@ namespace Evsanex.Tests.Themes
             Bitmap sign = ((PointStyle)layer.Theme.GetStyle(map, layer, row)).PointSymbol;
             Assert.Equal(Colour("zn/_prazdna.png"), sign.GetPixel(20, 10).ToArgb());
         }
+
+        [Fact]
+        public void ZoneSignInTheLastColumnIsDrawn() { InProgramFolder(nameof(ZoneSignLast)); }
+
+        public static void ZoneSignLast()
+        {
+            Start("cs");
+            VectorLayer layer;
+            Map map = MapWithLayer(LayerType.Point, "dz", out layer);
+            IFeatureDataRow row = Add(layer, new XPoint(50, 50), "Znacka1", "B1", "Znacka4", "IP25A");
+
+            Bitmap sign = ((PointStyle)layer.Theme.GetStyle(map, layer, row)).PointSymbol;
+            Assert.Equal(Colour("zn/B1.png"), sign.GetPixel(20, 10).ToArgb());
+        }
     }
 }

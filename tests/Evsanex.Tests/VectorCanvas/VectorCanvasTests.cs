@@ -200,5 +200,36 @@ namespace Evsanex.Tests.VectorCanvasTests
             Assert.Equal(150, moved.Vertices[1].X, 6);
             Assert.Equal(70, moved.Vertices[1].Y, 6);
         }
+
+        [Fact]
+        public void DraggingTheTopHandleOfAHorizontalLineKeepsItsVertices()
+        {
+            VectorLayer layer;
+            var canvas = NewCanvas(out layer, Line(40, 100, 160, 100));
+            IFeatureDataRow line = layer.GetFeatures(null)[0];
+            canvas.SelectFeature(line, null);
+            canvas.SelectionMode = Canvas.Mode.ModeObjects;
+            canvas.Down(100, 97);  // top resize handle of the flat box at screen y 100
+            canvas.Move(100, 90, MouseButtons.Left);
+            canvas.Up(100, 90);
+
+            var after = (XLineString)layer.GetFeature(line.Id).Geometry;
+            Assert.Equal(new XCoordinate(40, 100), after.Vertices[0]);
+            Assert.Equal(new XCoordinate(160, 100), after.Vertices[1]);
+        }
+
+        [Fact]
+        public void PixelGridAlsoDrawsTheLinesBetweenTheEdgeAndTheOrigin()
+        {
+            var grid = new global::VectorCanvas.Grid { Enabled = true, Color = Color.Black, OriginX = 100, OriginY = 100 }; // spacing 40
+            var map = new global::GisRenderer.Map { Size = new Size(200, 200) };
+            using (var bmp = new Bitmap(200, 200))
+            {
+                using (var g = Graphics.FromImage(bmp))
+                    grid.Draw(g, map);
+                Assert.True(Enumerable.Range(19, 3).Any(x => bmp.GetPixel(x, 150).A > 0));  // vertical line at x = 20
+                Assert.True(Enumerable.Range(59, 3).Any(y => bmp.GetPixel(150, y).A > 0));  // horizontal line at y = 60
+            }
+        }
     }
 }

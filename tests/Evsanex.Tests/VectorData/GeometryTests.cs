@@ -1,5 +1,6 @@
 using VectorData.Geometry;
 using VectorData.Libraries;
+using VectorData.Tools;
 using Xunit;
 
 namespace Evsanex.Tests.VectorDataTests
@@ -45,6 +46,28 @@ namespace Evsanex.Tests.VectorDataTests
             Assert.False(polygon.IsPointWithin(new XCoordinate(11, 5)));
             Assert.True(polygon.Intersect(Line(-5, 5, 5, 5)));
             Assert.False(polygon.Intersect(Line(20, 0, 20, 10)));
+        }
+
+        [Fact]
+        public void UnionKeepsBarAcrossUShapeAndSwallowsPolygonTouchingFromInside()
+        {
+            var u = new XPolygon(Ring(0, 0, 3, 0, 3, 3, 2, 3, 2, 1, 1, 1, 1, 3, 0, 3, 0, 0));
+            var bar = new XPolygon(Ring(0.5, 2, 2.5, 2, 2.5, 2.5, 0.5, 2.5, 0.5, 2));
+            XPolygon union;
+            Assert.True(PolygonUnion.PolyUnion(bar, u, out union));
+            Assert.Equal(8.5, union.Area, 9);   // outline of U and bar; the closed-off gap lies inside it
+
+            var outer = new XPolygon(Ring(-8, -3, -3, -3, -3, 3, -8, 3, -8, -3));
+            var inner = new XPolygon(Ring(-8, -3, -7, -3, -7, 2, -8, 2, -8, -3));
+            Assert.True(PolygonUnion.PolyUnion(outer, inner, out union));
+            Assert.Equal(30, union.Area, 9);
+        }
+
+        [Fact]
+        public void CrossingOfProjectedCoordinatesKeepsDoublePrecision()
+        {
+            var cross = Line(0, 5000000.3, 10, 5000000.3).IntersectionList(Line(5, 4999990, 5, 5000010));
+            Assert.Equal(new XCoordinate(5, 5000000.3), Assert.Single(cross));
         }
 
         [Fact]

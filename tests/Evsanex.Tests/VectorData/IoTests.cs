@@ -35,6 +35,16 @@ namespace Evsanex.Tests.VectorDataTests
         }
 
         [Fact]
+        public void WkbEmptyPolygonIsReadAsEmpty()
+        {
+            // POLYGON EMPTY as PostGIS and MySQL send it: byte order, type 3, ring count 0.
+            var empty = (XPolygonGeneral)GeometryFromWkb.Parse(new byte[] { 1, 3, 0, 0, 0, 0, 0, 0, 0 });
+            Assert.Empty(empty.InteriorRings);
+            Assert.False(empty.IsValid());
+            Assert.Equal(0, empty.Area, 9);
+        }
+
+        [Fact]
         public void GmlFeaturePolygonIsRead()
         {
             var doc = new XmlDocument();
