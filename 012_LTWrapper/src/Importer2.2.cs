@@ -1,8 +1,0 @@
-using GisRenderer;
-using GisRenderer.Layer;
-using LTWrapperEx;
-using VectorData.Geometry;
-
-namespace LTWrapper
-{
-}
