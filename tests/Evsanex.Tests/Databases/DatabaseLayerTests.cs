@@ -11,7 +11,7 @@ using Xunit;
 namespace Evsanex.Tests.Databases
 {
     /// <summary>
-    /// A polygon layer exported into a table and opened from it again, as FDbExportLayer does (jobs 28 and 19),
+    /// A polygon layer exported into a table and opened from it again, as FDbExportLayer does,
     /// against the servers `.ci/servers start` runs; EVSANEX_DB_* and the port variables say where they are.
     /// </summary>
     public abstract class DatabaseLayerTests

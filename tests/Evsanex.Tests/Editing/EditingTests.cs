@@ -208,7 +208,7 @@ namespace Evsanex.Tests.Editing
                     FMDIMap map = Map(main);
                     if (map == null) return false;
                     Field<BarItem>(map, "rbtnUpdateRotation").ItemClick += delegate { clicked++; };
-                    // "Set point rotation" (job 57) has only its shortcut, pressed with the canvas focused.
+                    // "Set point rotation" has only its shortcut, pressed with the canvas focused.
                     Canvas canvas = map.Project.Canvas;
                     canvas.Focus();
                     Xdotool(canvas, new Point(canvas.Width / 2, canvas.Height / 2), "key ctrl+t");

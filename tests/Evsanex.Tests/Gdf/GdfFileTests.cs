@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Evsanex.Tests.Gdf
 {
-    /// <summary> GDF files (embedded Firebird): a styled layer and a component library saved and read back (jobs 17, 26, 62). </summary>
+    /// <summary> GDF files (embedded Firebird): a styled layer and a component library saved and read back. </summary>
     public class GdfFileTests : IDisposable
     {
         readonly string m_dir = Path.Combine(Path.GetTempPath(), "gdf-" + Guid.NewGuid().ToString("N"));

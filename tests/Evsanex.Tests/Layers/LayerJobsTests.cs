@@ -20,7 +20,7 @@ using Xunit;
 
 namespace Evsanex.Tests.Layers
 {
-    /// <summary> Layer jobs of the map tab: coordinate transformation (job 29), export of a mixed layer to a shapefile (job 27), layers dragged in the layer tree (job 23). </summary>
+    /// <summary> Layer commands of the map tab: coordinate transformation, export of a mixed layer to a shapefile, layers dragged in the layer tree. </summary>
     public class LayerJobsTests
     {
         static VectorLayer NewLayer(params AbstractGeometry[] geometries)

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Evsanex.Tests.Layers
 {
-    /// <summary> Job 18: a MrSID file that can't be read comes out as the ObmenoException the open-raster command reports. </summary>
+    /// <summary> A MrSID file that can't be read comes out as the ObmenoException the open-raster command reports. </summary>
     public class MrSidLayerTests
     {
         [Fact]

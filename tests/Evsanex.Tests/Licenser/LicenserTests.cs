@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Evsanex.Tests.Licenser
 {
-    /// <summary> Job 70: Licenser.exe run the way the program runs it, with a command file in TEMP. </summary>
+    /// <summary> Licenser.exe run the way the program runs it, with a command file in TEMP. </summary>
     public class LicenserTests
     {
         static readonly string RegFolder = Environment.GetFolderPath(Environment.SpecialFolder.System).Length == 0

@@ -19,7 +19,7 @@ using Xunit;
 namespace Evsanex.Tests.Themes
 {
     /// <summary>
-    /// Jobs 65-67: the Theme*.dll plug-ins. The factory and the themes look beside the running program
+    /// The Theme*.dll plug-ins. The factory and the themes look beside the running program
     /// (Application.ExecutablePath) for the plug-ins and their data, so each check runs in a small host program
     /// placed beside the tests, where the theme projects and their data are copied as beside Evsanex.exe.
     /// </summary>

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Evsanex.Tests.ValvaTo
 {
-    /// <summary> Job 2: the main program's licence (trial, serial check, expiry) and the OK/Cancel dialog base. </summary>
+    /// <summary> The main program's licence (trial, serial check, expiry) and the OK/Cancel dialog base. </summary>
     public class RegistrationTests : IDisposable
     {
         static readonly string RegFolder = Environment.GetFolderPath(Environment.SpecialFolder.System).Length == 0

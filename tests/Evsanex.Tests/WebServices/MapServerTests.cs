@@ -18,7 +18,7 @@ using Xunit;
 namespace Evsanex.Tests.WebServices
 {
     /// <summary>
-    /// WMS and WFS layers (jobs 20, 21, 48) against the MapServer of `.ci/servers` (Data/mapserver: "Park" and "Lake",
+    /// WMS and WFS layers against the MapServer of `.ci/servers` (Data/mapserver: "Park" and "Lake",
     /// green squares in S-JTSK), built the way FWmsLayer and FWfsLayer build them and drawn or queried through a Map.
     /// </summary>
     public class MapServerTests
@@ -105,7 +105,7 @@ namespace Evsanex.Tests.WebServices
         [Fact]
         public void CancelInTheServerListKeepsTheOwnList()
         {
-            // Job 9: Tools -> WMS servers, "New server", then Cancel.
+            // Tools -> WMS servers, "New server", then Cancel.
             int before = WmsServerList.This.CustomList.Count;
             using (var dlg = new FServerList(WmsServerList.This))
             {

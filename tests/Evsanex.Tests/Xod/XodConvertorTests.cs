@@ -17,7 +17,7 @@ using Xunit;
 
 namespace Evsanex.Tests.Xod
 {
-    /// <summary> Job 69: the XOD converter wizard, started from its module factory within a fresh trial licence. </summary>
+    /// <summary> The XOD converter wizard, started from its module factory within a fresh trial licence. </summary>
     public class XodConvertorTests : IDisposable
     {
         static readonly string RegFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System).Length == 0
