@@ -21,7 +21,7 @@ using Xunit;
 namespace Evsanex.Tests.Layers
 {
     /// <summary> Layer commands of the map tab: coordinate transformation, export of a mixed layer to a shapefile, layers dragged in the layer tree. </summary>
-    public class LayerJobsTests
+    public class LayerTests
     {
         static VectorLayer NewLayer(params AbstractGeometry[] geometries)
         {
