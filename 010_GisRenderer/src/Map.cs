@@ -602,7 +602,7 @@ namespace GisRenderer
         /// <summary>
         /// Called after the columns of the layer changed.
         /// </summary>
-        public void LayerStructureChangedNotif(ILayer layer)
+        public void NotifyLayerStructureChanged(ILayer layer)
         {
             if (LayerStructureChanged != null)
                 LayerStructureChanged(this, new LayerEventArgs(layer));

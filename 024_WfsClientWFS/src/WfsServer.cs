@@ -131,7 +131,7 @@ namespace WfsClient.WFS
         /// <summary>
         /// Same rules as GetFeatureInfo, using the DescribeFeatureType endpoint.
         /// </summary>
-        public WfsDescribeFeatureType GetDescribeFeatureTypeo(WfsDescribeFeatureTypeRequest request)
+        public WfsDescribeFeatureType GetDescribeFeatureType(WfsDescribeFeatureTypeRequest request)
         {
             if (m_Capabilities == null || m_Capabilities.RequestDescribeFeatureType == null)
                 return null;

@@ -185,7 +185,7 @@ namespace DataProvider.Features
 
             /// <summary>
             /// Setting MaxLength here matters only for strings; AddColumn then calls
-            /// SetColumnLenghts, which sets fixed lengths for numeric types.
+            /// SetColumnLengths, which sets fixed lengths for numeric types.
             /// </summary>
             public FeatureDataColumn AddColumn(string columnName, Type dataType, int maxLength)
             {
@@ -232,7 +232,7 @@ namespace DataProvider.Features
             /// decimals. Other types keep the values the caller set. This writes to the passed
             /// column, so the caller's object changes.
             /// </summary>
-            void SetColumnLenghts(FeatureDataColumn column)
+            void SetColumnLengths(FeatureDataColumn column)
             {
                 if (column.DataType == typeof(byte))
                 {
@@ -265,7 +265,7 @@ namespace DataProvider.Features
             void SetColumnParams(DataColumn dsColumn, FeatureDataColumn column)
             {
                 // Lengths must be filled in before they are copied to the DataColumn below.
-                SetColumnLenghts(column);                
+                SetColumnLengths(column);                
 
                 dsColumn.ColumnName = column.ColumnName;
                 dsColumn.DataType = column.DataType;

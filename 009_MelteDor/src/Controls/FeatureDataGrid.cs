@@ -3450,7 +3450,7 @@ namespace MelteDor.Controls
         private void AddColumn(int index, string columnName, Type dataType, object tag, List<GridColumnData> list)
         {
             bool isPseudoCol = tag is PseudoColumn;
-            string pseuodoSuffix = isPseudoCol ? "Pseudo" : "";
+            string pseudoSuffix = isPseudoCol ? "Pseudo" : "";
             bool editable = !isPseudoCol;
             if (Layer.IsColumnVisible(columnName))
             {
@@ -3461,7 +3461,7 @@ namespace MelteDor.Controls
                 {
                     if ((dataType == typeof(double)) || (dataType == typeof(float)))
                     {
-                        GridColumnData data = new GridColumnData(tag, caption, pseuodoSuffix + "Value" + index + "Double", 100, editable, null, DevExpress.Utils.FormatType.Custom, m_project.Settings.RealNumberFormat);
+                        GridColumnData data = new GridColumnData(tag, caption, pseudoSuffix + "Value" + index + "Double", 100, editable, null, DevExpress.Utils.FormatType.Custom, m_project.Settings.RealNumberFormat);
                         data.Summary = true;
                         data.SummaryFormat = "{0:" + m_project.Settings.RealNumberFormat + "}";
                         list.Add(data);
@@ -3472,11 +3472,11 @@ namespace MelteDor.Controls
                         // display text instead of numeric value.
                         if (Layer.IsColorColumn(columnName))
                         {
-                            list.Add(new GridColumnData(tag, caption, pseuodoSuffix + "Value" + index + "Color", 100, editable, repColor, DevExpress.Utils.FormatType.None, "").SetSorting(DevExpress.XtraGrid.ColumnSortMode.DisplayText));
+                            list.Add(new GridColumnData(tag, caption, pseudoSuffix + "Value" + index + "Color", 100, editable, repColor, DevExpress.Utils.FormatType.None, "").SetSorting(DevExpress.XtraGrid.ColumnSortMode.DisplayText));
                         }
                         else
                         {
-                            GridColumnData data = new GridColumnData(tag, caption, pseuodoSuffix + "Value" + index + "Long", 100, editable, null, DevExpress.Utils.FormatType.Custom, m_project.Settings.NumberFormat);
+                            GridColumnData data = new GridColumnData(tag, caption, pseudoSuffix + "Value" + index + "Long", 100, editable, null, DevExpress.Utils.FormatType.Custom, m_project.Settings.NumberFormat);
                             data.Summary = true;
                             data.SummaryFormat = "{0:" + m_project.Settings.NumberFormat + "}";
                             list.Add(data);
@@ -3484,12 +3484,12 @@ namespace MelteDor.Controls
                     }
                     else
                     {
-                        list.Add(new GridColumnData(tag, caption, pseuodoSuffix + "Value" + index + "String", 100, editable, null, DevExpress.Utils.FormatType.None, ""));
+                        list.Add(new GridColumnData(tag, caption, pseudoSuffix + "Value" + index + "String", 100, editable, null, DevExpress.Utils.FormatType.None, ""));
                     }
                 }
                 else
                 {
-                    list.Add(new GridColumnData(tag, caption, pseuodoSuffix + "Value" + index + "String", 100, editable, null, DevExpress.Utils.FormatType.None, ""));
+                    list.Add(new GridColumnData(tag, caption, pseudoSuffix + "Value" + index + "String", 100, editable, null, DevExpress.Utils.FormatType.None, ""));
                 }
             }
         }

@@ -56,7 +56,7 @@ namespace MelteDor.Controls
 
         private DevExpress.Utils.FormatType FormatType;
         private DevExpress.Utils.HorzAlignment Align;
-        private DevExpress.Data.SummaryItemType SumeryType;
+        private DevExpress.Data.SummaryItemType SummaryType;
         private bool m_groupBy;
         public bool SortDesc;
 
@@ -177,7 +177,7 @@ namespace MelteDor.Controls
             if (this.Summary)
             {
                 m_column.SummaryItem.DisplayFormat = this.SummaryFormat;
-                m_column.SummaryItem.SummaryType = this.SumeryType;
+                m_column.SummaryItem.SummaryType = this.SummaryType;
             }
 
             // Set after the other options so the column lands at its configured position; grouping

@@ -97,9 +97,9 @@ namespace MelteDor.Notes
                 fontSize = GeometryRenderer.This.GetFontSizePxFromM(fontSize, spatial);
             }
             string fontName = GetFontName(feature);
-            FontStyle fontSyle = GetFontStyle(feature);
+            FontStyle fontStyle = GetFontStyle(feature);
 
-            return new Font(fontName, fontSize, fontSyle);
+            return new Font(fontName, fontSize, fontStyle);
         }
         #region drawing
 

@@ -285,15 +285,15 @@ namespace MelteDor.Project
       LayerFilter filter = GetActiveFilter();
 
       if (filter!=null) {
-        IList<IFeatureDataRow> feaures = new List<IFeatureDataRow>();
+        IList<IFeatureDataRow> features = new List<IFeatureDataRow>();
         foreach (IFeatureDataRow f in e.Features) {
           // Features of a selection layer are tested against the map's selected layer, so the
           // filter judges them by their source layer.
           if (filter.Accept(e.Layer.SelectionLayer?Map.SelectedLayer:e.Layer, f)) {
-            feaures.Add(f);
+            features.Add(f);
           }
         }
-        e.Features = feaures;
+        e.Features = features;
       }
     }
 

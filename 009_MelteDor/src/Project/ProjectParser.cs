@@ -113,7 +113,7 @@ namespace MelteDor.Project
                 // sets, because the WKT form wins over the EPSG code.
                 if (epsg != 0)
                 {
-                    m_project.Map.Spatial.CoordinateSystem = SridReader.This.GetCSbyID((int)epsg);
+                    m_project.Map.Spatial.CoordinateSystem = SridReader.This.GetCoordinateSystemById((int)epsg);
                 }
 
                 // Each setting falls back to the project's current value, so an attribute missing
@@ -591,7 +591,7 @@ namespace MelteDor.Project
 
             if (epsg != 0)
             {
-                layer.CoordinateSystem = SridReader.This.GetCSbyID((int)epsg);
+                layer.CoordinateSystem = SridReader.This.GetCoordinateSystemById((int)epsg);
             }
             XmlNode nodeCoordinateSystem = node.SelectSingleNode("CoordinateSystem");
             if (nodeCoordinateSystem != null)
@@ -949,22 +949,22 @@ namespace MelteDor.Project
                                 }
                             }
 
-                            XmlNode nodeClumnValues = node.SelectSingleNode("ColumnValuesList");
-                            if (nodeClumnValues != null)
+                            XmlNode nodeColumnValues = node.SelectSingleNode("ColumnValuesList");
+                            if (nodeColumnValues != null)
                             {
-                                foreach (XmlNode nodeClumnValue in nodeClumnValues.SelectNodes("ColumnValues"))
+                                foreach (XmlNode nodeColumnValue in nodeColumnValues.SelectNodes("ColumnValues"))
                                 {
                                     ColumnValues columnValues = new ColumnValues();
-                                    columnValues.ColumnType = ProjectTools.ParseValueTypeToString(ProjectTools.GetAttribute(nodeClumnValue, "type"));
-                                    columnValues.OnlyList = ProjectTools.GetAttributeBoolean(nodeClumnValue, "only-list", false);
-                                    columnValues.UseValueAliases = ProjectTools.GetAttributeBoolean(nodeClumnValue, "use-value-aliases", false);
-                                    string columnName = ProjectTools.GetAttribute(nodeClumnValue, "column");
-                                    columnValues.Alias = ProjectTools.GetAttribute(nodeClumnValue, "alias");
-                                    columnValues.Visible = ProjectTools.GetAttributeBoolean(nodeClumnValue, "visible", true);
+                                    columnValues.ColumnType = ProjectTools.ParseValueTypeToString(ProjectTools.GetAttribute(nodeColumnValue, "type"));
+                                    columnValues.OnlyList = ProjectTools.GetAttributeBoolean(nodeColumnValue, "only-list", false);
+                                    columnValues.UseValueAliases = ProjectTools.GetAttributeBoolean(nodeColumnValue, "use-value-aliases", false);
+                                    string columnName = ProjectTools.GetAttribute(nodeColumnValue, "column");
+                                    columnValues.Alias = ProjectTools.GetAttribute(nodeColumnValue, "alias");
+                                    columnValues.Visible = ProjectTools.GetAttributeBoolean(nodeColumnValue, "visible", true);
                                     // The column values are registered before their values are
                                     // read, so the list filled below is the one the layer holds.
                                     layer.AddColumnValues(columnName, columnValues);
-                                    foreach (XmlNode nodeValue in nodeClumnValue.SelectNodes("ColumnValue"))
+                                    foreach (XmlNode nodeValue in nodeColumnValue.SelectNodes("ColumnValue"))
                                     {
                                         ColumnValues.ColumnValue value = new ColumnValues.ColumnValue();
                                         value.Default = ProjectTools.GetAttributeBoolean(nodeValue, "default", false);

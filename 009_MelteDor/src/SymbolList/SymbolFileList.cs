@@ -54,7 +54,7 @@ namespace MelteDor.SymbolList
                 return m_fileList[file];
             return file;
         }
-        public bool Constains(string file)
+        public bool Contains(string file)
         {
             return m_fileList.Keys.Contains(file);
         }

@@ -49,7 +49,7 @@ namespace MelteDor.SymbolList
         public string GetText(string folder, string file)
         {
             SymbolFileList list = GetList(folder, false);
-            if (list.Constains(file))
+            if (list.Contains(file))
                 return list.GetText(file);
             list = GetList(folder, true);
             return list.GetText(file);

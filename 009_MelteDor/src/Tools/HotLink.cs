@@ -11,7 +11,7 @@ namespace MelteDor.Tools
 {
 	public class HotLink
 	{
-		#region Construktor/Destruktor
+		#region Constructor/Destructor
 
 		/// <summary>
 		/// Konstruktor
@@ -19,7 +19,7 @@ namespace MelteDor.Tools
 		private HotLink()
 		{}
 
-		#endregion	// Construktor/Destruktor
+		#endregion	// Constructor/Destructor
 
         #region Properties
 

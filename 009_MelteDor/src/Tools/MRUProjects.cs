@@ -7,7 +7,7 @@ namespace MelteDor.Tools
 {
     internal class MRUProjects
     {
-        #region Construktor/Destruktor
+        #region Constructor/Destructor
 
         /// <summary>
         /// Konstruktor
@@ -17,7 +17,7 @@ namespace MelteDor.Tools
             this.Init();
         }
 
-        #endregion	// Construktor/Destruktor
+        #endregion	// Constructor/Destructor
 
         #region Members
 

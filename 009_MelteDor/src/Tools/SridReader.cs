@@ -78,7 +78,7 @@ namespace MelteDor.Tools
         /// <summary>
         /// The system of the EPSG code, or null when the file does not hold it.
         /// </summary>
-        public ICoordinateSystem GetCSbyID(int id)
+        public ICoordinateSystem GetCoordinateSystemById(int id)
         {
             ICoordinateSystem cs;
             return Systems.TryGetValue(id, out cs) ? cs : null;
@@ -89,7 +89,7 @@ namespace MelteDor.Tools
         /// "http://www.opengis.net/gml/srs/epsg.xml#5514") or the bare number; other
         /// authorities (e.g. "CRS:84") and unknown codes give null.
         /// </summary>
-        public ICoordinateSystem GetCSbyID(string code)
+        public ICoordinateSystem GetCoordinateSystemById(string code)
         {
             if (string.IsNullOrEmpty(code))
                 return null;
@@ -97,7 +97,7 @@ namespace MelteDor.Tools
             if (pos >= 0 && code.IndexOf("EPSG", StringComparison.OrdinalIgnoreCase) < 0)
                 return null;
             int id;
-            return int.TryParse(code.Substring(pos + 1).Trim(), out id) ? GetCSbyID(id) : null;
+            return int.TryParse(code.Substring(pos + 1).Trim(), out id) ? GetCoordinateSystemById(id) : null;
         }
     }
 }

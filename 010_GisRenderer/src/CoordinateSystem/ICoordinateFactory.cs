@@ -8,7 +8,7 @@ namespace GisRenderer.CoordinateSystem
     public interface ICoordinateFactory
     {
 
-        ICoordinateSystem GetCSbyID(int id);
-        ICoordinateSystem GetCSbyID(string code);
+        ICoordinateSystem GetCoordinateSystemById(int id);
+        ICoordinateSystem GetCoordinateSystemById(string code);
     }
 }

@@ -105,10 +105,10 @@ namespace GisRenderer.Layer
       IList<IFeatureDataColumn> columns = new List<IFeatureDataColumn>();
       if (DataProvider != null)
       {
-        IFeatureDataColumnsCollection columnc = DataProvider.GetFeatureColumns();
-        if (columnc != null)
+        IFeatureDataColumnsCollection providerColumns = DataProvider.GetFeatureColumns();
+        if (providerColumns != null)
         {
-          foreach (FeatureDataColumn column in columnc)
+          foreach (FeatureDataColumn column in providerColumns)
             columns.Add(column);
         }
       }

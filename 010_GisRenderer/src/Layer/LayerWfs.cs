@@ -78,7 +78,7 @@ namespace GisRenderer.Layer {
         /// </summary>
         public void InitStructure() {
             WfsDescribeFeatureTypeRequest request = new WfsDescribeFeatureTypeRequest(WfsLayer.Name);
-            WfsDescribeFeatureType ft = m_wfsServer.GetDescribeFeatureTypeo(request);
+            WfsDescribeFeatureType ft = m_wfsServer.GetDescribeFeatureType(request);
             if (ft.IsValid) {
                 LayerWfsSchema s = new LayerWfsSchema();
                 List<string> warnings = new List<string>();
@@ -272,7 +272,7 @@ namespace GisRenderer.Layer {
             if (CoordinateSystem == null || CoordinateSystem.AuthorityCode == 4326) {
                 return new VC.Geometry.XBox(m_wfsLayer.LatLongBoundingBox.Left, m_wfsLayer.LatLongBoundingBox.Bottom, m_wfsLayer.LatLongBoundingBox.Right, m_wfsLayer.LatLongBoundingBox.Top);
             } else {
-                ICoordinateSystem cs = this.Map.CoordinateFactory.GetCSbyID(4326);
+                ICoordinateSystem cs = this.Map.CoordinateFactory.GetCoordinateSystemById(4326);
                 if (cs != null) {
                     VC.Geometry.XBox b = new VC.Geometry.XBox(m_wfsLayer.LatLongBoundingBox.Left, m_wfsLayer.LatLongBoundingBox.Bottom, m_wfsLayer.LatLongBoundingBox.Right, m_wfsLayer.LatLongBoundingBox.Top);
                     CoordinateTransformationFactory ctFact = new CoordinateTransformationFactory();

@@ -110,7 +110,7 @@ namespace GisRenderer.Layer
                                                     }
                                                     else
                                                     {
-                                                        geometryGmlTypes.AddRange(GetometryGmlTypes(el));
+                                                        geometryGmlTypes.AddRange(GetGeometryGmlTypes(el));
                                                     }
                                                 }
                                             }
@@ -183,8 +183,8 @@ namespace GisRenderer.Layer
         {
             if (el.ElementSchemaType.TypeCode == XmlTypeCode.String)
             {
-                int lenght = GetMaxLenght(el);
-                provider.AddColumn(el.Name, typeof(string), lenght <= 0 ? 250 : lenght);
+                int length = GetMaxLength(el);
+                provider.AddColumn(el.Name, typeof(string), length <= 0 ? 250 : length);
                 return;
             }
             if (el.ElementSchemaType.TypeCode == XmlTypeCode.Int ||
@@ -228,7 +228,7 @@ namespace GisRenderer.Layer
         /// elements inside choices of the type's top-level sequence. Expects a complex type with
         /// sequence content.
         /// </summary>
-        private List<string> GetometryGmlTypes(XmlSchemaElement el)
+        private List<string> GetGeometryGmlTypes(XmlSchemaElement el)
         {
             List<string> gmls = new List<string>();
             if (el.QualifiedName.Namespace == "http://www.opengis.net/gml")
@@ -271,7 +271,7 @@ namespace GisRenderer.Layer
         /// </summary>
         /// <param name="el"></param>
         /// <returns></returns>
-        private int GetMaxLenght(XmlSchemaElement el)
+        private int GetMaxLength(XmlSchemaElement el)
         {
             int res = 0;
             if (el.ElementSchemaType.TypeCode == XmlTypeCode.String)

@@ -346,7 +346,7 @@ namespace GisRenderer.Layer {
             
             foreach (WmsBoundingBox bb in m_wmsLayer.BoundingBoxes) {
                 if (!string.IsNullOrEmpty(bb.Crs)){
-                    ICoordinateSystem cs = Map.CoordinateFactory.GetCSbyID(bb.Crs);
+                    ICoordinateSystem cs = Map.CoordinateFactory.GetCoordinateSystemById(bb.Crs);
                     if (cs != null) {
                         XBox b = new XBox(bb.Left, bb.Bottom, bb.Right, bb.Top);
                         CoordinateTransformationFactory ctFact = new CoordinateTransformationFactory();

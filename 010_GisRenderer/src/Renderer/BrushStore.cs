@@ -34,9 +34,9 @@ namespace GisRenderer.Renderer
             // of its own; a geometry's brush bitmap is used as is, even when null.
             if (brushWrapper == null)
             {
-                fillColor = GisRenderer.Rules.RuleEvaluater.GetColor(layer, feature, style, Rule.EValueType.FillColor, fillColor);
-                backgroundColor = GisRenderer.Rules.RuleEvaluater.GetColor(layer, feature, style, Rule.EValueType.BackgroundColor, backgroundColor);
-                symbol = GisRenderer.Rules.RuleEvaluater.GetSymbol(layer, feature, style);
+                fillColor = GisRenderer.Rules.RuleEvaluator.GetColor(layer, feature, style, Rule.EValueType.FillColor, fillColor);
+                backgroundColor = GisRenderer.Rules.RuleEvaluator.GetColor(layer, feature, style, Rule.EValueType.BackgroundColor, backgroundColor);
+                symbol = GisRenderer.Rules.RuleEvaluator.GetSymbol(layer, feature, style);
 
                 if (symbol == null)
                 {

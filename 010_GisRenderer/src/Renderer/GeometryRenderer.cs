@@ -202,7 +202,7 @@ namespace GisRenderer.Renderer
     /// Kontroluje, jestli symbolika patternu je symetrická. Pokud ano, 
     /// lze poněkud ušetřit při kreslení linie.
     /// </summary>
-    bool IsSymetricPattern(Bitmap bmp)
+    bool IsSymmetricPattern(Bitmap bmp)
     {
       int cnt = 0;
       if (bmp == null) return false;
@@ -243,7 +243,7 @@ namespace GisRenderer.Renderer
 
         PointF[] points = TransformToImage(spatial, line);
 
-        Bitmap symbolImg = RuleEvaluater.GetSymbol(layer, feature, style);
+        Bitmap symbolImg = RuleEvaluator.GetSymbol(layer, feature, style);
 
         float symbolWidth = 0f;
 
@@ -263,13 +263,13 @@ namespace GisRenderer.Renderer
         if (symbolImg != null)
         {
           bool needToDispose = false;
-          bool symetric = IsSymetricPattern(symbolImg);
+          bool symmetric = IsSymmetricPattern(symbolImg);
 
           symbolImg = PrepareLineSymbol(spatial, symbolImg, symbolWidth, out needToDispose);
 
           if (symbolImg != null)
           {
-            if (symetric)
+            if (symmetric)
             {
               // Symetrická pattern se dá renderovat násobně rychleji.
               for (int x = 0; x < symbolImg.Height / 2; x++)
@@ -398,7 +398,7 @@ namespace GisRenderer.Renderer
       Bitmap ret = img;
       needToDispose = false;
 
-      bool symetric = IsSymetricPattern(ret);
+      bool symmetric = IsSymmetricPattern(ret);
 
       if (symbolWidth > 0)
       {
@@ -471,7 +471,7 @@ namespace GisRenderer.Renderer
         PointF[] points = TransformToImage(spatial, line);
 
         float symbolWidth = 0f;
-        Bitmap symbolImg = RuleEvaluater.GetSymbol(layer, feature, style);
+        Bitmap symbolImg = RuleEvaluator.GetSymbol(layer, feature, style);
 
         // symbol z geometrie linie má přednost
         if (symbolImg == null && line.PenWrapper.UsePen && line.PenWrapper.Bitmap != null)
@@ -489,13 +489,13 @@ namespace GisRenderer.Renderer
         if (symbolImg != null)
         {
           bool needToDispose = false;
-          bool symetric = IsSymetricPattern(symbolImg);
+          bool symmetric = IsSymmetricPattern(symbolImg);
 
           symbolImg = PrepareLineSymbol(spatial, symbolImg, symbolWidth, out needToDispose);
 
           if (symbolImg != null)
           {
-            if (symetric)
+            if (symmetric)
             {
               // Symetrická pattern se dá renderovat násobně rychleji.
               for (int x = 0; x < symbolImg.Height / 2; x++)
@@ -584,7 +584,7 @@ namespace GisRenderer.Renderer
         else if (style != null)
         {
           // hledání symbolu a drawing
-          symbolImg = RuleEvaluater.GetSymbol(layer, feature, style);
+          symbolImg = RuleEvaluator.GetSymbol(layer, feature, style);
           if (symbolImg == null)
           {
             symbolImg = style.PointSymbol;
@@ -1355,7 +1355,7 @@ namespace GisRenderer.Renderer
             g.FillPath(brush, gp);
 
           float symbolWidth = 0f;
-          Bitmap symbolImg = RuleEvaluater.GetSymbol(layer, feature, style);
+          Bitmap symbolImg = RuleEvaluator.GetSymbol(layer, feature, style);
 
 
 
@@ -1374,13 +1374,13 @@ namespace GisRenderer.Renderer
 
           if (symbolImg != null)
           {
-            bool symetric = IsSymetricPattern(symbolImg);
+            bool symmetric = IsSymmetricPattern(symbolImg);
             bool needToDispose = false;
             symbolImg = PrepareLineSymbol(spatial, symbolImg, symbolWidth, out needToDispose);
 
             if (symbolImg != null)
             {
-              if (symetric)
+              if (symmetric)
               {
                 for (int i = 0; i < symbolImg.Height / 2; i++)
                 {
@@ -1468,7 +1468,7 @@ namespace GisRenderer.Renderer
 
               float symbolWidth = 0f;
               // symbol z geometrie linie má přednost
-              Bitmap symbolImg = RuleEvaluater.GetSymbol(layer, feature, style);
+              Bitmap symbolImg = RuleEvaluator.GetSymbol(layer, feature, style);
 
               if (symbolImg == null && pol.PenWrapper.UsePen && pol.PenWrapper.Bitmap != null)
               {
@@ -1484,13 +1484,13 @@ namespace GisRenderer.Renderer
 
               if (symbolImg != null)
               {
-                bool symetric = IsSymetricPattern(symbolImg);
+                bool symmetric = IsSymmetricPattern(symbolImg);
                 bool needToDispose = false;
                 symbolImg = PrepareLineSymbol(spatial, symbolImg, symbolWidth, out needToDispose);
 
                 if (symbolImg != null)
                 {
-                  if (symetric)
+                  if (symmetric)
                   {
                     for (int i = 0; i < symbolImg.Height / 2; i++)
                     {
@@ -1557,7 +1557,7 @@ namespace GisRenderer.Renderer
 
         float symbolWidth = 0f;
         // symbol z geometrie linie má přednost
-        Bitmap symbolImg = RuleEvaluater.GetSymbol(layer, feature, style);
+        Bitmap symbolImg = RuleEvaluator.GetSymbol(layer, feature, style);
 
         if (symbolImg == null && pol.PenWrapper.UsePen && pol.PenWrapper.Bitmap != null)
         {
@@ -1574,13 +1574,13 @@ namespace GisRenderer.Renderer
         if(symbolImg != null)
         {
           bool needToDispose = false;
-          bool symetric = IsSymetricPattern(symbolImg);
+          bool symmetric = IsSymmetricPattern(symbolImg);
 
           symbolImg = PrepareLineSymbol(spatial, symbolImg, symbolWidth, out needToDispose);
 
           if (symbolImg != null)
           {
-            if (symetric)
+            if (symmetric)
             {
               // Symetrická pattern se dá renderovat násobně rychleji.
               for (int i = 0; i < symbolImg.Height / 2; i++)
@@ -1652,7 +1652,7 @@ namespace GisRenderer.Renderer
 
         float symbolWidth = 0f;
         // symbol z geometrie linie má přednost
-        Bitmap symbolImg = RuleEvaluater.GetSymbol(layer, feature, style);
+        Bitmap symbolImg = RuleEvaluator.GetSymbol(layer, feature, style);
         if (symbolImg == null && pol.PenWrapper.UsePen && pol.PenWrapper.Bitmap != null)
         {
           symbolImg = pol.PenWrapper.Bitmap;
@@ -1668,13 +1668,13 @@ namespace GisRenderer.Renderer
         if (symbolImg != null)
         {
           bool needToDispose = false;
-          bool symetric = IsSymetricPattern(symbolImg);
+          bool symmetric = IsSymmetricPattern(symbolImg);
 
           symbolImg = PrepareLineSymbol(spatial, symbolImg, symbolWidth, out needToDispose);
 
           if (symbolImg != null)
           {
-            if (symetric)
+            if (symmetric)
             {
               // Symetrická pattern se dá renderovat násobně rychleji.
               for (int i = 0; i < symbolImg.Height / 2; i++)

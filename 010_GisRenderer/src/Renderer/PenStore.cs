@@ -17,7 +17,7 @@ namespace GisRenderer.Renderer
 	{
 		private PenCache m_penCache = new PenCache();
 
-		#region Drawing2D Penaft
+		#region Pens
 		/// <summary>
 		/// A line geometry's own pen data wins over the style, unless the feature is null or the
 		/// layer is a selection layer. Column values and rules are applied only when that pen data
@@ -77,12 +77,12 @@ namespace GisRenderer.Renderer
 
 				// Rules run after the column values, so a matching outline-colour rule overrides
 				// the column colour.
-				foreColor = GisRenderer.Rules.RuleEvaluater.GetColor(layer, feature, style, Rules.Rule.EValueType.OutlineColor, foreColor);
+				foreColor = GisRenderer.Rules.RuleEvaluator.GetColor(layer, feature, style, Rules.Rule.EValueType.OutlineColor, foreColor);
 
 				// GetLineStyle returns -1 when no rule matches. The range check drops that and any
 				// value outside the DashStyle range Solid to DashDotDot, so Custom is never taken
 				// from a rule.
-				int theStyle = Rules.RuleEvaluater.GetLineStyle(layer, feature, style);
+				int theStyle = Rules.RuleEvaluator.GetLineStyle(layer, feature, style);
 				if (theStyle >= (int)System.Drawing.Drawing2D.DashStyle.Solid && 
 					theStyle <= (int)System.Drawing.Drawing2D.DashStyle.DashDotDot)
 				{

@@ -11,12 +11,12 @@ namespace VeldaZa.Tools
         /// <summary>
         /// 25.4 mm is one inch, so 25.4 mm gives 100 and 10 mm about 39.37.
         /// </summary>
-        public static double MMToHunderedInch(double mm)
+        public static double MMToHundredthInch(double mm)
         {
             return ((mm / 25.4) * 100);
         }
 
-        public static double HunderedInchToMM(double hi)
+        public static double HundredthInchToMM(double hi)
         {
             // One hundredth of an inch is 0.254 mm; 100 gives 25.4.
             return (hi * 0.254);

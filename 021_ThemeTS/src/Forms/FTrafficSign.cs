@@ -116,7 +116,7 @@ namespace ThemeTS.Forms
                 }
                 // The structure notification and the re-read of the row run even when the user
                 // answers No. The row is always fetched again by Id before any value is written.
-                m_map.LayerStructureChangedNotif(m_layer);
+                m_map.NotifyLayerStructureChanged(m_layer);
                 m_row = m_layer.DataProvider.GetFeature(m_row.Id);
             }
 

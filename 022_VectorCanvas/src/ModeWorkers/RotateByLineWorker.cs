@@ -15,7 +15,7 @@ namespace VectorCanvas.ModeWorkers
 	/// </summary>
 	public class RotateByLineWorker : AbstractWorker
 	{
-		#region Perent Class
+		#region Phases
 
 		/// <summary>
 		/// Three clicks: the centre, the point that moves, and the point it should move to.
@@ -38,7 +38,7 @@ namespace VectorCanvas.ModeWorkers
 
 		#endregion
 
-		#region Perent Data
+		#region Fields
 
 		private Pen m_pen;
 		private Brush m_brush;

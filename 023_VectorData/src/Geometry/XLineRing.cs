@@ -172,8 +172,8 @@ namespace VectorData.Geometry
             }
         }
 
-        #region nene
-        public IList<XCoordinate> GetClosedVerticles()
+        #region Closed vertices
+        public IList<XCoordinate> GetClosedVertices()
         {
             // Returns the live list when already closed, otherwise a new list with the start
             // appended.

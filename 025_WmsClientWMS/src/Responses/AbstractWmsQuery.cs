@@ -77,11 +77,11 @@ namespace WmsClient.WMS.Responses
                     xmlReader.XmlResolver = null;
                     XPathDocument doc = new XPathDocument(xmlReader);
                     XPathNavigator navigator = doc.CreateNavigator();
-                    string[] exeptions = XmlDocumentParser.GetStrings(navigator, "/ServiceExceptionReport/ServiceException");
-                    for (int i = 0; i < exeptions.Length; i++)
+                    string[] exceptions = XmlDocumentParser.GetStrings(navigator, "/ServiceExceptionReport/ServiceException");
+                    for (int i = 0; i < exceptions.Length; i++)
                     {
                         if (i > 0) Error += "\n";
-                        Error += exeptions[i];
+                        Error += exceptions[i];
                     }
                 }
                 // Returns false even when the report contains no exception elements. In that case

@@ -103,13 +103,13 @@ namespace WmsClient.WMS.Responses
                 }
                 
                 //Get ServiceExceptions, not always if server supports other requests than getcapabilities
-                string[] exeptions = XmlDocumentParser.GetStrings(navigator, "/ServiceExceptionReport/ServiceException");
-                if (exeptions.Length > 0)
+                string[] exceptions = XmlDocumentParser.GetStrings(navigator, "/ServiceExceptionReport/ServiceException");
+                if (exceptions.Length > 0)
                 {
-                    for (int i = 0; i < exeptions.Length; i++)
+                    for (int i = 0; i < exceptions.Length; i++)
                     {
                         if (i > 0) Error += "\n";
-                        Error += exeptions[i];
+                        Error += exceptions[i];
                     }
                 }
             }

@@ -48,12 +48,12 @@ namespace WmsClient.WMS.Responses
                             xmlReader.XmlResolver = null;
                             XPathDocument doc = new XPathDocument(xmlReader);
                             XPathNavigator navigator = doc.CreateNavigator();
-                            string[] exeptions = XmlDocumentParser.GetStrings(navigator, "/*/ServiceException");
-                            if (exeptions.Length > 0)
+                            string[] exceptions = XmlDocumentParser.GetStrings(navigator, "/*/ServiceException");
+                            if (exceptions.Length > 0)
                             {
-                                for (int i = 0; i < exeptions.Length; i++)
+                                for (int i = 0; i < exceptions.Length; i++)
                                 {
-                                    Error += exeptions[i];
+                                    Error += exceptions[i];
                                 }
                                 // Returns early so that the exception text is not overwritten by
                                 // the generic message below.

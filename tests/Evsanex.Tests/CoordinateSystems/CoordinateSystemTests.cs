@@ -13,12 +13,12 @@ namespace Evsanex.Tests.CoordinateSystems
         [Fact]
         public void Epsg5514IsKrovakAndWgs84PointLandsWithinAMetre()
         {
-            ICoordinateSystem sjtsk = SridReader.This.GetCSbyID("EPSG:5514");
+            ICoordinateSystem sjtsk = SridReader.This.GetCoordinateSystemById("EPSG:5514");
             Assert.Equal("S-JTSK / Krovak East North", sjtsk.Name);
             Assert.Equal(5514, sjtsk.AuthorityCode);
             Assert.Equal("metre", sjtsk.GetUnits(0).Name);
             // Prague, Old Town Square; cs2cs gives -742798.79 -1043010.46 for the same TOWGS84.
-            var ct = new CoordinateTransformationFactory().CreateFromCoordinateSystems(SridReader.This.GetCSbyID("EPSG:4326"), sjtsk);
+            var ct = new CoordinateTransformationFactory().CreateFromCoordinateSystems(SridReader.This.GetCoordinateSystemById("EPSG:4326"), sjtsk);
             double[] p = ct.MathTransform.Transform(new double[] { 14.4214, 50.0875 });
             Assert.InRange(p[0], -742799.79, -742797.79);
             Assert.InRange(p[1], -1043011.46, -1043009.46);
@@ -27,7 +27,7 @@ namespace Evsanex.Tests.CoordinateSystems
         [Fact]
         public void EllipseRadiusPointsAreReprojectedWithItsCentre()
         {
-            var ct = new CoordinateTransformationFactory().CreateFromCoordinateSystems(SridReader.This.GetCSbyID("EPSG:4326"), SridReader.This.GetCSbyID("EPSG:5514"));
+            var ct = new CoordinateTransformationFactory().CreateFromCoordinateSystems(SridReader.This.GetCoordinateSystemById("EPSG:4326"), SridReader.This.GetCoordinateSystemById("EPSG:5514"));
             var e = new XPolygonEllipse(new XCoordinate(14.4, 50.0), new XCoordinate(14.41, 50.0), new XCoordinate(14.4, 50.01));
             XPolygonEllipse t = CoordinatesTransformer.Transform(ct, null, e, false);
             double[] h = ct.MathTransform.Transform(new double[] { 14.41, 50.0 });
@@ -39,9 +39,9 @@ namespace Evsanex.Tests.CoordinateSystems
         [Fact]
         public void UnknownCodeGivesNull()
         {
-            Assert.Equal("WGS 84", SridReader.This.GetCSbyID(4326).Name);
-            Assert.Null(SridReader.This.GetCSbyID("EPSG:999999"));
-            Assert.Null(SridReader.This.GetCSbyID("CRS:84"));
+            Assert.Equal("WGS 84", SridReader.This.GetCoordinateSystemById(4326).Name);
+            Assert.Null(SridReader.This.GetCoordinateSystemById("EPSG:999999"));
+            Assert.Null(SridReader.This.GetCoordinateSystemById("CRS:84"));
         }
     }
 }

@@ -43,13 +43,13 @@ namespace Evsanex.Tests.Layers
         public void CoordTransformationMovesFeaturesFromWgs84ToSjtsk()
         {
             VectorLayer layer = NewLayer(new XPoint(14.4, 50.0));
-            layer.CoordinateSystem = SridReader.This.GetCSbyID("EPSG:4326");
+            layer.CoordinateSystem = SridReader.This.GetCoordinateSystemById("EPSG:4326");
             using (var dlg = new FCoordTransformation())
             {
                 // As cmTransformCoord_Click with the two systems picked and OK pressed.
                 dlg.Init(layer);
                 typeof(FCoordTransformation).GetProperty("CoordinateSystemSource", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dlg, layer.CoordinateSystem);
-                typeof(FCoordTransformation).GetProperty("CoordinateSystemTarget", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dlg, SridReader.This.GetCSbyID("EPSG:5514"));
+                typeof(FCoordTransformation).GetProperty("CoordinateSystemTarget", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dlg, SridReader.This.GetCoordinateSystemById("EPSG:5514"));
                 Call(dlg, "BtnOkClicked");
             }
             // cs2cs EPSG:4326 EPSG:5514 (TOWGS84 of EPSG:1623) gives -745645.20 -1052441.97.

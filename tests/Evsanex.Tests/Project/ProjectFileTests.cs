@@ -92,7 +92,7 @@ namespace Evsanex.Tests.ProjectFile
         public void ProjectWithAllContentsReadsBackEqual()
         {
             GisProject project = NewProject();
-            project.Map.Spatial.CoordinateSystem = MelteDor.Tools.SridReader.This.GetCSbyID(5514);
+            project.Map.Spatial.CoordinateSystem = MelteDor.Tools.SridReader.This.GetCoordinateSystemById(5514);
             var shp = new VectorLayer(LayerType.Point) { Name = "shp", Path = WriteShp("a"), Map = project.Map };
             // An ESRI .prj as ogr2ogr -a_srs EPSG:5514 writes it names no EPSG code: the layer's system is saved as WKT.
             File.WriteAllText(Path.ChangeExtension(shp.Path, ".prj"), "PROJCS[\"S-JTSK_Krovak_East_North\",GEOGCS[\"GCS_S_JTSK\","

@@ -60,10 +60,10 @@ namespace MelteDor.Forms.Dlgs
 			get { return Convert.ToInt32(elLenght.Value); }
 		}
 
-		public void PreselectValues(Type type, int maxLenght)
+		public void PreselectValues(Type type, int maxLength)
 		{
 			ComboBoxTools.SelectItem(cbType, type);
-			elLenght.Value = maxLenght;
+			elLenght.Value = maxLength;
 		}
 
 		public void Init(MelteDor.Project.Project project, GisRenderer.Layer.ILayer layer, DataProvider.Features.IFeatureDataColumn column, GisRenderer.Layer.ColumnValues values)

@@ -54,7 +54,7 @@ namespace MelteDor.Forms.Dlgs
 				this.Layer = layer;
 
 				//Find coordinate system...
-				ICoordinateSystem cs = SridReader.This.GetCSbyID(layer.Srs);
+				ICoordinateSystem cs = SridReader.This.GetCoordinateSystemById(layer.Srs);
 				if (cs != null)
 				{
 					// The coordinate name is left null when the SRS is not recognised, so that
@@ -191,12 +191,12 @@ namespace MelteDor.Forms.Dlgs
 		{
 			// The local check runs first, so the base validation is skipped when no layer is
 			// selected.
-			if (!ValidateLocaly()) return false;
+			if (!ValidateLocally()) return false;
 
 			return base.ValidateInputs();
 		}
 
-		private bool ValidateLocaly()
+		private bool ValidateLocally()
 		{
 			if (this.leLayer.EditValue == null)
 			{
@@ -228,7 +228,7 @@ namespace MelteDor.Forms.Dlgs
 				origLayer.Map = m_project.Map;
 				origLayer.WfsServer = m_server;
 				origLayer.WfsLayer = wl;
-				origLayer.CoordinateSystem = SridReader.This.GetCSbyID(wl.Srs);
+				origLayer.CoordinateSystem = SridReader.This.GetCoordinateSystemById(wl.Srs);
 
 				origLayer.Enabled = true;
 
@@ -330,7 +330,7 @@ namespace MelteDor.Forms.Dlgs
 		/// </summary>
 		private void btnAddLayer_Click(object sender, EventArgs e)
 		{
-			if (ValidateLocaly())
+			if (ValidateLocally())
 			{
 				LayerWfs newLayer = null;
 				newLayer = CreateLayer(newLayer);

@@ -165,7 +165,7 @@ namespace MelteDor.Forms.Dlgs
 
         private void ParseCoordinateSystem(string code)
         {
-            ICoordinateSystem cs = SridReader.This.GetCSbyID(code);
+            ICoordinateSystem cs = SridReader.This.GetCoordinateSystemById(code);
             if (cs != null)
             {
                 cbCoordinates.Properties.Items.Add(new CbCoord(cs));

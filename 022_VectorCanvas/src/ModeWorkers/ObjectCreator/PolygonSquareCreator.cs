@@ -88,11 +88,11 @@ namespace VectorCanvas.ModeWorkers.ObjectCreator
 			if (ObjectDataHolder.Point != null)
 			{
 				//--Определяем знак перемешения (влево, вверх, вниз, вправо)
-				VectorData.Geometry.XCoordinate poinMove = new XCoordinate(wPoint.X, ObjectDataHolder.Point.Y
+				VectorData.Geometry.XCoordinate pointMove = new XCoordinate(wPoint.X, ObjectDataHolder.Point.Y
 					+ (((wPoint.X > ObjectDataHolder.Point.X) ? -1 : 1)
 					* ((wPoint.Y < ObjectDataHolder.Point.Y) ? -1 : 1)
 					* (ObjectDataHolder.Point.X - wPoint.X)));
-				SetFinalPointInner(poinMove);
+				SetFinalPointInner(pointMove);
 			}
 		}
 

@@ -100,7 +100,7 @@ namespace VectorData.IO.WKB
         /// </summary>
         private static void WriteRing(XLineRing ring, BinaryWriter writer, int dimensions)
         {
-            IList<XCoordinate> vertices = ring.Vertices.Count > 0 ? ring.GetClosedVerticles() : ring.Vertices;
+            IList<XCoordinate> vertices = ring.Vertices.Count > 0 ? ring.GetClosedVertices() : ring.Vertices;
             WriteCoordinates(vertices, writer, dimensions);
         }
 

@@ -42,7 +42,7 @@ namespace MelteDor.Forms.Dlgs.Controls
         private ILayer m_layer;
         private Type[] m_acceptableTypes;
         private Type m_defaultType;
-        private int m_maxLenght;
+        private int m_maxLength;
         private string m_selectedColumn;
         private Project.Project m_project;
 
@@ -55,13 +55,13 @@ namespace MelteDor.Forms.Dlgs.Controls
         /// Buttons[1] is the Delete-kind button, which opens the new-column dialog; Buttons[2] is
         /// the Plus-kind button, which resets to the empty entry.
         /// </summary>
-        public void Init(Project.Project project, ILayer layer, string selectedColumn, Type[] acceptableTypes, Type defaultType, int maxLenght, bool showAddBtn, bool showClearBtn)
+        public void Init(Project.Project project, ILayer layer, string selectedColumn, Type[] acceptableTypes, Type defaultType, int maxLength, bool showAddBtn, bool showClearBtn)
         {
             m_project = project;
             m_layer = layer;
             m_acceptableTypes = acceptableTypes;
             m_selectedColumn = selectedColumn;
-            m_maxLenght = maxLenght;
+            m_maxLength = maxLength;
             m_defaultType = defaultType;
             cbColumn.Properties.Buttons[1].Visible = showAddBtn;
             cbColumn.Properties.Buttons[2].Visible = showClearBtn;
@@ -73,9 +73,9 @@ namespace MelteDor.Forms.Dlgs.Controls
             Init(project, layer, selectedColumn, acceptableTypes, defaultType, 0);
         }
 
-        public void Init(Project.Project project, ILayer layer, string selectedColumn, Type[] acceptableTypes, Type defaultType, int maxLenght)
+        public void Init(Project.Project project, ILayer layer, string selectedColumn, Type[] acceptableTypes, Type defaultType, int maxLength)
         {
-            Init(project, layer, selectedColumn, acceptableTypes, defaultType, maxLenght, true, true);
+            Init(project, layer, selectedColumn, acceptableTypes, defaultType, maxLength, true, true);
         }
 
         private void InitColumnCombo()
@@ -148,7 +148,7 @@ namespace MelteDor.Forms.Dlgs.Controls
                 using (FColumnValueList frm = new FColumnValueList())
                 {
                     frm.Init(m_project, m_layer, null, null);
-                    frm.PreselectValues(m_defaultType, m_maxLenght);
+                    frm.PreselectValues(m_defaultType, m_maxLength);
                     if (frm.ShowDialog(this) == DialogResult.OK && frm.NewColumn != null)
                     {
                         // Select the new column by name and tell receivers to reload.

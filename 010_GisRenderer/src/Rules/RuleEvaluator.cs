@@ -6,9 +6,9 @@ using GisRenderer.Layer;
 
 namespace GisRenderer.Rules
 {
-	internal class RuleEvaluater
+	internal class RuleEvaluator
 	{
-		private RuleEvaluater()
+		private RuleEvaluator()
 		{
 		}
 
