@@ -92,7 +92,7 @@ namespace DataProviderGdf
             using (var conn = new FbConnection(connectionString))
             {
                 conn.Open();
-                CreateLayersTable(conn);
+                CreateResourcesTable(conn);
                 conn.Close();
 
             }
@@ -104,7 +104,7 @@ namespace DataProviderGdf
         /// since Insert leaves it out. Running this a second time fails on objects that already
         /// exist.
         /// </summary>
-        private void CreateLayersTable(FbConnection conn)
+        private void CreateResourcesTable(FbConnection conn)
         {
             string sqSequence = Tools.CreateSequence(TableName);
 
@@ -122,14 +122,14 @@ namespace DataProviderGdf
 
             string sql = string.Format("{0}\n{1}\n{2}\n{3}", sqSequence, sqlTable, sqTrigger, sqlGrant );
 
-            var FbScript1 = new FbScript(sql);
-            FbScript1.Parse();
-            var FbBatchExecution1 = new FbBatchExecution(conn);
-            foreach (FbStatement cmd in FbScript1.Results)
+            var script = new FbScript(sql);
+            script.Parse();
+            var batch = new FbBatchExecution(conn);
+            foreach (FbStatement cmd in script.Results)
             {
-                FbBatchExecution1.Statements.Add(cmd);
+                batch.Statements.Add(cmd);
             }
-            FbBatchExecution1.Execute();
+            batch.Execute();
         }
 
         public void DeleteAll(string connectionString)
@@ -147,9 +147,9 @@ namespace DataProviderGdf
             }
         }
 
-        private long Insert(string connectionString, ResourceItem layer)
+        private long Insert(string connectionString, ResourceItem resource)
         {
-            long sirID = 0;
+            long newId = 0;
 
             using (var conn = new FbConnection(connectionString))
             {
@@ -158,28 +158,28 @@ namespace DataProviderGdf
                 {
                     cmd.CommandText = string.Format("INSERT INTO \"{0}\" (\"{1}\", \"{2}\", \"{3}\") VALUES (@p1, @p2, @p3) RETURNING \"{4}\" "
                        , TableName, ColumnName, ColumnData, ColumnValueType, ColumnId);
-                    cmd.Parameters.Add("@p1", layer.Name);
-                    cmd.Parameters.Add("@p2", layer.Data);
+                    cmd.Parameters.Add("@p1", resource.Name);
+                    cmd.Parameters.Add("@p2", resource.Data);
                     // The enum is stored as its number, for example LineImg becomes 1.
-                    // ParseDbSettings casts the number back, so the enum values must not be
+                    // ParseResourceItem casts the number back, so the enum values must not be
                     // renumbered.
-                    cmd.Parameters.Add("@p3", Convert.ToInt16(layer.DataType));
+                    cmd.Parameters.Add("@p3", Convert.ToInt16(resource.DataType));
 
                     object result = cmd.ExecuteScalar();
                     if (result != null)
                     {
-                        sirID = Convert.ToInt64(result);
+                        newId = Convert.ToInt64(result);
                     }                    
                 }
 
                 conn.Close();
             }
-            return sirID;
+            return newId;
         }
 
         public IList<ResourceItem> Load(string connectionString)
         {
-            IList<ResourceItem> layerList = new List<ResourceItem>();
+            IList<ResourceItem> resources = new List<ResourceItem>();
             using(var conn = new FbConnection(connectionString))
             {
                 conn.Open();
@@ -195,8 +195,8 @@ namespace DataProviderGdf
                     {
                         while (reader.Read())
                         {
-                            ResourceItem layer = ParseDbSettings(reader);
-                            layerList.Add(layer);
+                            ResourceItem resource = ParseResourceItem(reader);
+                            resources.Add(resource);
                         }
                         reader.Close();
                     }
@@ -204,12 +204,12 @@ namespace DataProviderGdf
 
                 conn.Close();
             }
-            return layerList;
+            return resources;
         }
 
-        private ResourceItem ParseDbSettings(FbDataReader reader)
+        private ResourceItem ParseResourceItem(FbDataReader reader)
         {
-            ResourceItem layer = new ResourceItem
+            ResourceItem resource = new ResourceItem
             {
                 Id = reader.GetInt64(reader.GetOrdinal(ColumnId)),
                 Name = reader.GetString(reader.GetOrdinal(ColumnName)),
@@ -220,10 +220,10 @@ namespace DataProviderGdf
             var obj = reader.GetValue(reader.GetOrdinal(ColumnData));
             if (obj != null && !(obj is DBNull))
             {
-                layer.LoadData((byte[])obj);
+                resource.LoadData((byte[])obj);
             }
 
-            return layer;
+            return resource;
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace DataProviderGdf
             {
                 conn.Open();
 
-                CreateLayersTable(conn);
+                CreateSettingsTable(conn);
 
                 conn.Close();
             }
@@ -44,7 +44,7 @@ namespace DataProviderGdf
         /// trigger needs both the sequence and the table to exist. Insert leaves ID to the database
         /// and reads it back with RETURNING. Calling this when the objects already exist fails.
         /// </summary>
-        private void CreateLayersTable(FbConnection conn)
+        private void CreateSettingsTable(FbConnection conn)
         {
             string sqSequence = Tools.CreateSequence(TableName);
 
@@ -58,14 +58,14 @@ namespace DataProviderGdf
 
             string sql = string.Format("{0}\n{1}\n{2}\n{3}", sqSequence, sqlTable, sqTrigger, sqlGrant);
 
-            var FbScript1 = new FbScript(sql);
-            FbScript1.Parse();
-            var FbBatchExecution1 = new FbBatchExecution(conn);
-            foreach (FbStatement cmd in FbScript1.Results)
+            var script = new FbScript(sql);
+            script.Parse();
+            var batch = new FbBatchExecution(conn);
+            foreach (FbStatement cmd in script.Results)
             {
-                FbBatchExecution1.Statements.Add(cmd);
+                batch.Statements.Add(cmd);
             }
-            FbBatchExecution1.Execute();
+            batch.Execute();
         }
 
         public void DeleteAll(string connectionString)
@@ -85,9 +85,9 @@ namespace DataProviderGdf
             }
         }
         
-        private long Insert(string connectionString, DbSetting layer)
+        private long Insert(string connectionString, DbSetting setting)
         {
-            long sirID = 0;
+            long newId = 0;
 
             using (var conn = new FbConnection(connectionString))
             {
@@ -96,25 +96,25 @@ namespace DataProviderGdf
                 {
                     cmd.CommandText = string.Format("INSERT INTO \"{0}\" (\"{1}\", \"{2}\", \"{3}\") VALUES (@p1, @p2, @p3) RETURNING \"{4}\" "
                        , TableName, ColumnName, ColumnValue, ColumnValueType, ColumnId);
-                    cmd.Parameters.Add("@p1", layer.Name);
-                    cmd.Parameters.Add("@p2", layer.GetStringValue());
-                    cmd.Parameters.Add("@p3", layer.GetValueType());
+                    cmd.Parameters.Add("@p1", setting.Name);
+                    cmd.Parameters.Add("@p2", setting.GetStringValue());
+                    cmd.Parameters.Add("@p3", setting.GetValueType());
 
                     object result = cmd.ExecuteScalar();
                     if (result != null)
                     {
-                        sirID = Convert.ToInt64(result);
+                        newId = Convert.ToInt64(result);
                     }                    
                 }
 
                 conn.Close();
             }
-            return sirID;
+            return newId;
         }
 
         public DbSettingList Load(string connectionString)
         {
-            DbSettingList siteList = new DbSettingList();
+            DbSettingList settings = new DbSettingList();
             using(var conn = new FbConnection(connectionString))
             {
                 conn.Open();
@@ -130,8 +130,8 @@ namespace DataProviderGdf
                     {
                         while (reader.Read())
                         {
-                            DbSetting layer = ParseDbSettings(reader);
-                            siteList.Settings.Add(layer);
+                            DbSetting setting = ParseDbSettings(reader);
+                            settings.Settings.Add(setting);
                         }
                         reader.Close();
                     }
@@ -139,7 +139,7 @@ namespace DataProviderGdf
 
                 conn.Close();
             }
-            return siteList;
+            return settings;
         }
 
         /// <summary>
@@ -147,13 +147,13 @@ namespace DataProviderGdf
         /// </summary>
         private DbSetting ParseDbSettings(FbDataReader reader)
         {
-            DbSetting layer = new DbSetting
+            DbSetting setting = new DbSetting
                                   {
                                       Id = reader.GetInt64(reader.GetOrdinal(ColumnId)),
                                       Name = reader.GetString(reader.GetOrdinal(ColumnName))
                                   };
-            layer.ParseValue(reader.IsDBNull(reader.GetOrdinal(ColumnValue)) ? null : reader.GetString(reader.GetOrdinal(ColumnValue)), reader.GetInt16(reader.GetOrdinal(ColumnValueType)));
-            return layer;
+            setting.ParseValue(reader.IsDBNull(reader.GetOrdinal(ColumnValue)) ? null : reader.GetString(reader.GetOrdinal(ColumnValue)), reader.GetInt16(reader.GetOrdinal(ColumnValueType)));
+            return setting;
         }
 
         /// <summary>
@@ -164,9 +164,9 @@ namespace DataProviderGdf
         public void SaveSettings(DbSettingList list, string connectionString)
         {
             DeleteAll(connectionString);
-            foreach (DbSetting layer in list.Settings)
+            foreach (DbSetting setting in list.Settings)
             {
-                Insert(connectionString, layer);
+                Insert(connectionString, setting);
             }
         }
 
@@ -187,11 +187,11 @@ namespace DataProviderGdf
             /// </summary>
             public string GetValue(string key, string defValue)
             {
-                foreach (DbSetting layer in Settings)
+                foreach (DbSetting setting in Settings)
                 {
-                    if (layer.Name.Equals(key) && layer.Value != null)
+                    if (setting.Name.Equals(key) && setting.Value != null)
                     {
-                        return layer.Value.ToString();
+                        return setting.Value.ToString();
                     }
                 }
                 return defValue;
@@ -206,11 +206,11 @@ namespace DataProviderGdf
             {
                 try
                 {
-                    foreach (DbSetting layer in Settings)
+                    foreach (DbSetting setting in Settings)
                     {
-                        if (layer.Name.Equals(key))
+                        if (setting.Name.Equals(key))
                         {
-                            return Convert.ToInt16(layer.Value);
+                            return Convert.ToInt16(setting.Value);
                         }
                     }
                 }
