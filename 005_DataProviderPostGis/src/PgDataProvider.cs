@@ -166,10 +166,10 @@ namespace DataProviderPostGis
                     // geometry. Exportable columns are numbered in table order, so the first is
                     // @p7 and the third is @p9. This must follow the same walk as
                     // ConstructUpdateSql.
-                    int addount = 7;
+                    int parameterIndex = 7;
                     for (int i = 0; i < dt.Columns.Count; i++)
                         if (IsExportable(dt.Columns[i]))
-                            command.Parameters.AddWithValue(String.Format("@p{0}", addount++), (feature.ItemArray)[i]);
+                            command.Parameters.AddWithValue(String.Format("@p{0}", parameterIndex++), (feature.ItemArray)[i]);
 
                     ret = command.ExecuteNonQuery();
                 }

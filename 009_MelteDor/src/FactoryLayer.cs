@@ -16,7 +16,7 @@ using VectorData.Geometry;
 using GisRenderer.Style;
 using VectorCanvas;
 using DataProvider.Features;
-using Library = MelteDor.SymbolList.SymbolFileListFactory;
+using MelteDor.SymbolList;
 using DevExpress.Utils;
 using DataProviderGdf;
 
@@ -60,10 +60,10 @@ namespace MelteDor {
 		public static IList<Bitmap> GetSymbolList(string folder, string customFolder) {
 			IList<Bitmap> resLst = new List<Bitmap>();
 			if (Directory.Exists(folder)) {
-				foreach (string fil in Directory.GetFiles(folder, "*.*")) {
+				foreach (string file in Directory.GetFiles(folder, "*.*")) {
 					try {
-						Image img = Image.FromFile(fil);
-						img.Tag = Path.GetFileName(fil);
+						Image img = Image.FromFile(file);
+						img.Tag = Path.GetFileName(file);
 						// A loaded image that is not a Bitmap is skipped.
 						if (img is Bitmap) resLst.Add((Bitmap)img);
 					} catch {
@@ -72,10 +72,10 @@ namespace MelteDor {
 				}
 			}
 			if (Directory.Exists(customFolder)) {
-				foreach (string fil in Directory.GetFiles(customFolder, "*.*")) {
+				foreach (string file in Directory.GetFiles(customFolder, "*.*")) {
 					try {
-						Image img = Image.FromFile(fil);
-						img.Tag = Path.GetFileName(fil);
+						Image img = Image.FromFile(file);
+						img.Tag = Path.GetFileName(file);
 						if (img is Bitmap) resLst.Add((Bitmap)img);
 					} catch {
 						;
@@ -151,7 +151,7 @@ namespace MelteDor {
 				item.Value = file.Tag.ToString();
 				// The description is looked up with the built-in folder even for symbols from the
 				// custom folder.
-				item.Description = item.Description = Library.This.GetText(folder, file.Tag.ToString());
+				item.Description = item.Description = SymbolFileListFactory.This.GetText(folder, file.Tag.ToString());
 				col.Add(item);
 			}
 		}

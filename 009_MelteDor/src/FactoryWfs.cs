@@ -32,9 +32,9 @@ namespace MelteDor {
 				return false;
 			}
 			// The first layer with an exactly matching name wins; later duplicates are ignored.
-			foreach (WfsLayer lrx in capabilities.Layers) {
-				if (lrx.Name == layerName) {
-					rootLayer.WfsLayer = lrx;
+			foreach (WfsLayer wfsLayer in capabilities.Layers) {
+				if (wfsLayer.Name == layerName) {
+					rootLayer.WfsLayer = wfsLayer;
 					break;
 				}
 			}

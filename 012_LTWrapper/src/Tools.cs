@@ -1,5 +1,5 @@
 using GisRenderer.Renderer;
-using DefaultAlignment = GisRenderer.Renderer.TextAlign.ETextAlign;
+using ETextAlign = GisRenderer.Renderer.TextAlign.ETextAlign;
 using DataLoader.Tools;
 
 namespace LTWrapper
@@ -9,7 +9,7 @@ namespace LTWrapper
         /// <summary>
         /// Converts <see cref="DataLoader.Tools.TextAlignment"/> to <see cref="GisRenderer.Renderer.TextAlign.ETextAlign"/>
         /// </summary>
-        internal static DefaultAlignment ConvertAlignment(DataLoader.Tools.TextAlignment align)
+        internal static ETextAlign ConvertAlignment(DataLoader.Tools.TextAlignment align)
         {
             // Any alignment not listed, including the top alignments, falls back to
             // BottomCenter.
@@ -17,76 +17,76 @@ namespace LTWrapper
             {
                 // center
                 case TextAlignment.BaselineCenter:
-                    return DefaultAlignment.BottomCenter;
+                    return ETextAlign.BottomCenter;
 
                 case TextAlignment.BaselineLeft:
-                    return DefaultAlignment.BottomLeft;
+                    return ETextAlign.BottomLeft;
 
                 case TextAlignment.BaselineRight:
-                    return DefaultAlignment.BottomRight;
+                    return ETextAlign.BottomRight;
 
                 case TextAlignment.BottomCenter:
-                    return DefaultAlignment.BottomCenter;
+                    return ETextAlign.BottomCenter;
 
                 case TextAlignment.BottomLeft:
-                    return DefaultAlignment.BottomLeft;
+                    return ETextAlign.BottomLeft;
 
                 case TextAlignment.BottomRight:
-                    return DefaultAlignment.BottomRight;
+                    return ETextAlign.BottomRight;
 
                 case TextAlignment.MiddleCenter:
-                    return DefaultAlignment.MiddleCenter;
+                    return ETextAlign.MiddleCenter;
 
                 case TextAlignment.MiddleLeft:
-                    return DefaultAlignment.MiddleLeft;
+                    return ETextAlign.MiddleLeft;
 
                 case TextAlignment.MiddleRight:
-                    return DefaultAlignment.MiddleRight;
+                    return ETextAlign.MiddleRight;
 
 
                 // default center
                 default:
-                    return DefaultAlignment.BottomCenter;
+                    return ETextAlign.BottomCenter;
             }
         }
 
         /// <summary>
         /// Converts <see cref="GisRenderer.Renderer.TextAlign.ETextAlign"/> to <see cref="DataLoader.Tools.TextAlignment"/>
         /// </summary>
-        internal static DataLoader.Tools.TextAlignment ConvertAlignment(DefaultAlignment align)
+        internal static DataLoader.Tools.TextAlignment ConvertAlignment(ETextAlign align)
         {
             // Inverse of the mapping above; unmatched values become BaselineCenter, so a round
             // trip is lossy for alignments outside these nine.
             switch (align)
             {
-                case DefaultAlignment.TopCenter:
+                case ETextAlign.TopCenter:
                     return TextAlignment.TopCenter;
 
 
 
-                case DefaultAlignment.TopLeft:
+                case ETextAlign.TopLeft:
                     return TextAlignment.TopLeft;
 
 
-                case DefaultAlignment.TopRight:
+                case ETextAlign.TopRight:
                     return TextAlignment.TopRight;
 
-                case DefaultAlignment.BottomCenter:
+                case ETextAlign.BottomCenter:
                     return TextAlignment.BottomCenter;
 
-                case DefaultAlignment.BottomLeft:
+                case ETextAlign.BottomLeft:
                     return TextAlignment.BottomLeft;
 
-                case DefaultAlignment.BottomRight:
+                case ETextAlign.BottomRight:
                     return TextAlignment.BottomRight;
 
-                case DefaultAlignment.MiddleCenter:
+                case ETextAlign.MiddleCenter:
                     return TextAlignment.MiddleCenter;
 
-                case DefaultAlignment.MiddleLeft:
+                case ETextAlign.MiddleLeft:
                     return TextAlignment.MiddleLeft;
 
-                case DefaultAlignment.MiddleRight:
+                case ETextAlign.MiddleRight:
                     return TextAlignment.MiddleRight;
 
 

@@ -114,11 +114,11 @@ namespace ThemeProvider
       cv.Alias = data.Alias;
 
       // Nakopirujeme vsechny hodnoty
-      foreach (ColumnValues.ColumnValue cvv in data.Values)
+      foreach (ColumnValues.ColumnValue value in data.Values)
       {
         // Values are cloned so later edits to the layer do not change the shared theme column
         // data.
-        cv.Values.Add(cvv.Clone() as ColumnValues.ColumnValue);
+        cv.Values.Add(value.Clone() as ColumnValues.ColumnValue);
       }
     }
   }

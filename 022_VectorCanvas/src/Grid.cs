@@ -167,8 +167,8 @@ namespace VectorCanvas
                 {
                     float yy = Convert.ToSingle(this.OriginY + i * this.RepeatYBy);
                     // Only the Y of the converted point is used here.
-                    XPoint yyy = map.Spatial.WorldToMap(yy, yy);
-                    g.DrawLine(this.Pen, 0, (float)yyy.Y, map.Size.Width, (float)yyy.Y);
+                    XPoint rowPoint = map.Spatial.WorldToMap(yy, yy);
+                    g.DrawLine(this.Pen, 0, (float)rowPoint.Y, map.Size.Width, (float)rowPoint.Y);
                 }
             }
         }

@@ -1046,8 +1046,8 @@ namespace VectorCanvas
                 if (KeyDown != null)
                 {
                     Int32 msgWParam = msg.WParam.ToInt32();
-                    KeyEventArgs kea = new KeyEventArgs((Keys) (msgWParam | (int)VectorCanvas.ModifierKeys));
-                    KeyDown(this, kea);
+                    KeyEventArgs keyArgs = new KeyEventArgs((Keys) (msgWParam | (int)VectorCanvas.ModifierKeys));
+                    KeyDown(this, keyArgs);
                 }
                 return true;
             }
@@ -1055,8 +1055,8 @@ namespace VectorCanvas
             {
                 if (KeyUp != null)
                 {
-                    KeyEventArgs kea = new KeyEventArgs((Keys)((int)msg.WParam | (int)VectorCanvas.ModifierKeys));
-                    KeyUp(this, kea);
+                    KeyEventArgs keyArgs = new KeyEventArgs((Keys)((int)msg.WParam | (int)VectorCanvas.ModifierKeys));
+                    KeyUp(this, keyArgs);
                 }
                 return true;
             }

@@ -111,13 +111,13 @@ namespace WfsClient.WFS
 
                 // Always uses the Get endpoint; an empty GetUri makes the Uri constructor throw,
                 // which ends up in Error.
-                Uri dFURI = new Uri(m_Capabilities.RequestGetFeature.GetUri);
+                Uri requestUri = new Uri(m_Capabilities.RequestGetFeature.GetUri);
 
-                using (RequestState rs2 = new RequestState(dFURI, request))
+                using (RequestState state = new RequestState(requestUri, request))
                 {
-                    ProcessRequest(rs2);
+                    ProcessRequest(state);
                     
-                    wfsFeature.Parse(rs2);
+                    wfsFeature.Parse(state);
                 }
             }
             catch (Exception ex)
@@ -136,28 +136,28 @@ namespace WfsClient.WFS
             if (m_Capabilities == null || m_Capabilities.RequestDescribeFeatureType == null)
                 return null;
 
-            WfsDescribeFeatureType dft = new WfsDescribeFeatureType();
+            WfsDescribeFeatureType describeFeatureType = new WfsDescribeFeatureType();
 
             try
             {
                 if (m_Capabilities != null)
                     request.Version = m_Capabilities.Version;
 
-                Uri dFURI = new Uri(m_Capabilities.RequestDescribeFeatureType.GetUri);
+                Uri requestUri = new Uri(m_Capabilities.RequestDescribeFeatureType.GetUri);
 
-                using (RequestState rs2 = new RequestState(dFURI, request))
+                using (RequestState state = new RequestState(requestUri, request))
                 {
-                    ProcessRequest(rs2);
+                    ProcessRequest(state);
                     
-                    dft.Parse(rs2);
+                    describeFeatureType.Parse(state);
                 }
             }
             catch (Exception ex)
             {
-                dft.Error = ex.Message;
+                describeFeatureType.Error = ex.Message;
             }
 
-            return dft;
+            return describeFeatureType;
         }
 
         /// <summary>

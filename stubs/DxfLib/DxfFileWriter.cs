@@ -25,7 +25,7 @@ namespace DataLoader
         private readonly HashSet<string> m_handles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private int m_nextHandle = 1;
         private int m_maxHandle;
-        private TextWriter m_w;
+        private TextWriter m_writer;
         /// <summary>Code page of the file: Central European (Czech, Slovak, Polish, ...).</summary>
         private readonly Encoding m_encoding = Encoding.GetEncoding(1250);
 
@@ -70,7 +70,7 @@ namespace DataLoader
             foreach (EntityObject entity in m_doc.Entities) Reserve(entity.Handle);
 
             StringWriter body = new StringWriter(CultureInfo.InvariantCulture);
-            m_w = body;
+            m_writer = body;
             string modelSpace = WriteTablesAndBlocks(layers, lineTypes);
             Group(0, "SECTION");
             Group(2, "ENTITIES");
@@ -84,7 +84,7 @@ namespace DataLoader
 
             using (StreamWriter writer = new StreamWriter(file, false, m_encoding))
             {
-                m_w = writer;
+                m_writer = writer;
                 WriteHeader();
                 writer.Write(body.ToString());
             }
@@ -125,10 +125,10 @@ namespace DataLoader
 
         void Group(int code, string value)
         {
-            m_w.Write(code.ToString(CultureInfo.InvariantCulture).PadLeft(3));
-            m_w.Write("\r\n");
-            m_w.Write(Escape(value));
-            m_w.Write("\r\n");
+            m_writer.Write(code.ToString(CultureInfo.InvariantCulture).PadLeft(3));
+            m_writer.Write("\r\n");
+            m_writer.Write(Escape(value));
+            m_writer.Write("\r\n");
         }
 
         void Group(int code, double value)

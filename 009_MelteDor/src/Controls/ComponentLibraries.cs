@@ -317,9 +317,9 @@ namespace MelteDor.Controls
                 // each level, groups come before symbols.
                 newNode.Expanded = expandedList.Contains(subGroup);
             }
-            foreach (ComponentGeometryDefinition cgd in group.ComponentList)
+            foreach (ComponentGeometryDefinition component in group.ComponentList)
             {
-                tvComponents.AppendNode(new object[] { cgd.Name, cgd.Image }, parentNode, cgd);
+                tvComponents.AppendNode(new object[] { component.Name, component.Image }, parentNode, component);
             }
         }
 
@@ -674,17 +674,17 @@ namespace MelteDor.Controls
 
                         // Vykresli obrázek
                         Image img = new Bitmap(64, 64);
-                        using (XGeometryGroup xgg = new XGeometryGroup())
+                        using (XGeometryGroup group = new XGeometryGroup())
                         {
-                            xgg.GroupDefinition = newComponent;
+                            group.GroupDefinition = newComponent;
                             // The group is anchored at the origin, and the viewport below is also
                             // set with 0, 0.
-                            xgg.GroupCenter = new XCoordinate(0, 0, 0);
+                            group.GroupCenter = new XCoordinate(0, 0, 0);
 
                             // The box is taken after Normalize and SortByZIndex, so the preview
                             // scale follows the normalized geometry and not the original map
                             // coordinates.
-                            XBox bb = xgg.GetBoundingBox();
+                            XBox bb = group.GetBoundingBox();
                             // A separate Map is used only for its viewport and size, so drawing
                             // the preview never changes the canvas map's own view.
                             Map map = new Map();
@@ -696,7 +696,7 @@ namespace MelteDor.Controls
                             {
                                 // The preview is drawn with the layer the selection was taken
                                 // from, which the check above requires to be non-null.
-                                GeometryRenderer.This.Draw(map, null, xgg, g, map.Spatial, MapCanvas.Map.SelectedLayer);
+                                GeometryRenderer.This.Draw(map, null, group, g, map.Spatial, MapCanvas.Map.SelectedLayer);
                             }
                         }
                         // Pak mu nastav náhled				

@@ -1971,7 +1971,7 @@ namespace MelteDor.Controls
                         DlgWaitWrapper.Show(ResourceTexts.layerHolder_wait_1, ResourceTexts.please_wait);
 
                         // Dotazovani se na zpusob vytorvani multilayer rasteru (provenienci souboru) jednou pro vsechny soubory
-                        int fromProventient = -1;
+                        int createSmallImgAnswer = -1;
 
                         foreach (string file in files)
                         {
@@ -1992,34 +1992,34 @@ namespace MelteDor.Controls
                                 }
                                 else
                                 {
-                                    // fromProventient is -1 until asked, then 1 for Yes and 0 for
+                                    // createSmallImgAnswer is -1 until asked, then 1 for Yes and 0 for
                                     // No. The question is asked once per batch, at the first file
                                     // that is neither .sid nor .xod, and the answer applies to all
                                     // such files.
-                                    if (fromProventient < 0)
+                                    if (createSmallImgAnswer < 0)
                                     {
                                         DialogResult dr = Tools.Messages.ShowQuestion(ParentForm, ResourceTexts.layerHolder_msg_2);
                                         if (dr == DialogResult.Yes)
                                         {
-                                            fromProventient = 1;
+                                            createSmallImgAnswer = 1;
                                         }
                                         else
                                         {
-                                            fromProventient = 0;
+                                            createSmallImgAnswer = 0;
                                         }
                                     }
 
-                                    layer = new RasterLayer(m_project.Map, Path.GetFileNameWithoutExtension(file), file, fromProventient > 0);
+                                    layer = new RasterLayer(m_project.Map, Path.GetFileNameWithoutExtension(file), file, createSmallImgAnswer > 0);
                                 }
 
                                 LayerAddToTree(layer);
                             }
-                            catch (ObmenoException mtsex)
+                            catch (ObmenoException openError)
                             {
                                 // Only ObmenoException is handled per file; its inner exception's
                                 // message is shown and the next file follows. Any other exception
                                 // leaves the loop and skips the zoom below.
-                                Tools.Messages.ShowError(this.ParentForm, String.Format(ResourceTexts.layerHolder_err_msg_4, file, mtsex.InnerException.Message));
+                                Tools.Messages.ShowError(this.ParentForm, String.Format(ResourceTexts.layerHolder_err_msg_4, file, openError.InnerException.Message));
                             }
                         }
 

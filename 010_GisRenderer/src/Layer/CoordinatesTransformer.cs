@@ -143,16 +143,16 @@ namespace GisRenderer.Layer
                 {
                     // Interior rings are rebuilt in their original order, one new ring per source
                     // ring.
-                    XLineRing xlr = new XLineRing();
+                    XLineRing ring = new XLineRing();
                     foreach (XCoordinate cc in lr.Vertices)
                     {
                         XCoordinate coord = Transform(tr, trInv, (AbstractGeometry)cc, inverse) as XCoordinate;
                         if (coord != null)
                         {
-                            xlr.Vertices.Add(coord);
+                            ring.Vertices.Add(coord);
                         }
                     }
-                    pol.InteriorRings.Add(xlr);
+                    pol.InteriorRings.Add(ring);
                 }
                 return pol;
             }
@@ -166,8 +166,8 @@ namespace GisRenderer.Layer
                 pol.ExteriorRing = Transform(tr, trInv, (AbstractGeometry)p.ExteriorRing, inverse) as AbstractRegionGeometry;
                 foreach (AbstractRegionGeometry lr in p.InteriorRings)
                 {
-                    AbstractRegionGeometry xlr = Transform(tr, trInv, (AbstractGeometry)lr, inverse) as AbstractRegionGeometry;
-                    pol.InteriorRings.Add(xlr);
+                    AbstractRegionGeometry ring = Transform(tr, trInv, (AbstractGeometry)lr, inverse) as AbstractRegionGeometry;
+                    pol.InteriorRings.Add(ring);
                 }
                 return pol;
             }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using VP = VectorData;
+using VectorData.Geometry;
 using DataProvider;
 
 namespace GisRenderer.Layer {
@@ -126,8 +126,8 @@ namespace GisRenderer.Layer {
         /// Union of the children's envelopes, or null when there are none. A null child envelope is
         /// passed to Join as is.
         /// </summary>
-        public virtual VP.Geometry.XBox Envelope() {
-            VP.Geometry.XBox box = null;
+        public virtual XBox Envelope() {
+            XBox box = null;
             foreach (ILayer l in m_layers) {
                 if (box == null) {
                     box = l.Envelope();
@@ -142,7 +142,7 @@ namespace GisRenderer.Layer {
         /// Children draw in list order, so later layers paint over earlier ones; disabled ones are
         /// skipped.
         /// </summary>
-        public override void Draw(Graphics g, VP.Geometry.XBox worldBox, Map map, bool withSelection, bool forceAllData, IDataProvider selectedGeometriesProvider) {
+        public override void Draw(Graphics g, XBox worldBox, Map map, bool withSelection, bool forceAllData, IDataProvider selectedGeometriesProvider) {
             foreach (ILayer l in m_layers) {
                 if (l.Enabled)
                     l.Draw(g, worldBox, map, withSelection, forceAllData, selectedGeometriesProvider);

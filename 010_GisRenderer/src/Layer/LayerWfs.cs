@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using GeoAPI.CoordinateSystems;
 using GeoAPI.CoordinateSystems.Transformations;
-using VC = VectorData;
+using VectorData.Geometry;
 using DataProvider.Providers;
 using SharpMap.CoordinateSystems.Transformations;
 using WfsClient;
@@ -26,8 +26,8 @@ namespace GisRenderer.Layer {
         private bool m_onlyInitPayload;
         private WfsLayer m_wfsLayer;
 
-        private VC.Geometry.XBox m_lastBoxRequest;
-        private VC.Geometry.XBox m_envelope;
+        private XBox m_lastBoxRequest;
+        private XBox m_envelope;
         #endregion
         #region Properties
         /// <summary>
@@ -105,20 +105,20 @@ namespace GisRenderer.Layer {
         /// <summary>
         /// The map is ignored; reads go through the same cache as GetFeatures.
         /// </summary>
-        public override IList<IFeatureDataRow> GetFeaturesReadOnly(Map map, VC.Geometry.XBox box) {
+        public override IList<IFeatureDataRow> GetFeaturesReadOnly(Map map, XBox box) {
             return GetFeatures(box);
         }
         // The painter thread and the window thread both read features; one at a time, so a load
         // does not run inside another one's BeginUpdate/EndUpdate.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public override IList<IFeatureDataRow> GetFeatures(VC.Geometry.XBox box) {
+        public override IList<IFeatureDataRow> GetFeatures(XBox box) {
             // The service is asked only on the first call, or when the box is not inside the last
             // fetched box and OnlyInitPayload is off. With OnlyInitPayload on, only the first box
             // is ever fetched and later boxes filter that one payload.
             if (m_lastBoxRequest == null || (!m_lastBoxRequest.Contains(box) && !OnlyInitPayload)) {
                 // The box is cloned so later changes to the caller's box cannot shift the cached
                 // extent.
-                m_lastBoxRequest = box.Clone() as VC.Geometry.XBox;
+                m_lastBoxRequest = box.Clone() as XBox;
                 try {
                     // BeginUpdate is paired with EndUpdate in the finally block, so a server error
                     // or bad XML still ends the update.
@@ -137,9 +137,9 @@ namespace GisRenderer.Layer {
                         }
                     }
                     (DataProvider as FeatureMemoryProvider).Reset();
-                    using (MemoryStream spropcsRes = new MemoryStream(feature.Stream)) {
+                    using (MemoryStream featureStream = new MemoryStream(feature.Stream)) {
                         XmlDocument doc = new XmlDocument();
-                        doc.Load(spropcsRes);
+                        doc.Load(featureStream);
                         doc.PreserveWhitespace = false;
 
                         XmlNamespaceManager nsmgr = new XmlNamespaceManager(doc.NameTable);
@@ -177,11 +177,11 @@ namespace GisRenderer.Layer {
                                 }
                                 // LayerType follows the geometry of each feature in turn, so with
                                 // mixed geometries the last feature decides.
-                                if (fr.Geometry is VC.Geometry.XPoint)
+                                if (fr.Geometry is XPoint)
                                     this.LayerType = Layer.LayerType.Point;
-                                else if (fr.Geometry is VC.Geometry.XLineString)
+                                else if (fr.Geometry is XLineString)
                                     this.LayerType = Layer.LayerType.Line;
-                                else if (fr.Geometry is VC.Geometry.XPolygon)
+                                else if (fr.Geometry is XPolygon)
                                     this.LayerType = Layer.LayerType.Polygon;
 
                                 FeatureProvider.AddFeature(fr);
@@ -227,7 +227,7 @@ namespace GisRenderer.Layer {
         /// The envelope is computed once and cached; a null result is not cached, so it is retried
         /// on each call.
         /// </summary>
-        public override VC.Geometry.XBox Envelope() {
+        public override XBox Envelope() {
             if (m_envelope == null) {
                 m_envelope = GetEnvelope();
             }
@@ -268,17 +268,17 @@ namespace GisRenderer.Layer {
         /// is set or it is code 4326, else transformed from 4326. Returns null if 4326 is unknown
         /// or the transformation fails.
         /// </summary>
-        private VC.Geometry.XBox GetEnvelope() {
+        private XBox GetEnvelope() {
             if (CoordinateSystem == null || CoordinateSystem.AuthorityCode == 4326) {
-                return new VC.Geometry.XBox(m_wfsLayer.LatLongBoundingBox.Left, m_wfsLayer.LatLongBoundingBox.Bottom, m_wfsLayer.LatLongBoundingBox.Right, m_wfsLayer.LatLongBoundingBox.Top);
+                return new XBox(m_wfsLayer.LatLongBoundingBox.Left, m_wfsLayer.LatLongBoundingBox.Bottom, m_wfsLayer.LatLongBoundingBox.Right, m_wfsLayer.LatLongBoundingBox.Top);
             } else {
                 ICoordinateSystem cs = this.Map.CoordinateFactory.GetCoordinateSystemById(4326);
                 if (cs != null) {
-                    VC.Geometry.XBox b = new VC.Geometry.XBox(m_wfsLayer.LatLongBoundingBox.Left, m_wfsLayer.LatLongBoundingBox.Bottom, m_wfsLayer.LatLongBoundingBox.Right, m_wfsLayer.LatLongBoundingBox.Top);
+                    XBox b = new XBox(m_wfsLayer.LatLongBoundingBox.Left, m_wfsLayer.LatLongBoundingBox.Bottom, m_wfsLayer.LatLongBoundingBox.Right, m_wfsLayer.LatLongBoundingBox.Top);
                     CoordinateTransformationFactory ctFact = new CoordinateTransformationFactory();
                     try {
                         ICoordinateTransformation trans1 = ctFact.CreateFromCoordinateSystems(cs, CoordinateSystem) as ICoordinateTransformation;
-                        VC.Geometry.XBox r = CoordinatesTransformer.Transform(trans1, null, b, false);
+                        XBox r = CoordinatesTransformer.Transform(trans1, null, b, false);
                         return r;
                     } catch {
 

@@ -4,7 +4,6 @@ using GeoAPI.CoordinateSystems;
 using WmsClient.WMS;
 using WmsClient.WMS.Requests;
 using WmsClient.WMS.Responses;
-using VP = VectorData;
 using VectorData.Geometry;
 using SharpMap.CoordinateSystems.Transformations;
 using GeoAPI.CoordinateSystems.Transformations;
@@ -39,7 +38,7 @@ namespace GisRenderer.Layer {
         private WmsServer m_wmsServer;
         private WmsLayer m_wmsLayer;
 
-        private VP.Geometry.XBox m_envelope;
+        private XBox m_envelope;
 
         public WmsServer WmsServer {
             get { return m_wmsServer; }
@@ -119,9 +118,9 @@ namespace GisRenderer.Layer {
         /// Sends a feature info request for pixel x, y to the server of the top LayerWms in the
         /// parent chain. Returns null when not queryable or no layers are selected.
         /// </summary>
-        public object Query(Map map, VP.Geometry.XBox worldBox, int x, int y) {
+        public object Query(Map map, XBox worldBox, int x, int y) {
             if (!Queryable) return null;
-            VP.Geometry.XBox transfBox = TransformWorldBox(worldBox);
+            XBox transfBox = TransformWorldBox(worldBox);
             WmsGetFeatureInfoRequest query = new WmsGetFeatureInfoRequest();
             query.X = x;
             query.Y = y;
@@ -190,14 +189,14 @@ namespace GisRenderer.Layer {
                     for (int j = 0; j < subh; j++) {
                         double wdt = worldBox.Width / subw;
                         double hgt = worldBox.Height / subh;
-                        VP.Geometry.XBox bx = new XBox(worldBox.Min.X + wdt * i, worldBox.Min.Y + hgt * j, worldBox.Min.X + wdt * (i + 1), worldBox.Min.Y + hgt * (j + 1));
+                        XBox bx = new XBox(worldBox.Min.X + wdt * i, worldBox.Min.Y + hgt * j, worldBox.Min.X + wdt * (i + 1), worldBox.Min.Y + hgt * (j + 1));
                         DrawEx(g, size, bx, map);
                     }
             }
         }
         private void DrawEx(Graphics g, Size imgSize, XBox worldBox, Map map) {
 
-            VP.Geometry.XBox transfBox = TransformWorldBox(worldBox);
+            XBox transfBox = TransformWorldBox(worldBox);
             Bitmap img = null;
             WmsGetMapRequest request = new WmsGetMapRequest();
             request.BoundingBox = new WmsBoundingBox(m_wmsLayer.Crs.Length > 0 ? m_wmsLayer.Crs[0] : "EPSG:4326", transfBox.Min.X, transfBox.Min.Y, transfBox.Max.Y, transfBox.Max.X);
@@ -246,7 +245,7 @@ namespace GisRenderer.Layer {
         /// </summary>
         internal static void DrawWithTransformation(Graphics g, Map map, ILayer layer, Bitmap img, XBox imgWorldBox) {
 
-            VP.Geometry.XBox box = imgWorldBox;
+            XBox box = imgWorldBox;
             Bitmap ownedBmp = null;
 
 
@@ -336,9 +335,9 @@ namespace GisRenderer.Layer {
         /// does.
         /// </summary>
         private XBox GetEnvelope() {
-            string tstproj = this.CoordinateSystem == null ? "" : string.Format("{0}:{1}", this.CoordinateSystem.Authority, this.CoordinateSystem.AuthorityCode);
+            string layerCrs = this.CoordinateSystem == null ? "" : string.Format("{0}:{1}", this.CoordinateSystem.Authority, this.CoordinateSystem.AuthorityCode);
             foreach (WmsBoundingBox bb in m_wmsLayer.BoundingBoxes) {
-                if (this.CoordinateSystem == null || tstproj == bb.Crs) {
+                if (this.CoordinateSystem == null || layerCrs == bb.Crs) {
                     return new XBox(bb.Left, bb.Bottom, bb.Right, bb.Top);
                 }
             }

@@ -126,12 +126,12 @@ namespace VectorData.Geometry
             for (int i = -1; i < InteriorRings.Count; i++)
             {
                 XLineRing ring = GetRing(i);
-                NearestPointData nrp = ring.GetNearestPoint(point, absoluteTolerance);
-                if (nrp != null)
+                NearestPointData nearest = ring.GetNearestPoint(point, absoluteTolerance);
+                if (nearest != null)
                 {
-                    nrp.AdditionalIndex = i;
-                    nrp.AdditionalGeometry = ring;
-                    return nrp;
+                    nearest.AdditionalIndex = i;
+                    nearest.AdditionalGeometry = ring;
+                    return nearest;
                 }
             }
             return null;

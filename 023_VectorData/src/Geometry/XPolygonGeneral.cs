@@ -69,27 +69,27 @@ namespace VectorData.Geometry
         /// </summary>
         public override NearestPointData GetNearestPoint(XCoordinate point, double absoluteTolerance)
         {
-            NearestPointData nrp = null;
+            NearestPointData nearest = null;
             if (ExteriorRing != null)
             {
-                nrp = ExteriorRing.GetNearestPoint(point, absoluteTolerance);
-                if (nrp != null)
+                nearest = ExteriorRing.GetNearestPoint(point, absoluteTolerance);
+                if (nearest != null)
                 {
-                    nrp.AdditionalIndex = -1;
-                    nrp.AdditionalGeometry = this.ExteriorRing;
-                    return nrp;
+                    nearest.AdditionalIndex = -1;
+                    nearest.AdditionalGeometry = this.ExteriorRing;
+                    return nearest;
                 }
             }
 
             for(int i = 0; i < InteriorRings.Count; i++)
             {
                 var r = InteriorRings[i];
-                var tnrp = r.GetNearestPoint(point, absoluteTolerance);
-                if(tnrp != null)
+                var nearestInHole = r.GetNearestPoint(point, absoluteTolerance);
+                if(nearestInHole != null)
                 {
-                    tnrp.AdditionalIndex = i;
-                    tnrp.AdditionalGeometry = r;
-                    return tnrp;
+                    nearestInHole.AdditionalIndex = i;
+                    nearestInHole.AdditionalGeometry = r;
+                    return nearestInHole;
                 }
             }
 

@@ -578,17 +578,17 @@ namespace MelteDor.Forms.MDIChildren
 		{
 			bool visible = false;
 			this.pmModule.ClearLinks();
-			foreach (IModuleFactory facto in ModuleProviderFactory.This.GetModuleFactoryList())
+			foreach (IModuleFactory moduleFactory in ModuleProviderFactory.This.GetModuleFactoryList())
 			{
-				if (facto.ProjectModule && !facto.Hidden)
+				if (moduleFactory.ProjectModule && !moduleFactory.Hidden)
 				{
 					bool hidden;
 					hidden = false;
 					if (!hidden)
 					{
 						DevExpress.XtraBars.BarButtonItem item = new BarButtonItem();
-						item.Caption = facto.Name;
-						item.Tag = facto.Code;
+						item.Caption = moduleFactory.Name;
+						item.Tag = moduleFactory.Code;
 						item.ItemClick += new ItemClickEventHandler(moduleItem_ItemClick);
 						pmModule.AddItem(item);
 						visible = true;

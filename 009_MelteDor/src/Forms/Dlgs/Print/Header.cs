@@ -3,7 +3,7 @@ using VeldaZa.Logger;
 using System.Drawing.Printing;
 using System.Drawing;
 using MelteDor.Project;
-using FPrintEx = MelteDor.FormsUtils.FormsPrintUtils;
+using MelteDor.FormsUtils;
 
 namespace MelteDor.Forms.Dlgs.Print
 {
@@ -24,7 +24,7 @@ namespace MelteDor.Forms.Dlgs.Print
 
         private MelteDor.Project.Project m_project;
 
-        private FPrintEx.Align m_align;
+        private FormsPrintUtils.Align m_align;
 
         private int m_scale;
         
@@ -39,7 +39,7 @@ namespace MelteDor.Forms.Dlgs.Print
             m_visible = true;
         }
 
-        public FPrintEx.Align Align {
+        public FormsPrintUtils.Align Align {
             get { return m_align; }
             set { m_align = value; }
         }
