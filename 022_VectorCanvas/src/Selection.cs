@@ -115,7 +115,7 @@ namespace VectorCanvas
             }
         } 
 
-        public SelectedPoint SelectedPoint2
+        public SelectedPoint PickedPoint
         {
             get { return m_point; }
         }

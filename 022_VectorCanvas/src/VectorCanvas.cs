@@ -1766,7 +1766,7 @@ namespace VectorCanvas
         {
             if (Map.SelectedLayer != null)
             {
-                return Map.Spatial.WorldToMap(Map.SelectedLayer.Transform2(point, false));
+                return Map.Spatial.WorldToMap(Map.SelectedLayer.TransformGeneric(point, false));
             }
 
             return Map.Spatial.WorldToMap(point);
@@ -1776,7 +1776,7 @@ namespace VectorCanvas
         {
             if (Map.SelectedLayer != null)
             {
-                return Map.Spatial.WorldToMap(Map.SelectedLayer.Transform2(point, false));
+                return Map.Spatial.WorldToMap(Map.SelectedLayer.TransformGeneric(point, false));
             }
 
             return Map.Spatial.WorldToMap(point);
@@ -1810,7 +1810,7 @@ namespace VectorCanvas
         {
             if (layer != null)
             {
-                return layer.Transform2(Map.Spatial.MapToWorld(new XCoordinate(x, y)), true);
+                return layer.TransformGeneric(Map.Spatial.MapToWorld(new XCoordinate(x, y)), true);
             }
 
             return Map.Spatial.MapToWorld(new XCoordinate(x, y));

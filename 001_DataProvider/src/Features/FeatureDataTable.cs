@@ -14,15 +14,15 @@ namespace DataProvider.Features
     class FeatureDataTable : DataTable, IFeatureDataTable
     {
         IFeatureDataRowsCollection m_rows;
-        FeatureDataColumns2 m_columns;
+        FeatureDataColumnsView m_columns;
         /// <summary>
         /// Both wrapper collections hold this table and read its base DataTable state on every
         /// call, so they always reflect the current rows and columns.
         /// </summary>
         internal FeatureDataTable()
         {
-            m_rows = new FeatureDataRows2(this);
-            m_columns = new FeatureDataColumns2(this);
+            m_rows = new FeatureDataRowsView(this);
+            m_columns = new FeatureDataColumnsView(this);
         }
 
         public IFeatureDataTable Clone()
@@ -70,10 +70,10 @@ namespace DataProvider.Features
         /// Thin view over the base row collection; it stores nothing itself, so Count, indexing and
         /// enumeration are those of the DataTable.
         /// </summary>
-        internal class FeatureDataRows2 : IFeatureDataRowsCollection
+        internal class FeatureDataRowsView : IFeatureDataRowsCollection
         {
             FeatureDataTable m_table;
-            internal FeatureDataRows2(FeatureDataTable table)
+            internal FeatureDataRowsView(FeatureDataTable table)
             {
                 m_table = table;
             }
@@ -139,10 +139,10 @@ namespace DataProvider.Features
         /// so changing a returned column does not alter the table; use ChangeColumn to apply
         /// changes.
         /// </summary>
-        internal class FeatureDataColumns2 : IFeatureDataColumnsCollection
+        internal class FeatureDataColumnsView : IFeatureDataColumnsCollection
         {
             FeatureDataTable m_table;
-            internal FeatureDataColumns2(FeatureDataTable table)
+            internal FeatureDataColumnsView(FeatureDataTable table)
             {
                 m_table = table;
             }

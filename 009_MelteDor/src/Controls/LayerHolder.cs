@@ -105,7 +105,7 @@ namespace MelteDor.Controls
         private MelteDor.Project.Project m_project;
         private ILayer m_lastFocusedLayer = null;
 
-        private Importer2 m_importer = null;
+        private Importer m_importer = null;
    
         
         /// <summary>
@@ -1877,7 +1877,7 @@ namespace MelteDor.Controls
         /// <summary>
         /// Importer
         /// </summary>
-        private Importer2 Importer
+        private Importer Importer
         {
             get
             {
@@ -1885,9 +1885,9 @@ namespace MelteDor.Controls
                 // imports.
                 if (m_importer == null)
                 {
-                    m_importer = new Importer2();
-                    m_importer.LayerChangedParams += new EventHandler<Importer2.ImporterEventArgs>(m_importer_LayerChangedParams);
-                    m_importer.LayerInit += new EventHandler<Importer2.LayerEventArgs>(m_importer_LayerInit);
+                    m_importer = new Importer();
+                    m_importer.LayerChangedParams += new EventHandler<Importer.ImporterEventArgs>(m_importer_LayerChangedParams);
+                    m_importer.LayerInit += new EventHandler<Importer.LayerEventArgs>(m_importer_LayerInit);
                 }
                 return m_importer;
             }
@@ -1896,12 +1896,12 @@ namespace MelteDor.Controls
         /// <summary>
         /// vrstve se nastavi barvy podle nastaveni projektu
         /// </summary>
-        private void m_importer_LayerInit(object sender, Importer2.LayerEventArgs e)
+        private void m_importer_LayerInit(object sender, Importer.LayerEventArgs e)
         {
             FactoryLayer.This.InitCommonStyle(e.Layer);
         }
 
-        private void m_importer_LayerChangedParams(object sender, Importer2.ImporterEventArgs e)
+        private void m_importer_LayerChangedParams(object sender, Importer.ImporterEventArgs e)
         {
             // The wait dialog is closed before this modal dialog opens. On OK the chosen join
             // setting and scale go into e.Setting; otherwise e.Cancel is set.

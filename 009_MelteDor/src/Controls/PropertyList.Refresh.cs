@@ -240,7 +240,7 @@ namespace MelteDor.Controls
 				this.vgrdProperties.SuspendLayout();
 				if (Project.Canvas.Selection.IsSelectedPointActive())
 				{
-					if (this.m_feature == null || this.m_feature.Id != Project.Canvas.Selection.SelectedPoint2.Feature.Id)
+					if (this.m_feature == null || this.m_feature.Id != Project.Canvas.Selection.PickedPoint.Feature.Id)
 					{
 						this.PropertyInit(Project.Canvas.Selection.Feature);
 						this.InitComboBoxGeometries(this.m_feature);
@@ -323,7 +323,7 @@ namespace MelteDor.Controls
 			{
 				vgridRowZIndex.Properties.Value = geom.ZIndex;
 			}
-			if ((m_feature != null && Canvas.Selection.IsSelectedPointActive() && Canvas.Selection.SelectedPoint2.Feature.Id == m_feature.Id) || geom is VectorData.Geometry.XPoint)
+			if ((m_feature != null && Canvas.Selection.IsSelectedPointActive() && Canvas.Selection.PickedPoint.Feature.Id == m_feature.Id) || geom is VectorData.Geometry.XPoint)
 			{
 				VectorData.Geometry.XCoordinate p = null;
 				if (geom is VectorData.Geometry.XPoint)
@@ -333,8 +333,8 @@ namespace MelteDor.Controls
 				}
 				else
 				{
-					p = Canvas.Selection.SelectedPoint2.GetPoint(m_feature);
-					this.vgridRowCoordinates.Tag = new VectorCanvas.Selection.SelectedPoint(this.m_feature, Canvas.Selection.SelectedPoint2.Index, Canvas.Selection.SelectedPoint2.AdditionalIndex);
+					p = Canvas.Selection.PickedPoint.GetPoint(m_feature);
+					this.vgridRowCoordinates.Tag = new VectorCanvas.Selection.SelectedPoint(this.m_feature, Canvas.Selection.PickedPoint.Index, Canvas.Selection.PickedPoint.AdditionalIndex);
 				}
 				if (p != null)
 				{

@@ -38,7 +38,7 @@ namespace MelteDor.Controls
                 // For non-point geometries, the X/Y/Z rows edit the currently selected vertex. If
                 // no vertex is selected for this feature, nothing is changed and control falls
                 // through to the tag-based handling below.
-                XCoordinate xMasterCoordinate = Canvas.Selection.SelectedPoint2.GetPoint(m_feature);
+                XCoordinate xMasterCoordinate = Canvas.Selection.PickedPoint.GetPoint(m_feature);
                 if (xMasterCoordinate != null)
                 {
                     if (row == this.vgridRowCoordinatesX)
@@ -54,7 +54,7 @@ namespace MelteDor.Controls
                             // Only the edited axis takes the new value. The other two come from
                             // the current selected vertex, so that vertex moves along one axis
                             // only.
-                            Canvas.Selection.SelectedPoint2.SetSelectedPointLocation(Convert.ToDouble(value), xMasterCoordinate.Y, xMasterCoordinate.Z);
+                            Canvas.Selection.PickedPoint.SetSelectedPointLocation(Convert.ToDouble(value), xMasterCoordinate.Y, xMasterCoordinate.Z);
                         }
                         Canvas.UpdateFeatureWithSelection(this, m_feature);
                         Canvas.RefreshSelectedLayerMap();
@@ -68,7 +68,7 @@ namespace MelteDor.Controls
                         }
                         else
                         {
-                            Canvas.Selection.SelectedPoint2.SetSelectedPointLocation(xMasterCoordinate.X, Convert.ToDouble(value), xMasterCoordinate.Z);
+                            Canvas.Selection.PickedPoint.SetSelectedPointLocation(xMasterCoordinate.X, Convert.ToDouble(value), xMasterCoordinate.Z);
                         }
                         Canvas.UpdateFeatureWithSelection(this, m_feature);
                         Canvas.RefreshSelectedLayerMap();
@@ -82,7 +82,7 @@ namespace MelteDor.Controls
                         }
                         else
                         {
-                            Canvas.Selection.SelectedPoint2.SetSelectedPointLocation(xMasterCoordinate.X, xMasterCoordinate.Y, Convert.ToDouble(value));
+                            Canvas.Selection.PickedPoint.SetSelectedPointLocation(xMasterCoordinate.X, xMasterCoordinate.Y, Convert.ToDouble(value));
                         }
                         Canvas.UpdateFeatureWithSelection(this, m_feature);
                         Canvas.RefreshSelectedLayerMap();

@@ -18,7 +18,7 @@ namespace MelteDor.MapLayer
     {
         private static LayerFactory m_this = null;
         readonly IDictionary<string, FeatureMemoryProvider[]> m_cache = new Dictionary<string, FeatureMemoryProvider[]>();
-        private LTWrapper.Importer2 m_importer;
+        private LTWrapper.Importer m_importer;
         public static LayerFactory This
         {
             get
@@ -110,11 +110,11 @@ namespace MelteDor.MapLayer
                 }
                 else if (layer is GisRenderer.Layer.LayerGroup)
                 {
-                    LTWrapper.Importer2.ImportSetting setting = new LTWrapper.Importer2.ImportSetting();
+                    LTWrapper.Importer.ImportSetting setting = new LTWrapper.Importer.ImportSetting();
                     // The online or offline loading mode follows the LoadOnline flag on the layer.
                     // The cast assumes every LayerGroup is also an AbstractLayer; if it is not,
                     // the resulting exception is caught by the handler below.
-                    setting.LoadLayers = (layer as GisRenderer.Layer.AbstractLayer).IsFlags(GisRenderer.Layer.AbstractLayer.EFlags.LoadOnline) ? LTWrapper.Importer2.ImportSetting.ELoaderLayers.Join : LTWrapper.Importer2.ImportSetting.ELoaderLayers.Separate;
+                    setting.LoadLayers = (layer as GisRenderer.Layer.AbstractLayer).IsFlags(GisRenderer.Layer.AbstractLayer.EFlags.LoadOnline) ? LTWrapper.Importer.ImportSetting.ELoaderLayers.Join : LTWrapper.Importer.ImportSetting.ELoaderLayers.Separate;
                     setting.Scale = layer.Scale;
                     Importer.Import(dataSource, layer as GisRenderer.Layer.LayerGroup, setting);
                     // This pumps the message queue and then pauses briefly after the import,
@@ -137,25 +137,25 @@ namespace MelteDor.MapLayer
         /// The importer is created on first use, and its event handlers are attached only once, at
         /// that point. Every layer each import initialises therefore gets the common style.
         /// </summary>
-        private LTWrapper.Importer2 Importer 
+        private LTWrapper.Importer Importer 
         { 
             get
             {
                 if (m_importer == null)
                 {
-                    m_importer = new LTWrapper.Importer2();
-                    m_importer.LayerInit += new EventHandler<LTWrapper.Importer2.LayerEventArgs>(m_importer_LayerInit);
-                    m_importer.LayerChangedParams += new EventHandler<LTWrapper.Importer2.ImporterEventArgs>(m_importer_LayerChangedParams);
+                    m_importer = new LTWrapper.Importer();
+                    m_importer.LayerInit += new EventHandler<LTWrapper.Importer.LayerEventArgs>(m_importer_LayerInit);
+                    m_importer.LayerChangedParams += new EventHandler<LTWrapper.Importer.ImporterEventArgs>(m_importer_LayerChangedParams);
                 }
                 return m_importer;
             }
         }
 
-        void m_importer_LayerChangedParams(object sender, LTWrapper.Importer2.ImporterEventArgs e)
+        void m_importer_LayerChangedParams(object sender, LTWrapper.Importer.ImporterEventArgs e)
         {
         }
 
-        void m_importer_LayerInit(object sender, LTWrapper.Importer2.LayerEventArgs e)
+        void m_importer_LayerInit(object sender, LTWrapper.Importer.LayerEventArgs e)
         {
             FactoryLayer.This.InitCommonStyle(e.Layer);
         }

@@ -17,7 +17,7 @@ namespace GisRenderer.Layer
     /// <summary>
     /// The geometry in the map's system (or, inverse, in the layer's), typed as the argument.
     /// </summary>
-    public T Transform2<T>(T geometry, bool inverse) where T : AbstractGeometry
+    public T TransformGeneric<T>(T geometry, bool inverse) where T : AbstractGeometry
     {
       if (CoordinateTransformation == null)
         return geometry;

@@ -24,7 +24,7 @@ namespace GisRenderer.Layer
         
         #region Method with Transformation
 
-        T Transform2<T>(T geometry, bool inverse) where T : AbstractGeometry;
+        T TransformGeneric<T>(T geometry, bool inverse) where T : AbstractGeometry;
 
         #endregion 
        

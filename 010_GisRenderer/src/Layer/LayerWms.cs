@@ -249,10 +249,10 @@ namespace GisRenderer.Layer {
             Bitmap ownedBmp = null;
 
 
-            XPoint lt = layer.Transform2<XPoint>(new XPoint(box.Left, box.Top), false);
-            XPoint rb = layer.Transform2<XPoint>(new XPoint(box.Right, box.Bottom), false);
-            XPoint lb = layer.Transform2<XPoint>(new XPoint(box.Left, box.Bottom), false);
-            XPoint rt = layer.Transform2<XPoint>(new XPoint(box.Right, box.Top), false);
+            XPoint lt = layer.TransformGeneric<XPoint>(new XPoint(box.Left, box.Top), false);
+            XPoint rb = layer.TransformGeneric<XPoint>(new XPoint(box.Right, box.Bottom), false);
+            XPoint lb = layer.TransformGeneric<XPoint>(new XPoint(box.Left, box.Bottom), false);
+            XPoint rt = layer.TransformGeneric<XPoint>(new XPoint(box.Right, box.Top), false);
             XPoint mlt = map.Spatial.WorldToMap(lt);
             XPoint mrb = map.Spatial.WorldToMap(rb);
             XPoint mlb = map.Spatial.WorldToMap(lb);

@@ -55,8 +55,8 @@ namespace GisRenderer.Raster
             XBox infoBox = m_loader.Envelope.Intersection(box);
             if (infoBox != null)
             {
-                XCoordinate tmin = this.Transform2<XCoordinate>(infoBox.Min, false);
-                XCoordinate tmax = this.Transform2<XCoordinate>(infoBox.Max, false);
+                XCoordinate tmin = this.TransformGeneric<XCoordinate>(infoBox.Min, false);
+                XCoordinate tmax = this.TransformGeneric<XCoordinate>(infoBox.Max, false);
                 XCoordinate min = map.Spatial.WorldToMap(tmin);
                 XCoordinate max = map.Spatial.WorldToMap(tmax);
 

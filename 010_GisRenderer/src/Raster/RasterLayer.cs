@@ -146,8 +146,8 @@ namespace GisRenderer.Raster
 
             if (meterBox.Intersects(box))
             {
-                XPoint tmin = this.Transform2<XPoint>(new XPoint(meterBox.Left, meterBox.Top), false);
-                XPoint tmax = this.Transform2<XPoint>(new XPoint(meterBox.Right, meterBox.Bottom), false);
+                XPoint tmin = this.TransformGeneric<XPoint>(new XPoint(meterBox.Left, meterBox.Top), false);
+                XPoint tmax = this.TransformGeneric<XPoint>(new XPoint(meterBox.Right, meterBox.Bottom), false);
 
                 XPoint min = map.Spatial.WorldToMap(tmin);
                 XPoint max = map.Spatial.WorldToMap(tmax);

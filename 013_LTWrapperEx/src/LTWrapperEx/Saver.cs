@@ -20,7 +20,7 @@ namespace LTWrapperEx
         {
             int i;
             _VECTORPOINT* point;
-            _VECTORPOINT* pPoints = (_VECTORPOINT*)Module1.malloc((uint)(points.Count * sizeof(_VECTORPOINT)));
+            _VECTORPOINT* pPoints = (_VECTORPOINT*)CRuntime.malloc((uint)(points.Count * sizeof(_VECTORPOINT)));
 
             for (i = 0; i < points.Count; i++)
             {

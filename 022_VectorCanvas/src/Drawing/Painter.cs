@@ -439,7 +439,7 @@ namespace VectorCanvas.Drawing
 
                 if (Canvas.SelectionMode == Mode.ModePoints)
                 {
-                    XCoordinate point = Canvas.Selection.SelectedPoint2.GetPoint();
+                    XCoordinate point = Canvas.Selection.PickedPoint.GetPoint();
                     if (point != null)
                     {
                         // A temporary point is added only for this render and is cleared after it,

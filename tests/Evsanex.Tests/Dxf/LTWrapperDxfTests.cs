@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Evsanex.Tests.Dxf
 {
-    /// <summary> LTWrapper: layers written to DXF by DxfWriter and read back by DxfReader; other vector formats through Importer2. </summary>
+    /// <summary> LTWrapper: layers written to DXF by DxfWriter and read back by DxfReader; other vector formats through Importer. </summary>
     public class LTWrapperDxfTests
     {
         static string TempFile(string extension)
@@ -97,7 +97,7 @@ namespace Evsanex.Tests.Dxf
         [Fact]
         public void OpeningDgnReportsLockedVectorSupport()
         {
-            Exception e = Record.Exception(() => new Importer2().Import(TempFile(".dgn")));
+            Exception e = Record.Exception(() => new Importer().Import(TempFile(".dgn")));
 
             Assert.Equal("Chybový kód -400 (Vector capability is required to use this function.).", e.Message);
         }

@@ -2,7 +2,7 @@
 
 using ValvaTo.Forms;
 using GisRenderer.Layer;
-using static LTWrapper.Importer2;
+using static LTWrapper.Importer;
 
 #endregion
 

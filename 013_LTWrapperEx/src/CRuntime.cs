@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// C runtime functions the wrapper calls.
 /// </summary>
-internal static unsafe class Module1
+internal static unsafe class CRuntime
 {
     /// <summary>
     /// Native memory of the given size; the caller frees it natively.

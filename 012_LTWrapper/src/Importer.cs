@@ -12,7 +12,7 @@ using System.Drawing;
 
 namespace LTWrapper
 {
-    public class Importer2
+    public class Importer
     {
         public class ImportSetting
         {
