@@ -229,9 +229,9 @@ namespace DataProviderFirebird {
 			}
 
 			// sequence
-			string sql1 = string.Format("CREATE SEQUENCE \"GEN_{0}_ID\"; \n ", tableName);
+			string sqlSequence = string.Format("CREATE SEQUENCE \"GEN_{0}_ID\"; \n ", tableName);
 			// table sql
-			string sql2 = @"CREATE TABLE ""{4}"" (
+			string sqlTable = @"CREATE TABLE ""{4}"" (
                                    ""{8}"" BIGINT NOT NULL, 
                                    ""{6}""   BLOB SUB_TYPE BINARY SEGMENT SIZE 20 NOT NULL, 
                                    ""{7}"" SMALLINT NOT NULL, 
@@ -244,9 +244,9 @@ namespace DataProviderFirebird {
 			// (min X, min Y, max X, max Y), 4 is the table, 5 is the extra column list, 6 is data,
 			// 7 is geometry type and 8 is the id. The extra column list ends in ", " so it can sit
 			// directly before PRIMARY KEY.
-			sql2 = string.Format(sql2, m_provider.ColumnBbMinX, m_provider.ColumnBbMinY, m_provider.ColumnBbMaxX, m_provider.ColumnBbMaxY, tableName, columns, m_provider.ColumnData, m_provider.ColumnGeometryType, m_provider.ColumnId);
+			sqlTable = string.Format(sqlTable, m_provider.ColumnBbMinX, m_provider.ColumnBbMinY, m_provider.ColumnBbMaxX, m_provider.ColumnBbMaxY, tableName, columns, m_provider.ColumnData, m_provider.ColumnGeometryType, m_provider.ColumnId);
 			// trigger      
-			string sql3 = string.Format(@"SET TERM ^ ; 
+			string sqlTrigger = string.Format(@"SET TERM ^ ; 
                              CREATE TRIGGER ""{0}_BI"" FOR ""{0}"" 
                              ACTIVE BEFORE INSERT POSITION 0 
                              AS 
@@ -257,12 +257,12 @@ namespace DataProviderFirebird {
                              SET TERM ; ^
                              ", tableName, m_provider.ColumnId);
 			// give access rights
-			string sql5 = string.Format(@"GRANT DELETE, INSERT, REFERENCES, SELECT, UPDATE 
+			string sqlGrant = string.Format(@"GRANT DELETE, INSERT, REFERENCES, SELECT, UPDATE 
                                   ON ""{0}"" TO {1} WITH GRANT OPTION;", tableName, m_provider.DatabaseUser);
 			// The four statements are combined into one script so FbScript can split them. The SET
 			// TERM lines make it treat the trigger body, which contains semicolons, as a single
 			// statement ending in ^.
-			string sql = string.Format("{0}\n{1}\n{2}\n{3}", sql1, sql2, sql3, sql5);
+			string sql = string.Format("{0}\n{1}\n{2}\n{3}", sqlSequence, sqlTable, sqlTrigger, sqlGrant);
 			FbScript script = new FbScript(sql);
 			script.Parse();
 			FbBatchExecution fbe = new FbBatchExecution(conn);

@@ -281,7 +281,7 @@ namespace ThemeTS.Forms
         /// <summary>
         /// Shared by all nine editors, so any edit redraws the preview from the combined data.
         /// </summary>
-        private void elData00_EditValueChanged(object sender, EventArgs e)
+        private void elData_EditValueChanged(object sender, EventArgs e)
         {
             picSign1.Image = string.IsNullOrEmpty(elCode.Text) ? null : FTrafficSign.SignItem.GetImage(elCode.Text, GetData());
         }
@@ -376,55 +376,55 @@ namespace ThemeTS.Forms
             // 
             resources.ApplyResources(this.elData12, "elData12");
             this.elData12.Name = "elData12";
-            this.elData12.EditValueChanged += new System.EventHandler(this.elData00_EditValueChanged);
+            this.elData12.EditValueChanged += new System.EventHandler(this.elData_EditValueChanged);
             // 
             // elData11
             // 
             resources.ApplyResources(this.elData11, "elData11");
             this.elData11.Name = "elData11";
-            this.elData11.EditValueChanged += new System.EventHandler(this.elData00_EditValueChanged);
+            this.elData11.EditValueChanged += new System.EventHandler(this.elData_EditValueChanged);
             // 
             // elData02
             // 
             resources.ApplyResources(this.elData02, "elData02");
             this.elData02.Name = "elData02";
-            this.elData02.EditValueChanged += new System.EventHandler(this.elData00_EditValueChanged);
+            this.elData02.EditValueChanged += new System.EventHandler(this.elData_EditValueChanged);
             // 
             // elData01
             // 
             resources.ApplyResources(this.elData01, "elData01");
             this.elData01.Name = "elData01";
-            this.elData01.EditValueChanged += new System.EventHandler(this.elData00_EditValueChanged);
+            this.elData01.EditValueChanged += new System.EventHandler(this.elData_EditValueChanged);
             // 
             // elData00
             // 
             resources.ApplyResources(this.elData00, "elData00");
             this.elData00.Name = "elData00";
-            this.elData00.EditValueChanged += new System.EventHandler(this.elData00_EditValueChanged);
+            this.elData00.EditValueChanged += new System.EventHandler(this.elData_EditValueChanged);
             // 
             // elData10
             // 
             resources.ApplyResources(this.elData10, "elData10");
             this.elData10.Name = "elData10";
-            this.elData10.EditValueChanged += new System.EventHandler(this.elData00_EditValueChanged);
+            this.elData10.EditValueChanged += new System.EventHandler(this.elData_EditValueChanged);
             // 
             // elData20
             // 
             resources.ApplyResources(this.elData20, "elData20");
             this.elData20.Name = "elData20";
-            this.elData20.EditValueChanged += new System.EventHandler(this.elData00_EditValueChanged);
+            this.elData20.EditValueChanged += new System.EventHandler(this.elData_EditValueChanged);
             // 
             // elData21
             // 
             resources.ApplyResources(this.elData21, "elData21");
             this.elData21.Name = "elData21";
-            this.elData21.EditValueChanged += new System.EventHandler(this.elData00_EditValueChanged);
+            this.elData21.EditValueChanged += new System.EventHandler(this.elData_EditValueChanged);
             // 
             // elData22
             // 
             resources.ApplyResources(this.elData22, "elData22");
             this.elData22.Name = "elData22";
-            this.elData22.EditValueChanged += new System.EventHandler(this.elData00_EditValueChanged);
+            this.elData22.EditValueChanged += new System.EventHandler(this.elData_EditValueChanged);
             // 
             // btnRefresh
             // 

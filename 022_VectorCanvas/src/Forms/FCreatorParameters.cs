@@ -196,7 +196,7 @@ namespace VectorCanvas.Forms
             Close();
         }
 
-        private void btnOk_Click_1(object sender, EventArgs e)
+        private void btnOk_Click(object sender, EventArgs e)
         {
             // Ends the current point before ending the whole object, so the last point is kept.
             m_creator.ObjectCreationFinishedPoint();
@@ -301,7 +301,7 @@ namespace VectorCanvas.Forms
             this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.btnOk, "btnOk");
             this.btnOk.Name = "btnOk";
-            this.btnOk.Click += new System.EventHandler(this.btnOk_Click_1);
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
             // btnCancel
             // 

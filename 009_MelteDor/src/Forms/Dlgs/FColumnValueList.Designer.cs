@@ -179,9 +179,9 @@ namespace MelteDor.Forms.Dlgs
 			// 
 			resources.ApplyResources(this.greList, "greList");
 			this.greList.Name = "greList";
-			this.greList.EditObject += new System.EventHandler<ValvaTo.Forms.Controls.GridEditable.DataEventArgs>(this.rgeList_EditObject);
-			this.greList.AddObject += new System.EventHandler<System.EventArgs>(this.rgeList_AddObject);
-			this.greList.DeleteObject += new System.EventHandler<ValvaTo.Forms.Controls.GridEditable.DataEventArgs>(this.rgeList_DeleteObject);
+			this.greList.EditObject += new System.EventHandler<ValvaTo.Forms.Controls.GridEditable.DataEventArgs>(this.greList_EditObject);
+			this.greList.AddObject += new System.EventHandler<System.EventArgs>(this.greList_AddObject);
+			this.greList.DeleteObject += new System.EventHandler<ValvaTo.Forms.Controls.GridEditable.DataEventArgs>(this.greList_DeleteObject);
 			// 
 			// bar2
 			// 

@@ -127,7 +127,7 @@ namespace MelteDor.Forms.Dlgs
 			col.OptionsColumn.AllowEdit = false;
 		}
 
-		private void rgeList_AddObject(object sender, EventArgs e)
+		private void greList_AddObject(object sender, EventArgs e)
 		{
 			using (FColumnValue dlg = new FColumnValue(m_project, this.SelectedType, this.SelectedMaxLength))
 			{
@@ -147,7 +147,7 @@ namespace MelteDor.Forms.Dlgs
 			}
 		}
 
-		private void rgeList_DeleteObject(object sender, ValvaTo.Forms.Controls.GridEditable.DataEventArgs e)
+		private void greList_DeleteObject(object sender, ValvaTo.Forms.Controls.GridEditable.DataEventArgs e)
 		{
 			// Values are matched by reference, and the loop stops at the first match, since
 			// removing during enumeration would break the iteration.
@@ -163,7 +163,7 @@ namespace MelteDor.Forms.Dlgs
 			RefreshList();
 		}
 
-		private void rgeList_EditObject(object sender, ValvaTo.Forms.Controls.GridEditable.DataEventArgs e)
+		private void greList_EditObject(object sender, ValvaTo.Forms.Controls.GridEditable.DataEventArgs e)
 		{
 			GisRenderer.Layer.ColumnValues.ColumnValue valueEdited = (GisRenderer.Layer.ColumnValues.ColumnValue)e.Data;
 

@@ -57,7 +57,7 @@ namespace MelteDor.Forms.Dlgs
         }
 
 
-        private void rgeList_AddObject(object sender, System.EventArgs e)
+        private void greList_AddObject(object sender, System.EventArgs e)
         {
 			using (var f = new FFilterItem())
             {
@@ -71,13 +71,13 @@ namespace MelteDor.Forms.Dlgs
         }
 
 
-        private void rgeList_DeleteObject(object sender, GridEditable.DataEventArgs e)
+        private void greList_DeleteObject(object sender, GridEditable.DataEventArgs e)
         {
             m_items.Remove((e.Data as LayerFilterItemWrapper).Filter);
             RefreshList();
         }
 
-        private void rgeList_EditObject(object sender, GridEditable.DataEventArgs e)
+        private void greList_EditObject(object sender, GridEditable.DataEventArgs e)
         {
 			using (var f = new FFilterItem())
             {
@@ -243,9 +243,9 @@ namespace MelteDor.Forms.Dlgs
             greList.BackgroundImage = null;
             greList.Font = null;
             greList.Name = "greList";
-            greList.EditObject += new System.EventHandler<GridEditable.DataEventArgs>(rgeList_EditObject);
-            greList.AddObject += new System.EventHandler<System.EventArgs>(rgeList_AddObject);
-            greList.DeleteObject += new System.EventHandler<GridEditable.DataEventArgs>(rgeList_DeleteObject);
+            greList.EditObject += new System.EventHandler<GridEditable.DataEventArgs>(greList_EditObject);
+            greList.AddObject += new System.EventHandler<System.EventArgs>(greList_AddObject);
+            greList.DeleteObject += new System.EventHandler<GridEditable.DataEventArgs>(greList_DeleteObject);
             // 
             // barDockControlTop
             // 

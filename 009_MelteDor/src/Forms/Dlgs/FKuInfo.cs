@@ -65,36 +65,36 @@ namespace MelteDor.Forms.Dlgs
                 ProgramCore.This.Setting.GetString("KU", "ParCislo2", elAddNumber.Text)),
                 ProgramCore.This.Setting.GetString("KU", "ParTyp", ""));
 
-            string code1 = ProgramCore.This.Setting.GetString("KU", "BudUzemi", "");
+            string buildingAreaCode = ProgramCore.This.Setting.GetString("KU", "BudUzemi", "");
             // Shares the list instance built by InitObecList with leJedObce.
-            IList<KUItem> items1 = leBudKU.Properties.DataSource as IList<KUItem>;
-            foreach (KUItem item1 in items1)
+            IList<KUItem> buildingAreas = leBudKU.Properties.DataSource as IList<KUItem>;
+            foreach (KUItem area in buildingAreas)
             {
                 // Matching by code or by name restores a setting saved in either form.
-                if (item1.Code == code1 || item1.Name == code1)
+                if (area.Code == buildingAreaCode || area.Name == buildingAreaCode)
                 {
-                    leBudKU.EditValue = item1;
+                    leBudKU.EditValue = area;
                     break;
                 }
             }
 
             this.elBudCislo.Text = ProgramCore.This.Setting.GetString("KU", "BudCislo", "");
 
-            int t1 = ProgramCore.This.Setting.GetInt("KU", "BudTyp", cbBudTypBudovy.SelectedIndex);
+            int buildingTypeIndex = ProgramCore.This.Setting.GetInt("KU", "BudTyp", cbBudTypBudovy.SelectedIndex);
             // The saved index is ignored when it falls outside the current items.
-            if (t1 >= 0 && t1 < cbBudTypBudovy.Properties.Items.Count)
+            if (buildingTypeIndex >= 0 && buildingTypeIndex < cbBudTypBudovy.Properties.Items.Count)
             {
-                cbBudTypBudovy.SelectedIndex = t1;
+                cbBudTypBudovy.SelectedIndex = buildingTypeIndex;
             }
 
             // -------------------
-            string code2 = ProgramCore.This.Setting.GetString("KU", "JedUzemi", "");
-            IList<KUItem> items2 = leJedObce.Properties.DataSource as IList<KUItem>;
-            foreach (KUItem item2 in items2)
+            string unitAreaCode = ProgramCore.This.Setting.GetString("KU", "JedUzemi", "");
+            IList<KUItem> unitAreas = leJedObce.Properties.DataSource as IList<KUItem>;
+            foreach (KUItem area in unitAreas)
             {
-                if (item2.Code == code2 || item2.Name == code2)
+                if (area.Code == unitAreaCode || area.Name == unitAreaCode)
                 {
-                    leJedObce.EditValue = item2;
+                    leJedObce.EditValue = area;
                     break;
                 }
             }
@@ -102,10 +102,10 @@ namespace MelteDor.Forms.Dlgs
             this.elJedCisloBudovy.Text = ProgramCore.This.Setting.GetString("KU", "JedCislo", "");
             this.elJedCisloJednotky.Text = ProgramCore.This.Setting.GetString("KU", "JedCisloJed", "");
 
-            int t2 = ProgramCore.This.Setting.GetInt("KU", "JedBudTyp", cbJedTypBudovy.SelectedIndex);
-            if (t2 >= 0 && t2 < cbJedTypBudovy.Properties.Items.Count)
+            int unitTypeIndex = ProgramCore.This.Setting.GetInt("KU", "JedBudTyp", cbJedTypBudovy.SelectedIndex);
+            if (unitTypeIndex >= 0 && unitTypeIndex < cbJedTypBudovy.Properties.Items.Count)
             {
-                cbJedTypBudovy.SelectedIndex = t2;
+                cbJedTypBudovy.SelectedIndex = unitTypeIndex;
             }
 
             InitCastiObciString(cbBudCastObce, ProgramCore.This.Setting.GetString("KU", "BudCastiObciList", ""), ProgramCore.This.Setting.GetInt("KU", "BudCastiObciIndex", -1));
@@ -167,13 +167,13 @@ namespace MelteDor.Forms.Dlgs
             // "123/4" gives number "123" and sub-number "4". Dots are removed from the number, so
             // "1.234" becomes "1234". The constructor always adds '/', so an empty sub-number
             // arrives as "123/".
-            string[] items2 = parcela.Split('/');
+            string[] parcelParts = parcela.Split('/');
 
-            this.elParNumber.Text = items2[0].Replace(".", ""); ;
+            this.elParNumber.Text = parcelParts[0].Replace(".", ""); ;
 
-            if (items2.Length > 1)
+            if (parcelParts.Length > 1)
             {
-                elAddNumber.Text = items2[1];
+                elAddNumber.Text = parcelParts[1];
             }
             else
             {
@@ -776,8 +776,8 @@ namespace MelteDor.Forms.Dlgs
             {
                 if (!string.IsNullOrEmpty(item))
                 {
-                    string[] items2 = item.Split(';');
-                    cb.Properties.Items.Add(new ValvaTo.Tools.ComboBoxTools.CBValue(items2[0], items2[1]));
+                    string[] parts = item.Split(';');
+                    cb.Properties.Items.Add(new ValvaTo.Tools.ComboBoxTools.CBValue(parts[0], parts[1]));
                 }
             }
             if (index >= 0 && index < cb.Properties.Items.Count)

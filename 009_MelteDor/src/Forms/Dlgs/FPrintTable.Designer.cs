@@ -108,14 +108,14 @@ namespace MelteDor.Forms.Dlgs
             resources.ApplyResources(this.chbActive1, "chbActive1");
             this.chbActive1.Name = "chbActive1";
             this.chbActive1.Properties.Caption = global::MelteDor.Properties.ResourceTexts.String2;
-            this.chbActive1.CheckedChanged += new System.EventHandler(this.chbActive1_CheckedChanged);
+            this.chbActive1.CheckedChanged += new System.EventHandler(this.chbActive_CheckedChanged);
             // 
             // chbActive2
             // 
             resources.ApplyResources(this.chbActive2, "chbActive2");
             this.chbActive2.Name = "chbActive2";
             this.chbActive2.Properties.Caption = global::MelteDor.Properties.ResourceTexts.String2;
-            this.chbActive2.CheckedChanged += new System.EventHandler(this.chbActive1_CheckedChanged);
+            this.chbActive2.CheckedChanged += new System.EventHandler(this.chbActive_CheckedChanged);
             // 
             // btnAddRow
             // 
@@ -128,13 +128,13 @@ namespace MelteDor.Forms.Dlgs
             // 
             resources.ApplyResources(this.btnFont1, "btnFont1");
             this.btnFont1.Name = "btnFont1";
-            this.btnFont1.Click += new System.EventHandler(this.btnFont1_Click);
+            this.btnFont1.Click += new System.EventHandler(this.btnFont_Click);
             // 
             // btnFont2
             // 
             resources.ApplyResources(this.btnFont2, "btnFont2");
             this.btnFont2.Name = "btnFont2";
-            this.btnFont2.Click += new System.EventHandler(this.btnFont1_Click);
+            this.btnFont2.Click += new System.EventHandler(this.btnFont_Click);
             // 
             // colEdit1
             // 
@@ -156,7 +156,7 @@ namespace MelteDor.Forms.Dlgs
             this.elText1.Name = "elText1";
             this.elText1.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("elText1.Properties.Buttons"))))});
-            this.elText1.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.elText1_ButtonClick);
+            this.elText1.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.elText_ButtonClick);
             // 
             // elText2
             // 
@@ -164,7 +164,7 @@ namespace MelteDor.Forms.Dlgs
             this.elText2.Name = "elText2";
             this.elText2.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("elText2.Properties.Buttons"))))});
-            this.elText2.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.elText1_ButtonClick);
+            this.elText2.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.elText_ButtonClick);
             // 
             // groupControl1
             // 

@@ -152,13 +152,13 @@ namespace MelteDor.Forms.Dlgs
                 Anchor = elText1.Anchor
             };
             buttonEdit1.Properties.Buttons[0].Kind = elText1.Properties.Buttons[0].Kind;
-            buttonEdit1.ButtonClick += elText1_ButtonClick;
+            buttonEdit1.ButtonClick += elText_ButtonClick;
             ButtonEdit buttonEdit2 = new ButtonEdit
             {
                 Anchor = elText2.Anchor
             };
             buttonEdit2.Properties.Buttons[0].Kind = elText2.Properties.Buttons[0].Kind;
-            buttonEdit2.ButtonClick += elText1_ButtonClick;
+            buttonEdit2.ButtonClick += elText_ButtonClick;
             ColorEdit ce1 = new ColorEdit
             {
                 Anchor = colEdit1.Anchor,
@@ -171,19 +171,19 @@ namespace MelteDor.Forms.Dlgs
                 Width = colEdit2.Width,
                 Color = colEdit2.Color
             };
-            // The Tag holds an array of ButtonEdit, which btnFont1_Click expects. Any other type
+            // The Tag holds an array of ButtonEdit, which btnFont_Click expects. Any other type
             // would make that click do nothing.
             SimpleButton btnFont1 = new SimpleButton {Tag = new[] {buttonEdit1}};
-            btnFont1.Click += btnFont1_Click;
+            btnFont1.Click += btnFont_Click;
             btnFont1.Width = this.btnFont1.Width;
             btnFont1.Text = this.btnFont1.Text;
             btnFont1.Anchor = this.btnFont1.Anchor;
             SimpleButton btnFont2 = new SimpleButton {Tag = new[] {buttonEdit2}};
-            btnFont2.Click += btnFont1_Click;
+            btnFont2.Click += btnFont_Click;
             btnFont2.Width = this.btnFont2.Width;
             btnFont2.Text = this.btnFont2.Text;
             btnFont2.Anchor = this.btnFont2.Anchor;
-            // The Tag lists the controls that chbActive1_CheckedChanged enables or disables along
+            // The Tag lists the controls that chbActive_CheckedChanged enables or disables along
             // with this check box.
             CheckEdit chbActive1 = new CheckEdit
             {
@@ -192,7 +192,7 @@ namespace MelteDor.Forms.Dlgs
                 Width = this.chbActive1.Width,
                 Tag = new Control[] { buttonEdit1, ce1, btnFont1 }
             };
-            chbActive1.CheckedChanged += chbActive1_CheckedChanged;
+            chbActive1.CheckedChanged += chbActive_CheckedChanged;
             // A new row starts with only the left cell active.
             chbActive1.Checked = true;
             CheckEdit chbActive2 = new CheckEdit
@@ -202,7 +202,7 @@ namespace MelteDor.Forms.Dlgs
                 Width = this.chbActive2.Width,
                 Tag = new Control[] { buttonEdit2, ce2, btnFont2 }
             };
-            chbActive2.CheckedChanged += chbActive1_CheckedChanged;
+            chbActive2.CheckedChanged += chbActive_CheckedChanged;
             chbActive2.Checked = false;
             // The new header row takes the row the button held until now. With the button alone at
             // row 0, the first header row gets index 0.
@@ -220,12 +220,12 @@ namespace MelteDor.Forms.Dlgs
             // Both handlers are called directly so the enabled state matches the check box.
             // Leaving the second box at its default false may not raise CheckedChanged, so its
             // controls would stay enabled without this call.
-            chbActive1_CheckedChanged(chbActive1, null);
-            chbActive1_CheckedChanged(chbActive2, null);
+            chbActive_CheckedChanged(chbActive1, null);
+            chbActive_CheckedChanged(chbActive2, null);
             tableLayoutPanel1.ResumeLayout();
         }
 
-        private void btnFont1_Click(object sender, EventArgs e)
+        private void btnFont_Click(object sender, EventArgs e)
         {
             if (sender is SimpleButton)
             {
@@ -249,7 +249,7 @@ namespace MelteDor.Forms.Dlgs
             }
         }
 
-        private void chbActive1_CheckedChanged(object sender, EventArgs e)
+        private void chbActive_CheckedChanged(object sender, EventArgs e)
         {
             if (sender is CheckEdit)
             {
@@ -268,7 +268,7 @@ namespace MelteDor.Forms.Dlgs
         /// The editor is remembered so the popup menu items insert their placeholder into the
         /// editor that opened the menu.
         /// </summary>
-        private void elText1_ButtonClick(object sender, ButtonPressedEventArgs e)
+        private void elText_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             ButtonEdit ctrl = sender as ButtonEdit;
             // Location is relative to tableLayoutPanel1, where every text editor sits. The menu

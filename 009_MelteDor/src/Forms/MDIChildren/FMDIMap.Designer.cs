@@ -808,7 +808,7 @@ namespace MelteDor.Forms.MDIChildren
             resources.ApplyResources(this.rbtnLayerSave, "rbtnLayerSave");
             this.rbtnLayerSave.Id = 65;
             this.rbtnLayerSave.Name = "rbtnLayerSave";
-            this.rbtnLayerSave.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.rbtnLayerSave_ItemClick_1);
+            this.rbtnLayerSave.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.rbtnLayerSave_ItemClick);
             // 
             // rbtnSelectModeObjects
             // 
@@ -1539,7 +1539,7 @@ namespace MelteDor.Forms.MDIChildren
             this.barButtonItem9.ImageIndex = 24;
             this.barButtonItem9.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.I | System.Windows.Forms.Keys.Control);
             this.barButtonItem9.Name = "barButtonItem9";
-            this.barButtonItem9.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem9_ItemClick);
+            this.barButtonItem9.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.GridToggle_ItemClick);
             // 
             // pmGrid
             // 

@@ -711,7 +711,7 @@ namespace MelteDor.Forms.MDIChildren
             layersHolder.SaveAsLayer(vCnv.Map.SelectedLayer);
         }
 
-        private void rbtnLayerSave_ItemClick_1(object sender, ItemClickEventArgs e)
+        private void rbtnLayerSave_ItemClick(object sender, ItemClickEventArgs e)
         {
             layersHolder.SaveLayer(vCnv.Map.SelectedLayer);
         }

@@ -695,7 +695,7 @@ namespace MelteDor.Forms.MDIChildren
             rbtnGridVisible.Checked = vCnv.Grid.Enabled;
         }
 
-        private void barButtonItem9_ItemClick(object sender, ItemClickEventArgs e)
+        private void GridToggle_ItemClick(object sender, ItemClickEventArgs e)
         {
             // This toggles the grid without a check state and marks the project dirty, like the
             // checkbox does.
