@@ -374,7 +374,7 @@ namespace DataLoader
                 while (i < r.Count && r[i].Key != 92) i++;
                 if (i >= r.Count) break;
                 int flags = ToInt(r[i++].Value);
-                Hatch.Bundary boundary = new Hatch.Bundary();
+                Hatch.Boundary boundary = new Hatch.Boundary();
                 if ((flags & 2) != 0)
                 {
                     bool hasBulge = false;

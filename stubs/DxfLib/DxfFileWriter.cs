@@ -411,7 +411,7 @@ namespace DataLoader
             Group(91, hatch.Boundaries.Count);
             for (int b = 0; b < hatch.Boundaries.Count; b++)
             {
-                Hatch.Bundary boundary = hatch.Boundaries[b];
+                Hatch.Boundary boundary = hatch.Boundaries[b];
                 bool hasBulge = boundary.Vertexes.Exists(v => v.Bulge != 0);
                 Group(92, b == 0 ? 3 : 2);
                 Group(72, hasBulge ? 1 : 0);

@@ -423,7 +423,7 @@ namespace MelteDor.Project
                         {
                             // An encoding value of 0 means no custom encoding, and the attribute
                             // is then left out.
-                            byte customEncoding = (layer.DataProvider as ShapeFileProvider).CustomDfgEncoding;
+                            byte customEncoding = (layer.DataProvider as ShapeFileProvider).CustomDbfEncoding;
                             if (customEncoding != 0)
                             {
                                 Writer.WriteAttribute("encoding", (int)customEncoding);

@@ -103,7 +103,7 @@ namespace LTWrapper.Dxf
                             hatch.Color.Index = (new AciColor(bgcolor)).Index;
 
                             hatch.IsClosed = true;
-                            var bdry = new Hatch.Bundary();
+                            var bdry = new Hatch.Boundary();
                             for (int i = 0; i < polygon.ExteriorRing.Vertices.Count; i++)
                             {
                                 var v = polygon.ExteriorRing.Vertices[i];
@@ -122,7 +122,7 @@ namespace LTWrapper.Dxf
                             // exterior one.
                             foreach (var innerRing in polygon.InteriorRings)
                             {
-                                bdry = new Hatch.Bundary();
+                                bdry = new Hatch.Boundary();
                                 for (int i = 0; i < innerRing.Vertices.Count; i++)
                                 {
                                     var v = innerRing.Vertices[i];

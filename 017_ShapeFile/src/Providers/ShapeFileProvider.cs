@@ -11,23 +11,23 @@ namespace ShapeFile.Providers
     public class ShapeFileProvider : AbstractDataProvider, IDataProvider, IDataProviderCoordinated
     {
         private ShapeFileReader m_reader;
-        private byte m_customDfgEncoding = 0;
+        private byte m_customDbfEncoding = 0;
         public ShapeFileReader Reader
         {
             get { return m_reader; }
         }
-        public byte CustomDfgEncoding
+        public byte CustomDbfEncoding
         {
-            get { return m_customDfgEncoding; }
+            get { return m_customDbfEncoding; }
         }
 
         /// <summary>
         /// The reader is opened here, so a new provider is ready to read without an explicit Open
-        /// call. The encoding byte is also kept for CustomDfgEncoding.
+        /// call. The encoding byte is also kept for CustomDbfEncoding.
         /// </summary>
         public ShapeFileProvider(string fileName, byte dbfEncoding) 
         {
-            m_customDfgEncoding = dbfEncoding;
+            m_customDbfEncoding = dbfEncoding;
             m_reader = new ShapeFileReader(fileName, dbfEncoding);
             Open();
         }

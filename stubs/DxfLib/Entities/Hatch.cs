@@ -10,11 +10,11 @@ namespace DataLoader.Entities
     {
         public Hatch()
         {
-            Boundaries = new List<Bundary>();
+            Boundaries = new List<Boundary>();
         }
 
         /// <summary>Boundary paths: the first is the outline, the others holes.</summary>
-        public List<Bundary> Boundaries { get; private set; }
+        public List<Boundary> Boundaries { get; private set; }
 
         /// <summary>The boundary paths are closed (DXF group 73 of each path).</summary>
         public bool IsClosed { get; set; }
@@ -22,9 +22,9 @@ namespace DataLoader.Entities
         /// <summary>
         /// A boundary path of a hatch.
         /// </summary>
-        public class Bundary
+        public class Boundary
         {
-            public Bundary()
+            public Boundary()
             {
                 Vertexes = new List<PolylineVertex>();
             }
