@@ -236,7 +236,7 @@ namespace ThemeTS
             {
                 // The minimum height equals the post size divided by the symbol scale factor, e.g.
                 // scale 2 gives 205 px, so a short stack still gets a post of that length.
-                int minVyska = (int)(newelSize / 0.009722f);
+                int minVyska = (int)(newelSize / TrafficSignImages.PX_SIZE);
                 
                 int vyska = Math.Max(minVyska, totalHeight);
 
@@ -368,10 +368,10 @@ namespace ThemeTS
                 // Shifting up by half the height puts the bottom of the post on the map point.
                 style.PointSymbolOffset = new Point(0, -sourceBmp.Height / 2);
                 style.PointSymbolRotation = feature.ColumnSafeValueFloat(ColumnUhel, 0);
-                // The symbol is scaled by the same 0.009722 factor used for the minimum post
+                // The symbol is scaled by the same PX_SIZE factor used for the minimum post
                 // height, multiplied by the theme Scale and divided by the map pixel size, so it
                 // keeps its ground size across zoom levels.
-                style.PointSymbolScale = (float)(0.009722f * this.Scale / map.Spatial.PixelSize);
+                style.PointSymbolScale = (float)(TrafficSignImages.PX_SIZE * this.Scale / map.Spatial.PixelSize);
 
                 var currentScale = style.PointSymbolScale;
             }

@@ -137,7 +137,7 @@ namespace GisRenderer.Renderer
 
         public static int Check(int hatchStyle, int def)
         {
-            if (hatchStyle < 0 || hatchStyle > MAX)
+            if (hatchStyle < MIN || hatchStyle > MAX)
             {
                 return def;
             }
@@ -154,7 +154,7 @@ namespace GisRenderer.Renderer
 
         public static int Check(int dashStyle, int def)
         {
-            if (dashStyle < 0 || dashStyle > 5)
+            if (dashStyle < MIN || dashStyle > MAX)
             {
                 return def;
             }

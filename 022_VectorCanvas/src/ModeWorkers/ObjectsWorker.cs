@@ -297,8 +297,8 @@ namespace VectorCanvas.ModeWorkers
 				if (EditionMode == Mode.Rotate && Canvas.MouseState.IsActive)
 				{
 					XCoordinate boxCenter = moveBoxMap.GetCentroid();
-					graphics.FillRectangle(this.MoveBoxRotationBrush, Canvas.MouseState.LastMovePoint.X - 2, Canvas.MouseState.LastMovePoint.Y - 2, 5, 5);
-					graphics.DrawRectangle(this.MoveBoxPen, Canvas.MouseState.LastMovePoint.X - 2, Canvas.MouseState.LastMovePoint.Y - 2, 5, 5);
+					graphics.FillRectangle(this.MoveBoxRotationBrush, Canvas.MouseState.LastMovePoint.X - 2, Canvas.MouseState.LastMovePoint.Y - 2, RECT_SIZE, RECT_SIZE);
+					graphics.DrawRectangle(this.MoveBoxPen, Canvas.MouseState.LastMovePoint.X - 2, Canvas.MouseState.LastMovePoint.Y - 2, RECT_SIZE, RECT_SIZE);
 					graphics.DrawLine(this.MoveBoxBorderPen, (float)(Canvas.MouseState.LastMovePoint.X - 2), (float)(Canvas.MouseState.LastMovePoint.Y - 2), (float)boxCenter.X, (float)boxCenter.Y);
 				}
 				else
