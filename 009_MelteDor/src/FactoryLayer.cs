@@ -151,7 +151,7 @@ namespace MelteDor {
 				item.Value = file.Tag.ToString();
 				// The description is looked up with the built-in folder even for symbols from the
 				// custom folder.
-				item.Description = item.Description = SymbolFileListFactory.This.GetText(folder, file.Tag.ToString());
+				item.Description = SymbolFileListFactory.This.GetText(folder, file.Tag.ToString());
 				col.Add(item);
 			}
 		}

@@ -91,10 +91,7 @@ namespace MelteDor
         {
             if (m_plugins.Keys.Contains(code))
             {
-                ValvaTo.Modules.IModuleFactory provider = m_plugins[code];
-
-
-                return provider;
+                return m_plugins[code];
             }
             else return null;
         }

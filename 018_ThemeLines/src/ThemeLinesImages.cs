@@ -62,7 +62,7 @@ namespace ThemeLines
                 using (Bitmap bitmap = (Bitmap)Bitmap.FromFile(fileName))
                 {
                     // počet opakování piktogramu
-                    int cycles = (int)Math.Ceiling((double)2000 / (double)bitmap.Width);
+                    int cycles = (int)Math.Ceiling(2000.0 / bitmap.Width);
 
                     // vytvoř nový Bitmap pro opakovaný piktogram
                     Bitmap bitmapNew = new Bitmap(bitmap.Width * cycles, bitmap.Height);

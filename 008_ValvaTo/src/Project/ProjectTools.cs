@@ -216,8 +216,7 @@ namespace ValvaTo.Project
 				return "";
 			else
 			{
-				string	tmp = Node.Attributes[Attr].Value;
-				return tmp;			
+				return Node.Attributes[Attr].Value;			
 			}
 		}
 
@@ -236,8 +235,7 @@ namespace ValvaTo.Project
                 return defaultValue;
             else
             {
-                string tmp = Node.Attributes[Attr].Value;
-                return tmp;
+                return Node.Attributes[Attr].Value;
             }
         }
 

@@ -122,8 +122,7 @@ namespace MelteDor.Controls
                 {
                     return null;
                 }
-                object o = m_row.ItemArray[index];
-                return o;
+                return m_row.ItemArray[index];
             }
             /// <summary>
             /// When the layer defines value aliases for this column, the alias text is shown
@@ -247,7 +246,7 @@ namespace MelteDor.Controls
                     {
                         return int.MinValue;
                     }
-                    return (int)((long)value);
+                    return (int)lValue;
                 }
                 if (!(value is long))
                 {

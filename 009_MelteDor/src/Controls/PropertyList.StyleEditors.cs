@@ -282,7 +282,7 @@ namespace MelteDor.Controls
             string file = MelteDor.Tools.HotLink.This.SelectFile(this.ParentForm, m_project, Layer.HotLinkRelativePath, edit.EditValue == null ? "" : edit.EditValue.ToString());
             if (!String.IsNullOrEmpty(file))
             {
-                int maxLength = (sender as DevExpress.XtraEditors.ButtonEdit).Properties.MaxLength;
+                int maxLength = edit.Properties.MaxLength;
                 // A MaxLength of 0 or less means no limit, so the path is kept whole.
                 if (maxLength > 0)
                 {

@@ -336,8 +336,8 @@ namespace MelteDor.Project
                 {
                     if (rl.Data != null)
                     {
-                        Writer.WriteAttribute("width", (layer as RasterLayer).Data.Width);
-                        Writer.WriteAttribute("height", (layer as RasterLayer).Data.Height);
+                        Writer.WriteAttribute("width", rl.Data.Width);
+                        Writer.WriteAttribute("height", rl.Data.Height);
                     }
                 }
             }
@@ -809,7 +809,7 @@ namespace MelteDor.Project
             Writer.WriteStartElement("GISProject");
 
             // The format version number is written on the root element for the reader to check.
-            Writer.WriteAttribute("version", (int)3);
+            Writer.WriteAttribute("version", 3);
             
             Writer.WriteAttribute("template", m_project.Template);
 

@@ -278,8 +278,7 @@ namespace GisRenderer.Layer {
                     CoordinateTransformationFactory ctFact = new CoordinateTransformationFactory();
                     try {
                         ICoordinateTransformation trans1 = ctFact.CreateFromCoordinateSystems(cs, CoordinateSystem) as ICoordinateTransformation;
-                        XBox r = CoordinatesTransformer.Transform(trans1, null, b, false);
-                        return r;
+                        return CoordinatesTransformer.Transform(trans1, null, b, false);
                     } catch {
 
                     }

@@ -138,8 +138,7 @@ namespace GisRenderer.Layer {
                 }
 
                 query.InitQueryFormat(layer.WmsServer.Capabilities.QueryFormats);
-                WmsFeatureInfo info = layer.WmsServer.GetFeatureInfo(query);
-                return info;
+                return layer.WmsServer.GetFeatureInfo(query);
             }
             return null;
         }
@@ -351,8 +350,7 @@ namespace GisRenderer.Layer {
                         CoordinateTransformationFactory ctFact = new CoordinateTransformationFactory();
                         try {
                             ICoordinateTransformation trans1 = ctFact.CreateFromCoordinateSystems(cs, CoordinateSystem) as ICoordinateTransformation;
-                            XBox r = CoordinatesTransformer.Transform(trans1, null, b, false);
-                            return r;
+                            return CoordinatesTransformer.Transform(trans1, null, b, false);
                         } catch {
                         }
                     }

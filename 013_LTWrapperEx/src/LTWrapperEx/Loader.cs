@@ -34,8 +34,7 @@ namespace LTWrapperEx
         /// </summary>
         int VectorEnumObjectsCallback(_VECTORHANDLE* pVector, _VECTOROBJECT* pObject, void* pUserData)
         {
-            ExWrapper wrapper = null;
-            wrapper = ParseVectorObject(pVector, pObject);
+            ExWrapper wrapper = ParseVectorObject(pVector, pObject);
             if (wrapper != null)
             {
                 AddToCurrentLayer(wrapper);

@@ -244,7 +244,7 @@ namespace ThemeTS.Forms
                     // Scales the longer side to 90 px and keeps the aspect ratio. Example: 180×120
                     // gives a scale of 0.5 and a 90×60 bitmap. A side that rounds down to 0 makes
                     // the Bitmap constructor throw.
-                    double scale = (double)90 / (image.Width > image.Height ? image.Width : image.Height);
+                    double scale = 90.0 / (image.Width > image.Height ? image.Width : image.Height);
                     System.Drawing.Bitmap bMap = new System.Drawing.Bitmap((int)(image.Width * scale), (int)(image.Height * scale));
                     using (Graphics gr = System.Drawing.Graphics.FromImage(bMap))
                     {
@@ -261,7 +261,7 @@ namespace ThemeTS.Forms
                 if (File.Exists(file))
                 {
                     System.Drawing.Image image = System.Drawing.Image.FromFile(file);
-                    double scale = (double)90 / (image.Width > image.Height ? image.Width : image.Height);
+                    double scale = 90.0 / (image.Width > image.Height ? image.Width : image.Height);
                     System.Drawing.Bitmap bMap = new System.Drawing.Bitmap((int)(image.Width * scale), (int)(image.Height * scale));
                     using (Graphics gr = System.Drawing.Graphics.FromImage(bMap))
                     {

@@ -201,7 +201,7 @@ namespace ThemeTS.Forms {
 				Image orig = Image.FromFile(img);
 				// Scales the longer side to 80 px and keeps the aspect ratio, e.g. 200x100 becomes
 				// 80x40.
-				double scale = (double)80/(orig.Width > orig.Height ? orig.Width : orig.Height);
+				double scale = 80.0/(orig.Width > orig.Height ? orig.Width : orig.Height);
 				var thumb = new Bitmap((int)(orig.Width*scale), (int)(orig.Height*scale));
 				using(Graphics gfx = Graphics.FromImage(thumb)) {
 					gfx.DrawImage(orig, 0, 0, thumb.Width, thumb.Height);
@@ -260,7 +260,7 @@ namespace ThemeTS.Forms {
 				ctrl.Controls.Add(lcName);
 
 				Image orig = Image.FromFile(files[fi]);
-				double scale = (double)80/(orig.Width > orig.Height ? orig.Width : orig.Height);
+				double scale = 80.0/(orig.Width > orig.Height ? orig.Width : orig.Height);
 				var thumb = new Bitmap((int)(orig.Width*scale), (int)(orig.Height*scale));
 				using(Graphics gfx = Graphics.FromImage(thumb)) {
 					gfx.DrawImage(orig, 0, 0, thumb.Width, thumb.Height);

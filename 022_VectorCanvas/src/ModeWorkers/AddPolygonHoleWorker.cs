@@ -88,8 +88,7 @@ namespace VectorCanvas.ModeWorkers
             get
             {
                 AbstractGeometry polygon = this.ObjectDataHolder.GetMeasureGeometry();
-                AbstractRegionGeometry ret = polygon as AbstractRegionGeometry;
-                return ret;
+                return polygon as AbstractRegionGeometry;
             }
         }
         /// <summary>

@@ -277,12 +277,12 @@ namespace VectorData.Geometry
             XPolygonGeneral poly = geometry as XPolygonGeneral;
             if (poly != null)
             {
-                var pol = (geometry as XPolygonGeneral).ToLineStringPolygon();
+                var pol = poly.ToLineStringPolygon();
                 bool inter = IntersectInner(pol.ExteriorRing);
                 // If no edge is crossed, vertex 0 lying inside the exterior ring still counts,
                 // which covers a line that lies wholly inside.
                 if(!inter)
-                    inter = (geometry as XPolygonGeneral).ExteriorRing.IsPointWithin(this.Vertices[0]);
+                    inter = poly.ExteriorRing.IsPointWithin(this.Vertices[0]);
                 return inter;
             }
             AbstractLineGeometry lg = geometry as AbstractLineGeometry;
@@ -290,7 +290,7 @@ namespace VectorData.Geometry
             {
                 // Other line types are converted to a line string and sent through this dispatch
                 // again.
-                var l = (geometry as AbstractLineGeometry).ToLineString();
+                var l = lg.ToLineString();
                 if (l != null)
                     return Intersect(l);
             }
@@ -300,7 +300,7 @@ namespace VectorData.Geometry
                 if(re != null)
                 {
                     // In this branch only crossings with the exterior ring are tested.
-                    var p = (geometry as AbstractRegionGeometry).ToLineStringPolygon() as XPolygon;
+                    var p = re.ToLineStringPolygon() as XPolygon;
                     if(p!= null)
                         return Intersect(p.ExteriorRing);
                 }
@@ -334,7 +334,7 @@ namespace VectorData.Geometry
         public override IList<XCoordinate> IntersectionList(AbstractGeometry geometry)
         {
             IList<XCoordinate> list = new List<XCoordinate>();
-            if ((object)geometry is XLineString)
+            if (geometry is XLineString)
             {
 
                 XLineString line = geometry as XLineString;
@@ -353,12 +353,12 @@ namespace VectorData.Geometry
             }
             else
             {
-                if((object)geometry is XLineSpline)
+                if(geometry is XLineSpline)
                 {
                     var g = (geometry as XLineSpline).ToLineString();
                     return this.IntersectionList(g);
                 }
-                if((object)geometry is XLineRing)
+                if(geometry is XLineRing)
                 {
                     // The ring is closed first so that its last-to-first segment is also tested.
                     var r = (geometry as XLineRing).ToClosedLineString();
@@ -366,13 +366,13 @@ namespace VectorData.Geometry
                 }
 
                 // Polygons contribute only their exterior ring; holes are not intersected.
-                if((object)geometry is XPolygon)
+                if(geometry is XPolygon)
                     return IntersectionList((geometry as XPolygon).ExteriorRing);
 
-                if((object)geometry is XPolygonGeneral)
+                if(geometry is XPolygonGeneral)
                     return IntersectionList((geometry as XPolygonGeneral).ExteriorRing);
                 
-                if ((object)geometry is XPolygonCircle)
+                if (geometry is XPolygonCircle)
                 {
                     var circle = geometry as XPolygonCircle;
                     for (int i = 0; i < this.Vertices.Count - 1; i++)
@@ -394,7 +394,7 @@ namespace VectorData.Geometry
                 }
                 else
                 {
-                    if((object)geometry is XPolygonEllipse)
+                    if(geometry is XPolygonEllipse)
                         return IntersectionList((geometry as XPolygonEllipse).ToLineStringPolygon().ExteriorRing);
                 }
             }

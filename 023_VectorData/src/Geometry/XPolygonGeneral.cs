@@ -156,7 +156,7 @@ namespace VectorData.Geometry
             XLineString line = geometry as XLineString;
             if (line != null)
             {
-                return (geometry as XLineString).Intersect(this.ExteriorRing);
+                return line.Intersect(this.ExteriorRing);
             }
             XPolygonGeneral poly = geometry as XPolygonGeneral;
             // For another general polygon, its exterior is tested against this whole polygon.

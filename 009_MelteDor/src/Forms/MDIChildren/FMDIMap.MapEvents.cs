@@ -82,12 +82,12 @@ namespace MelteDor.Forms.MDIChildren
                                     {
                                         foreach (var style in layer.Styles)
                                         {
-                                            var pve = style as GisRenderer.Style.PointStyle;
-                                            var psi = style as GisRenderer.Style.PointStyle;
-                                            if (!string.IsNullOrEmpty(pve.PointSymbolFromFile) && pve.PointSymbol == null)
-                                                FactoryLayer.This.InitSymbol(pve, pve.PointSymbolFromFile);
-                                            if (!string.IsNullOrEmpty(psi.PointSymbolFromFile) && psi.PointSymbol == null)
-                                                FactoryLayer.This.InitSymbol(psi, psi.PointSymbolFromFile);
+                                            var pointStyle = style as GisRenderer.Style.PointStyle;
+                                            if (!string.IsNullOrEmpty(pointStyle.PointSymbolFromFile) && pointStyle.PointSymbol == null)
+                                                FactoryLayer.This.InitSymbol(pointStyle, pointStyle.PointSymbolFromFile);
+                                            // InitSymbol leaves PointSymbol null when the file does not load, so this tries once more.
+                                            if (!string.IsNullOrEmpty(pointStyle.PointSymbolFromFile) && pointStyle.PointSymbol == null)
+                                                FactoryLayer.This.InitSymbol(pointStyle, pointStyle.PointSymbolFromFile);
                                         }
 
                                     }
