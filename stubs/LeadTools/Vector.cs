@@ -1,5 +1,5 @@
 // Replacement for LEADTOOLS Vector (the native vector engine), written from the project's callers
-// (013_LTWrapperEx). The engine can't be had here, so this is a plain stand-in: it holds no drawing,
+// (LTWrapperEx). The engine can't be had here, so this is a plain stand-in: it holds no drawing,
 // no key unlocks it, and every load or save answers that the vector capability is locked.
 
 /// <summary>

@@ -1,4 +1,4 @@
-// Replacement for the LizardTech MrSID SDK, written from the project's callers (015_MrSidReader/src/Loader.cs).
+// Replacement for the LizardTech MrSID SDK, written from the project's callers (MrSidReader/src/Loader.cs).
 // The SDK can't be had here, so this is a plain stand-in: it cannot read MrSID images, and opening one
 // throws a NotSupportedException that says so.
 using System;

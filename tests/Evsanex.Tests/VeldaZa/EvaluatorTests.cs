@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Evsanex.Tests.VeldaZa
 {
-    /// <summary> Pseudo-column expressions the way 010 AbstractLayer runs them, and the program's error handler. </summary>
+    /// <summary> Pseudo-column expressions the way AbstractLayer runs them, and the program's error handler. </summary>
     public class EvaluatorTests
     {
         static IEvaluator Prepare(IEvaluator evaluator, string expression)
