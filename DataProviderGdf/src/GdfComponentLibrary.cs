@@ -444,7 +444,7 @@ namespace DataProviderGdf
 			string target = file;
 			if (File.Exists(target))
 			{
-				file = Path.GetTempFileName();
+				file = VeldaZa.Tools.PathEx.GetNewTempFile();
 				File.Delete(file);
 			}
 

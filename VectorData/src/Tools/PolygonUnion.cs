@@ -277,44 +277,6 @@ namespace VectorData.Tools
 
         /// <summary>
         /// Picks, among the crossings on the edge starting at the given node, the one closest to
-        /// that node. On equal distances the first in the list wins.
-        /// </summary>
-        private static Intersection GetNearestIntersection(IList<Intersection> list, VNode aNode, VNode bNode)
-        {
-            double distance = double.MaxValue;
-            Intersection retI = null;
-            foreach (var t in list)
-            {
-                if (aNode != null)
-                {
-                    if (t.aIn == aNode)
-                    {
-                        var d = aNode.Value.Distance(t.Position);
-                        if (d < distance)
-                        {
-                            distance = d;
-                            retI = t;
-                        }
-                    }
-                }
-                else
-                {
-                    if (t.bIn == bNode)
-                    {
-                        var d = bNode.Value.Distance(t.Position);
-                        if (d < distance)
-                        {
-                            distance = d;
-                            retI = t;
-                        }
-                    }
-                }
-            }
-            return retI;
-        }
-
-        /// <summary>
-        /// Picks, among the crossings on the edge starting at the given node, the one closest to
         /// that node whose distance from it is greater than after.
         /// </summary>
         private static Intersection GetNextIntersection(IList<Intersection> list, VNode aNode, VNode bNode, double after)

@@ -323,9 +323,9 @@ namespace VeldaZa.Evaluators {
 
           symA = ( stack.Count == 0 ) ? null : stack.Pop();
 
-          if( symA != null && symA.Type == Element.ElementType.Value ||
-              symA != null && symA.Type == Element.ElementType.Variable ||
-              symA != null && symA.Type == Element.ElementType.Result ) {
+          if( symA != null && ( symA.Type == Element.ElementType.Value ||
+              symA.Type == Element.ElementType.Variable ||
+              symA.Type == Element.ElementType.Result ) ) {
                 result = EvaluateFunction( sym.Name, symA );
                 if( result.Type == Element.ElementType.Error ) {
                   m_bError = true;
