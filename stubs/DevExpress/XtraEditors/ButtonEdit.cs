@@ -1,6 +1,7 @@
 // Replacement for the DevExpress WinForms library, written from the project's callers.
 // A text editor with buttons beside the text (Properties.Buttons); a click raises ButtonClick
-// with the EditorButton pressed.
+// with the EditorButton pressed. ReadOnly keeps the text from being typed over; the buttons stay
+// usable, so a browse button can still set it.
 using System;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -40,7 +41,7 @@ namespace DevExpress.XtraEditors
 			if (p.TextEditStyle != TextEditStyles.Standard) TextBox.ReadOnly = true;
 			TextBox.Visible = p.TextEditStyle != TextEditStyles.HideTextEditor;
 			if (m_strip == null) m_strip = new EditorButtonStrip(this, null, OnButtonClick);
-			m_strip.Rebuild(p.Buttons, TextBox, Enabled && !p.ReadOnly);
+			m_strip.Rebuild(p.Buttons, TextBox, Enabled);
 		}
 
 		protected override void OnEnabledChanged(EventArgs e)
