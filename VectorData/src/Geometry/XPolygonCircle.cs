@@ -33,10 +33,10 @@ namespace VectorData.Geometry
 
         public override void Scale(Double dx, Double dy, Double dz)
         {
-            ScalePoint(Center, dx, dy, dz);
-            // RadiusPoint is a new point on each read, so the scaled copy held in end is what the
-            // radius is measured to.
+            // RadiusPoint is a new point on each read, so it is taken before Center moves and the
+            // scaled copy held in end is what the radius is measured to.
             XCoordinate end = RadiusPoint;
+            ScalePoint(Center, dx, dy, dz);
             ScalePoint(end, dx, dy, dz);
             // Пересчитать радиус - длину отрезка
             Radius = Center.Distance(end);
@@ -44,8 +44,8 @@ namespace VectorData.Geometry
 
         public override void Scale(XCoordinate center, Double dx, Double dy, Double dz)
         {
-            ScalePoint(Center, center, dx, dy, dz);
             XCoordinate end = RadiusPoint;
+            ScalePoint(Center, center, dx, dy, dz);
             ScalePoint(end, center, dx, dy, dz);
             // Пересчитать радиус - длину отрезка
             Radius = Center.Distance(end);

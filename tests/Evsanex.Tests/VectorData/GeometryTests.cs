@@ -112,6 +112,13 @@ namespace Evsanex.Tests.VectorDataTests
             line.Scale(new XCoordinate(2, 1), 3, 3, 1);
             Assert.True(line.Vertices[1].EqualsWithTolerance(new XCoordinate(2, 4), 1e-9));
             Assert.Equal(new XCoordinate(2, 1), line.Vertices[0]);
+
+            // A circle off the origin doubles its radius, about the origin and about a given point.
+            var circle = new XPolygonCircle(new XCoordinate(1, 0), 1);
+            circle.Scale(2, 2, 1);
+            Assert.Equal(2, circle.Radius, 9);
+            circle.Scale(new XCoordinate(0, 0), 2, 2, 1);
+            Assert.Equal(4, circle.Radius, 9);
         }
 
         [Fact]
