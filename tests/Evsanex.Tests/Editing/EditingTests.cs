@@ -373,6 +373,27 @@ namespace Evsanex.Tests.Editing
             project.Filters.Add(filter);
             Assert.Equal(12.0, filter.Items[0].Value);
 
+            // Filters panel -> Edit, the rule's Edit with 40 and OK, then Cancel: the filter keeps 12.
+            using (var dlg = new FFilter())
+            {
+                dlg.Init(project, filter);
+                dlg.Show();
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += delegate
+                {
+                    FFilterItem item = Application.OpenForms.OfType<FFilterItem>().FirstOrDefault();
+                    if (item == null) return;
+                    timer.Stop();
+                    ((global::DevExpress.XtraEditors.SpinEdit)item.Controls.Find("seValue", true).Single()).Value = 40;
+                    item.AcceptButton.PerformClick();
+                };
+                timer.Start();
+                object row = Activator.CreateInstance(typeof(FFilter).GetNestedType("LayerFilterItemWrapper", BindingFlags.NonPublic), filter.Items[0]);
+                Call(dlg, "greList_EditObject", null, new global::ValvaTo.Forms.Controls.GridEditable.DataEventArgs(row));
+                dlg.CancelButton.PerformClick();
+            }
+            Assert.Equal(12.0, filter.Items[0].Value);
+
             // Filters panel -> Edit: the stored attribute is shown and kept.
             EditFilterItem(project, filter.Items[0], 40);
             Assert.Equal("HEIGHT", filter.Items[0].ColumnName);

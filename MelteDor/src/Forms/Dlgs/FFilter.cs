@@ -81,11 +81,13 @@ namespace MelteDor.Forms.Dlgs
         {
 			using (var f = new FFilterItem())
             {
-                // The dialog edits the rule object itself, which is shared with Filter.Items, so a
-                // confirmed edit reaches the filter even if this dialog is then cancelled.
-                f.Init(Project, (e.Data as LayerFilterItemWrapper).Filter);
+                // The dialog edits a copy of the rule, which takes the rule's place in m_items on
+                // OK, so the filter changes only when this dialog is confirmed too.
+                var item = (e.Data as LayerFilterItemWrapper).Filter;
+                f.Init(Project, new MelteDor.Filter.LayerFilterItem { Layer = item.Layer, ColumnName = item.ColumnName, Value = item.Value });
                 if (f.ShowDialog(this) == DialogResult.OK)
                 {
+                    m_items[m_items.IndexOf(item)] = f.FilterItem;
                     RefreshList();
                 }
             }

@@ -105,9 +105,12 @@ namespace MelteDor.Forms.Dlgs
                 }
             }
 
-            // Runs even when filterItem is null, so the attribute list and the visibility of the
-            // value fields always match the selected layer.
-            this.cbLayer_SelectedIndexChanged(null, null);
+            // Runs when no attribute is selected, filterItem null included, so the attribute list
+            // and the visibility of the value fields always match the selected layer. A selected
+            // attribute was found in the list the layer's selection filled; refilling it would
+            // drop that selection.
+            if (this.cbAttribute.SelectedIndex < 0)
+                this.cbLayer_SelectedIndexChanged(null, null);
         }
 
         public bool IsNumber(Type type)
