@@ -49,7 +49,10 @@ namespace GisRenderer.Layer {
             }
         }
 
+        // The layer has no login to offer: a refused login ends the request with its error, where
+        // leaving Cancel unset would have the server retry the same login without end.
         void m_wmsServer_InvalidCredentials(object sender, System.ComponentModel.CancelEventArgs e) {
+            e.Cancel = true;
         }
         public int MaxFeatures {
             get { return m_maxFeatures; }
@@ -127,8 +130,8 @@ namespace GisRenderer.Layer {
                     WfsGetFeatureRequest request = new WfsGetFeatureRequest(WfsLayer.Name, MaxFeatures);
                     request.BoundingBox = new WfsBoundingBox(box.Min.X, box.Min.Y, box.Max.Y, box.Max.X);
                     WfsFeature feature = m_wfsServer.GetFeatureInfo(request);
-                    // The box is recorded before the request, so after a failed request the same
-                    // box is not fetched again, and the cache is not reset.
+                    // A failed request throws below; the catch forgets the box, so the next call
+                    // asks the service again instead of returning the old cache.
                     if (!feature.IsValid) {
                         if (!string.IsNullOrEmpty(feature.ErrorHtml)) {
                             throw new ObmenoDataException(feature.Error, feature.ErrorHtml, ObmenoDataException.EDataType.DataInterchange);
@@ -188,6 +191,9 @@ namespace GisRenderer.Layer {
                             }
                         }
                     }
+                } catch {
+                    m_lastBoxRequest = null;
+                    throw;
                 } finally {
                     FeatureProvider.EndUpdate();
                 }

@@ -139,6 +139,35 @@ namespace Evsanex.Tests.WebServices
             Assert.Equal(new[] { 10, 20 }, rows.Select(r => r.ColumnSafeValueInt("CODE", 0)));
             Assert.Equal(4000000, ((XPolygon)rows[0].Geometry).Area, 3);
             Assert.Equal(-745000, ((XPolygon)rows[0].Geometry).ExteriorRing.Vertices.Min(c => c.X));
+
+            // With a wrong password the request fails with an error; once the password is put right, the same view loads.
+            var secure = new WfsServer { Credentials = new NetworkCredential("evsanex", "evsanex") };
+            Assert.True(secure.GetCapabilities(Url.Replace("/wms", "/secure/wms")).IsValid);
+            var again = new LayerWfs { Name = wl.Title, Map = map, WfsServer = secure, WfsLayer = secure.Capabilities.Layers.Single(), CoordinateSystem = Sjtsk, Enabled = true };
+            again.InitStructure();
+            secure.Credentials = new NetworkCredential("evsanex", "wrong");
+            Assert.ThrowsAny<Exception>(() => again.GetFeatures(map.GetWorldBox()));
+            secure.Credentials = new NetworkCredential("evsanex", "evsanex");
+            Assert.Equal(2, again.GetFeatures(map.GetWorldBox()).Count);
+        }
+
+        [Fact]
+        public void EditingAServiceLayerKeepsConnectOff()
+        {
+            // Layer -> Format on a WFS and on a WMS layer: the address shown is the layer's fixed server.
+            var map = NewMap();
+            var server = new WfsServer();
+            Assert.True(server.GetCapabilities(Url).IsValid);
+            using (var dlg = new FWfsLayer())
+            {
+                dlg.Init(null, new LayerWfs { Map = map, WfsServer = server, WfsLayer = server.Capabilities.Layers.Single() });
+                Assert.False(dlg.Controls.Find("btnConnect", true).Single().Enabled);
+            }
+            using (var dlg = new FWmsLayer())
+            {
+                dlg.Init(null, AddWmsLayer(map, Url));
+                Assert.False(dlg.Controls.Find("btnConnect", true).Single().Enabled);
+            }
         }
     }
 }

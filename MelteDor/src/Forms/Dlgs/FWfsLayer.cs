@@ -273,8 +273,9 @@ namespace MelteDor.Forms.Dlgs
 
 		private void elName_EditValueChanged(object sender, EventArgs e)
 		{
-			// A blank or whitespace-only address keeps Connect disabled.
-			this.btnConnect.Enabled = !string.IsNullOrEmpty(this.elName.Text.Trim());
+			// A blank or whitespace-only address keeps Connect disabled, and so does edit mode,
+			// where Init sets the address of the layer's fixed server.
+			this.btnConnect.Enabled = m_layer == null && !string.IsNullOrEmpty(this.elName.Text.Trim());
 		}
 
 		private void elName_KeyDown(object sender, KeyEventArgs e)

@@ -365,7 +365,8 @@ namespace MelteDor.Forms.Dlgs
 
         private void elName_EditValueChanged(object sender, EventArgs e)
         {
-            btnConnect.Enabled = !string.IsNullOrEmpty(elName.Text.Trim());
+            // In edit mode the server is fixed, so the address Init sets does not enable Connect.
+            btnConnect.Enabled = m_layer == null && !string.IsNullOrEmpty(elName.Text.Trim());
         }
 
         private void repItemEnabled_EditValueChanged(object sender, EventArgs e)
