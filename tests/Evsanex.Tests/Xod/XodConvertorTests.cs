@@ -122,11 +122,18 @@ namespace Evsanex.Tests.Xod
             byte[] licence = File.ReadAllBytes(RegFile);
 
             FMainWiz wiz = RunWizard(Path.Combine(m_dir, "img"));
-            for (int i = 0; i < 5; i++)
-                Next(wiz); // welcome, open files (analysis), result, conversion (100 x 25 px tiles), packing
+            for (int i = 0; i < 3; i++)
+                Next(wiz); // welcome, open files (analysis), result
+            // The browse button picks a folder of the user's for the tiles, one that holds a file of theirs.
+            string tiles = Directory.CreateDirectory(Path.Combine(m_dir, "tiles")).FullName;
+            File.WriteAllText(Path.Combine(tiles, "keep.txt"), "mine");
+            wiz.Controls.Find("elOutputFolder", true).Single().Text = tiles;
+            for (int i = 0; i < 2; i++)
+                Next(wiz); // conversion (100 x 25 px tiles), packing
             Assert.Equal("pgFinish", Page(wiz));
             Next(wiz);
             Assert.True(wiz.IsDisposed);
+            Assert.True(File.Exists(Path.Combine(tiles, "keep.txt")));
             Assert.Equal(licence, File.ReadAllBytes(RegFile)); // a trial has no GB quota to charge
 
             var layer = new XodMultiResRasterLayer(new Map(), "xod", xod);

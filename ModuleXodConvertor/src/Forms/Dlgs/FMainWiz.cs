@@ -258,12 +258,13 @@ namespace ModuleXodConvertor.Forms.Dlgs
 	    }
 	    
 		/// <summary>
-		/// Removes the temporary conversion folder and its contents on close. Delete errors are
-		/// swallowed so closing never fails on them.
+		/// Removes the temporary conversion folder and its contents on close. A folder the user
+		/// picked with the browse button is left as it is. Delete errors are swallowed so closing
+		/// never fails on them.
 		/// </summary>
 		private void CleanUp()
 		{
-			if (Directory.Exists(m_data.TmpFolder))
+			if (m_data.IsOwnTmpFolder && Directory.Exists(m_data.TmpFolder))
 			{
 				try
 				{
@@ -997,6 +998,7 @@ namespace ModuleXodConvertor.Forms.Dlgs
 			}
 		
 			private string m_TmpFolder;
+			private string m_ownTmpFolder;
 			
 			public string TmpFolder
 			{
@@ -1012,7 +1014,7 @@ namespace ModuleXodConvertor.Forms.Dlgs
 						{
 							resultFolderName = Path.GetRandomFileName();
 						} 
-						m_TmpFolder = Path.Combine(Path.GetTempPath(), resultFolderName);
+						m_TmpFolder = m_ownTmpFolder = Path.Combine(Path.GetTempPath(), resultFolderName);
 					}
 					return m_TmpFolder;
 				}
@@ -1021,6 +1023,14 @@ namespace ModuleXodConvertor.Forms.Dlgs
 					// Assigning null or empty makes the next read generate a fresh random folder.
 					m_TmpFolder = value;
 				}
+			}
+
+			/// <summary>
+			/// True while TmpFolder is the random folder made above, not one the user picked.
+			/// </summary>
+			public bool IsOwnTmpFolder
+			{
+				get { return TmpFolder == m_ownTmpFolder; }
 			}
 
 			public String ResultFile { get; set; }
