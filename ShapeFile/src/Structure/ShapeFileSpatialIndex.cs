@@ -46,7 +46,19 @@ namespace ShapeFile.Structure
             }
             else
             {
-                QuadTree tree = null;
+                // No index file yet: the index is built from the boxes of the shape file's records
+                // and saved beside it. A record without geometry gets a NaN box, which
+                // CreateSpatialIndex leaves out.
+                List<XBox> boxes = new List<XBox>();
+                ShapeFileReader reader = new ShapeFileReader(filename, 0);
+                reader.Open();
+                for (uint i = 0; i < reader.GetFeatureCount(); i++)
+                {
+                    AbstractGeometry geometry = reader.GetFeature(i).Geometry;
+                    boxes.Add(geometry != null ? geometry.GetBoundingBox() : new XBox(double.NaN, double.NaN, double.NaN, double.NaN));
+                }
+                reader.Close();
+                QuadTree tree = CreateSpatialIndex(filename, boxes);
                 tree.SaveIndex(filename + ".sidx");
                 return tree;
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using DataProvider.Features;
 using ShapeFile.Providers;
 using ShapeFile.Structure;
@@ -92,6 +93,23 @@ namespace Evsanex.Tests.ShapeFile
             Assert.Single(readPolygon.InteriorRings);
             AssertCoords(hole.Vertices, readPolygon.InteriorRings[0].Vertices);
             Assert.Equal(96, readPolygon.Area, 6);
+        }
+
+        [Fact]
+        public void SpatialIndexIsBuiltFromTheRecordsWhenThereIsNoIndexFile()
+        {
+            SaveAndOpen(ShapeType.Point, 0, new XPoint(1, 2), new XPoint(30, 40));
+            string file = Path.Combine(m_dir, "layer.shp");
+            Type type = typeof(ShapeFileProvider).Assembly.GetType("ShapeFile.Structure.ShapeFileSpatialIndex");
+            for (int pass = 0; pass < 2; pass++) // built and saved as layer.shp.sidx, then read from that file
+            {
+                object index = Activator.CreateInstance(type, true);
+                type.GetProperty("FileName").SetValue(index, file);
+                object tree = type.GetMethod("LoadSpatialIndex", new[] { typeof(bool) }).Invoke(index, new object[] { true });
+                var box = (XBox)tree.GetType().GetField("m_box", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
+                Assert.Equal(new[] { 1.0, 2, 30, 40 }, new[] { box.Left, box.Bottom, box.Right, box.Top });
+                Assert.True(File.Exists(file + ".sidx"));
+            }
         }
 
         [Fact]
