@@ -396,7 +396,7 @@ namespace MelteDor {
 				// For fill layers this adds LINE_STYLE a second time, after the list version
 				// above.
 				layer.AddColumnValues("LINE_STYLE", new ColumnValues(typeof(int), MelteDor.Properties.ResourceAttributes.common_style));
-				layer.AddColumnValues("LINE_COLOR", new ColumnValues(typeof(Single), MelteDor.Properties.ResourceAttributes.common_line_color));
+				layer.AddColumnValues("LINE_COLOR", new ColumnValues(typeof(Int32), MelteDor.Properties.ResourceAttributes.common_line_color));
 			} else if (layer.LayerType == LayerType.Point) {
 				layer.AddColumnValues("TEXT", new ColumnValues(typeof(String), MelteDor.Properties.ResourceAttributes.common_text));
 				layer.AddColumnValues("TEXT_ANGLE", new ColumnValues(typeof(Single), MelteDor.Properties.ResourceAttributes.common_rotation));

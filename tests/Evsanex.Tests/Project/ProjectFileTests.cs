@@ -154,6 +154,20 @@ namespace Evsanex.Tests.ProjectFile
             Assert.Null(ProjectParser.LoadHeader(Path.Combine(m_dir, "v9.xgp")));
         }
 
+        [Fact]
+        public void OutlineColourListOfAFillLayerKeepsWholeNumbers()
+        {
+            // A new fill layer gets the common style columns, as FLayer makes it; its outline colour gets a value list.
+            GisProject project = NewProject();
+            var layer = new VectorLayer(LayerType.Polygon) { Name = "fill", Path = WriteShp("c"), DataProvider = new FeatureMemoryProvider() };
+            FactoryLayer.This.InitCommonStyle(layer);
+            layer.GetColumnValues("LINE_COLOR").Values.Add(new ColumnValues.ColumnValue(Color.Red.ToArgb(), "red", true));
+            project.Map.Layers.Add(layer);
+
+            object read = Read(Write(project)).Map.Layers.Single().GetColumnValues("LINE_COLOR").Values.Single().Value;
+            Assert.Equal(Color.Red.ToArgb(), read);
+        }
+
         /// <summary> Runs the main window in a message loop of its own, as Application.Run does, and the steps on
         /// it one per timer tick (a step returning false is tried again, for 30 s at most); then the window closes. </summary>
         internal static void RunMain(params Func<FMain, bool>[] steps)
